@@ -1,0 +1,9 @@
+using Nortenia.CommonInterfaces.EventHandling;
+
+namespace Nortenia.CyvoBex.Interfaces.Surfaces
+{
+  public interface ISurfaceAction : IUserAction
+  {
+    string SurfaceId { get; }
+  }
+}

@@ -1,0 +1,7 @@
+namespace Nortenia.CyvoBex.Messaging.Messages {
+  /// <summary>
+  /// Holds no members.
+  /// </summary>
+  class ParticipantIntroduction {
+  }
+}

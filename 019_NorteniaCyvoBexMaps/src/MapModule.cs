@@ -1,0 +1,78 @@
+using Nortenia.CommonInterfaces.IO;
+using Nortenia.Commons.Value;
+using Nortenia.CommonInterfaces;
+using Nortenia.CyvoBex.DAO;
+using Nortenia.CyvoBex.Domain.GameRooms;
+using Nortenia.CyvoBex.Interfaces;
+using Nortenia.CyvoBex.Maps.DAO;
+using Nortenia.CyvoBex.UICommon;
+using Nortenia.MessagingInterfaces;
+using Nortenia.Surface;
+using Nortenia.Surface.View;
+using DevExpress.XtraBars.Ribbon;
+using Map = Nortenia.Surface.Model.Map;
+
+namespace Nortenia.CyvoBex.Maps
+{
+    /// <summary>
+    /// Adds maps to the client: registers map save and load with the DAO, then wires map creation
+    /// and view opening to the UI.
+    /// </summary>
+    public class MapModule : IAppModule
+    {
+        private IMessenger m_messenger;
+        private DomainObjectIOHandler<Map, Data.Map.V1.Map> m_ioHandler;
+
+        /// <summary>
+        /// Must run before ConnectToUI, which uses the messenger stored here.
+        /// </summary>
+        public void Initialize( IContentStore contentStore, IContentResolver contentResolver, ICyvoBexDAO dao, IMessenger messenger )
+        {
+            m_messenger = messenger;
+            // The lambda builds an empty map from an object's identity and owner; the namespace
+            // string tags the version 1 map format.
+            m_ioHandler =
+                new DomainObjectIOHandler<Map, Data.Map.V1.Map>(
+                    new MapDataConverter( contentResolver ),
+                    "http://xml.gametable.example/Map/v1",
+                    id => new Map( id.Identity.Id, id.Identity.Name, id.Owner ) );
+            dao.RegisterHandler( CyvoBexObjectTypeEnum.Map, m_ioHandler );
+        }
+
+        /// <summary>
+        /// Objects that are not maps are ignored, and maps arriving during the initial load get no
+        /// view here; only maps added later open a new view.
+        /// </summary>
+        private void AddMapToUX( IDomainObject domainObject, bool isInitialLoad )
+        {
+            SurfaceModel viewModel = domainObject as Map;
+            if ( viewModel == null )
+            {
+                return;
+            }
+
+            if ( isInitialLoad )
+            {
+                return;
+            }
+
+            // The cast cannot fail, since the null check above already rejected anything that is
+            // not a Map.
+            SurfaceViewManager.Instance.NewView( (Map)viewModel );
+        }
+
+        private IDomainObject CreateMap()
+        {
+            return Map.New();
+        }
+
+        public void ConnectToUI( IMDIManager mdiManager, IUIThemeController themeController, RibbonControl ribbonControl, IGame game )
+        {
+            DomainObjectMediator.Register( CyvoBexObjectTypeEnum.Map,
+                                           new DomainObjectMediator( CreateMap,
+                                                                     AddMapToUX ) );
+            // Registers an empty list, so this module adds no message actions.
+            m_messenger.ActionRegistry.RegisterActionFactories( new IMessageActionFactory[0] );
+        }
+    }
+}

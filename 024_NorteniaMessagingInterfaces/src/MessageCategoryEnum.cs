@@ -1,0 +1,13 @@
+namespace Nortenia.MessagingInterfaces
+{
+  /// <summary>
+  /// Unknown is zero, so it is the default value.
+  /// </summary>
+  public enum MessageCategoryEnum
+  {
+    Unknown = 0,
+    Meta,
+    Data,
+    Domain
+  }
+}
