@@ -10,7 +10,6 @@ using Nortenia.CyvoBex.Data;
 using Nortenia.CyvoBex.DAO;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.UICommon;
-using Nortenia.WinControls.Util;
 using Nortenia.WinControls;
 using Nortenia.WinControls.DevExpressExtensions;
 
@@ -19,12 +18,10 @@ using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons;
 using Nortenia.Commons.Lang;
 using Nortenia.Commons.Value;
-using Nortenia.Commons.Collection;
 using Nortenia.Commons.UI;
 using Nortenia.Commons.Util;
 
 using DevExpress.XtraEditors;
-using Nortenia.Commons.Log;
 using Nortenia.CyvoBex.Domain.GameSystems;
 using Nortenia.Commons.Graphic;
 using Nortenia.Commons.IO;

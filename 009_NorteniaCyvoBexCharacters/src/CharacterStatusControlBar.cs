@@ -8,7 +8,6 @@ using Nortenia.CommonInterfaces.EventHandling;
 using Nortenia.Commons.Graphic;
 using Nortenia.Commons.Persist;
 using Nortenia.Commons.UI;
-using Nortenia.Commons.UI.Effects;
 using Nortenia.Commons.Util;
 using Nortenia.Commons.Value;
 using Nortenia.CyvoBex.Domain;

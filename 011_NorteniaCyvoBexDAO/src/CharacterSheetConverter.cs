@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using Color = Nortenia.Commons.Graphic.Color;
-using Rectangle = Nortenia.Commons.Value.Rectangle;
-using Point = Nortenia.Commons.Value.Point;
-using Dimensions = Nortenia.Commons.Value.Dimensions;
 using EmbeddedImage = Nortenia.Commons.Graphic.EmbeddedImage;
 using LogHelper = Nortenia.Commons.Util.LogHelper;
 using ValueUtility = Nortenia.Commons.Value.ValueUtility;

@@ -1,7 +1,5 @@
 using Nortenia.CommonInterfaces;
 using Nortenia.Commons.IO;
-using IResource = Nortenia.CommonInterfaces.IResource;
-using IActivateable = Nortenia.CommonInterfaces.IActivateable;
 
 namespace Nortenia.CyvoBex.DAO
 {

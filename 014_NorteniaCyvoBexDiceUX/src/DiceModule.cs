@@ -5,7 +5,6 @@ using System.Windows.Media;
 using DevExpress.XtraBars.Ribbon;
 using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.IO;
-using Nortenia.CommonInterfaces.Logging;
 using Nortenia.Commons.Delegates;
 using Nortenia.Commons.Value;
 using Nortenia.CyvoBex.DAO;

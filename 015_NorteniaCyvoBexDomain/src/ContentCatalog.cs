@@ -1,5 +1,4 @@
 using System;
-using Nortenia.Commons.UI.TreeView;
 using Nortenia.Commons.EventHandling;
 using Nortenia.Commons.Value;
 using Nortenia.CyvoBex.Domain.Events;

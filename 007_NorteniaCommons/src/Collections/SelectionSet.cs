@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Nortenia.Commons.Lang;
+using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.Collections
 {

@@ -1,6 +1,7 @@
 using System;
 using Nortenia.CommonInterfaces;
 using Nortenia.Commons.Lang;
+using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.ErrorHandling
 {

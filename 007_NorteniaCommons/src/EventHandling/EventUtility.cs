@@ -16,7 +16,7 @@ namespace Nortenia.Commons.EventHandling
     /// <param name="handler">Method to invoke</param>
     /// <param name="sender">The object sending the event</param>
     /// <param name="args">Arguments of the event</param>
-    public static void FireEvent<EventArgsT>(EventHandler<EventArgsT> handler, object sender, EventArgsT args) where EventArgsT : EventArgs
+    public static void FireEvent<EventArgsT>(this EventHandler<EventArgsT> handler, object sender, EventArgsT args) where EventArgsT : EventArgs
     {
       if( null != handler )
       {
@@ -24,7 +24,7 @@ namespace Nortenia.Commons.EventHandling
       }
     }
 
-    public static void FireEvent<EventArgsT>(EventHandler handler, object sender, EventArgsT args) where EventArgsT : EventArgs
+    public static void FireEvent<EventArgsT>(this EventHandler handler, object sender, EventArgsT args) where EventArgsT : EventArgs
     {
       if( null != handler )
       {
@@ -32,12 +32,12 @@ namespace Nortenia.Commons.EventHandling
       }
     }
 
-    public static void FireEventWithObject<ObjT>( EventHandler<ObjectEventArgs<ObjT>> handler, object sender, ObjT obj )
+    public static void FireEventWithObject<ObjT>( this EventHandler<ObjectEventArgs<ObjT>> handler, object sender, ObjT obj )
     {
       FireEvent( handler, sender, new ObjectEventArgs<ObjT>( obj ) );
     }
 
-    public static void FireEvent<EventArgsT>(EventHandler handler, object sender, EventArgsT args, Control controlForGuiEventMarshalling) where EventArgsT : EventArgs
+    public static void FireEvent<EventArgsT>(this EventHandler handler, object sender, EventArgsT args, Control controlForGuiEventMarshalling) where EventArgsT : EventArgs
     {
       if( null != controlForGuiEventMarshalling && controlForGuiEventMarshalling.InvokeRequired )
       {
@@ -49,7 +49,7 @@ namespace Nortenia.Commons.EventHandling
       }
     }
 
-    public static void FireEvent<EventArgsT>(EventHandler<EventArgsT> handler, object sender, EventArgsT args, Control controlForGuiEventMarshalling) where EventArgsT : EventArgs
+    public static void FireEvent<EventArgsT>(this EventHandler<EventArgsT> handler, object sender, EventArgsT args, Control controlForGuiEventMarshalling) where EventArgsT : EventArgs
     {
       if( null != controlForGuiEventMarshalling && controlForGuiEventMarshalling.InvokeRequired )
       {

@@ -6,6 +6,7 @@ using System.Text;
 using Nortenia.Commons.Geometry;
 using Nortenia.Commons.Lang;
 using Nortenia.Commons.UI;
+using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.Graphic
 {

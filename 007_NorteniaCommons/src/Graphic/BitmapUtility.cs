@@ -119,7 +119,7 @@ namespace Nortenia.Commons.Graphic
       }
     }
 
-    public static Bitmap OpenBitmapCopy(IFileInfo file)
+    public static Bitmap OpenBitmapCopy(this IFileInfo file)
     {
       return OpenBitmapCopy(file, Size.Empty);
     }

@@ -6,6 +6,7 @@ using Nortenia.Commons.Value;
 using Bitmap = System.Drawing.Bitmap;
 using Image = System.Drawing.Image;
 using Size = System.Drawing.Size;
+using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.Graphic
 {

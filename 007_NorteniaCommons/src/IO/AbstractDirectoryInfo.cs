@@ -4,6 +4,7 @@ using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.Lang;
 using Nortenia.Commons.Value;
 using StringUtility=Nortenia.Commons.Lang.StringUtility;
+using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.IO
 {

@@ -59,7 +59,7 @@ namespace Nortenia.Commons.IO
     /// </summary>
     /// <param name="input">the input stream.</param>
     /// <returns>all the bytes read from the stream.</returns>
-    public static byte[] ReadAllBytes( Stream input )
+    public static byte[] ReadAllBytes( this Stream input )
     {
       using( MemoryStream memoryStream = new MemoryStream() )
       {
@@ -71,7 +71,7 @@ namespace Nortenia.Commons.IO
     /// <summary>
     /// Always decodes as UTF-8, unlike FileUtility, which uses the default code page.
     /// </summary>
-    public static string ReadIntoString( Stream input )
+    public static string ReadIntoString( this Stream input )
     {
       byte[] bytes = ReadAllBytes( input );
       return Encoding.UTF8.GetString( bytes );
@@ -84,7 +84,7 @@ namespace Nortenia.Commons.IO
     /// </summary>
     /// <param name="input">the stream to inspect.</param>
     /// <returns>the length of data in the stream.</returns>
-    public static long CalcLength( Stream input )
+    public static long CalcLength( this Stream input )
     {
       // The stream must be seekable, because Seek is called once the end is reached. Counting
       // starts from the current position, not from 0.
@@ -101,7 +101,7 @@ namespace Nortenia.Commons.IO
       return length;
     }
 
-    public static long CalcLength( IFileInfo file )
+    public static long CalcLength( this IFileInfo file )
     {
       using( Stream input = file.OpenRead() )
       {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Nortenia.Commons.Util;
 namespace Nortenia.Commons.Lang
 {
 	/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.Lang
 {

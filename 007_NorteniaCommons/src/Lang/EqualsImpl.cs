@@ -6,6 +6,7 @@ using System.Drawing;
 using Nortenia.Commons.Geometry;
 using Nortenia.Commons.Graphic;
 using Nortenia.Commons.UI;
+using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.Lang
 {

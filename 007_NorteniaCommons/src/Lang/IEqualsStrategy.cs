@@ -1,3 +1,4 @@
+using Nortenia.Commons.Util;
 namespace Nortenia.Commons.Lang
 {
    public interface IEqualsStrategy

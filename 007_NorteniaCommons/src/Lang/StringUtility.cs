@@ -127,14 +127,14 @@ namespace Nortenia.Commons.Lang
 			else return Object.Equals(s1, s2);
 		}
 
-		public static string ToBase64(string toEncode)
+		public static string ToBase64(this string toEncode)
 		{
 			byte[] toEncodeAsBytes = Encoding.UTF8.GetBytes(toEncode);
 			string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
 			return returnValue;
 		}
 
-		public static string FromBase64(string base64String)
+		public static string FromBase64(this string base64String)
 		{
 			byte[] asBytes = System.Convert.FromBase64String(base64String);
 			return Encoding.UTF8.GetString(asBytes);

@@ -1,5 +1,6 @@
 using System;
 using Nortenia.Commons.Lang;
+using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.Persist
 {

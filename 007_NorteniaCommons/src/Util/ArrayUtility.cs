@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using Nortenia.Commons.Delegates;
+using Nortenia.Commons.Lang;
 
 namespace Nortenia.Commons.Util
 {
@@ -143,7 +144,7 @@ namespace Nortenia.Commons.Util
     /// Return true if the array is null or contains no elements.
     /// Making this idiom more accessible
     /// </summary>
-    public static bool IsNullOrEmpty<T>(T[] array)
+    public static bool IsNullOrEmpty<T>(this T[] array)
     {
       return null == array || array.Length == 0;
     }
@@ -402,17 +403,17 @@ namespace Nortenia.Commons.Util
     /// <summary>
     /// The default delimiter is a comma followed by a space.
     /// </summary>
-    public static string ToStringList<T>(IEnumerable<T> involved)
+    public static string ToStringList<T>(this IEnumerable<T> involved)
     {
       return ToStringList(involved, ", ");
     }
 
-    public static string ToStringList<T>(IEnumerable<T> involved, char delimiter)
+    public static string ToStringList<T>(this IEnumerable<T> involved, char delimiter)
     {
       return ToStringList(involved, new String(delimiter, 1));
     }
 
-    public static string ToStringList<T>(IEnumerable<T> enumerable, string delimiter)
+    public static string ToStringList<T>(this IEnumerable<T> enumerable, string delimiter)
     {
       // Every IEnumerable<T> is also an IEnumerable, so a null input stays null and produces an
       // empty string.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Nortenia.Commons.Lang;
 
 namespace Nortenia.Commons.Util
 {

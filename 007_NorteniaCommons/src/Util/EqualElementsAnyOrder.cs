@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using Nortenia.Commons.Lang;
 
 namespace Nortenia.Commons.Util
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics.CodeAnalysis;
+using Nortenia.Commons.Lang;
 
 namespace Nortenia.Commons.Util
 {

@@ -1,4 +1,5 @@
 using System;
+using Nortenia.Commons.Lang;
 
 namespace Nortenia.Commons.Util
 {

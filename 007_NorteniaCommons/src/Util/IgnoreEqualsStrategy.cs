@@ -1,3 +1,4 @@
+using Nortenia.Commons.Lang;
 namespace Nortenia.Commons.Util
 {
   /// <summary>

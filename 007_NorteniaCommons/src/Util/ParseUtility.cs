@@ -86,7 +86,7 @@ namespace Nortenia.Commons.Util
             throw ex;
         }
 
-        public static FontAttributes ParseFontAttributes(string s, FontAttributes defaultValue)
+        public static FontAttributes ParseFontAttributes(this string s, FontAttributes defaultValue)
         {
             return TryParse(s, defaultValue, FontAttributes.TryParse);
         }

@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using Nortenia.CommonInterfaces;
 using Nortenia.Commons.Lang;
-using Nortenia.Commons.LangExt;
 
 namespace Nortenia.Commons.Util
 {
