@@ -67,5 +67,7 @@ namespace Nortenia.CyvoBex.Interfaces
     /// stored anywhere.
     /// </summary>
     SurfaceView,
+    DomainObjectSet,
+    Document,
   } ;
 }

@@ -26,27 +26,27 @@ namespace Nortenia.CyvoBex.Messaging
 
     public void Shared( DomainObjectRef objectRef, bool isLocallyInitiated )
     {
-      SendMessage( Data.Message.V1.SharedObjectActionEnum.ObjectShared, objectRef, isLocallyInitiated );
+      SendMessage( Data.Message.V1.SharedObjectActionEnum.Share, objectRef, isLocallyInitiated );
     }
 
     public void Unshared( DomainObjectRef objectRef, bool isLocallyInitiated )
     {
-      SendMessage( Data.Message.V1.SharedObjectActionEnum.ObjectUnshared, objectRef, isLocallyInitiated );
+      SendMessage( Data.Message.V1.SharedObjectActionEnum.Unshare, objectRef, isLocallyInitiated );
     }
 
     public void Removed( DomainObjectRef objectRef, bool isLocallyInitiated )
     {
-      SendMessage( Data.Message.V1.SharedObjectActionEnum.ObjectRemoved, objectRef, isLocallyInitiated );
+      SendMessage( Data.Message.V1.SharedObjectActionEnum.Remove, objectRef, isLocallyInitiated );
     }
 
     public void Closed( DomainObjectRef objectRef, bool isLocallyInitiated )
     {
-      SendMessage( Data.Message.V1.SharedObjectActionEnum.ObjectClosed, objectRef, isLocallyInitiated );
+      SendMessage( Data.Message.V1.SharedObjectActionEnum.Close, objectRef, isLocallyInitiated );
     }
 
     public void Opened( DomainObjectRef objectRef, bool isLocallyInitiated )
     {
-      SendMessage( Data.Message.V1.SharedObjectActionEnum.ObjectOpened, objectRef, isLocallyInitiated );
+      SendMessage( Data.Message.V1.SharedObjectActionEnum.Open, objectRef, isLocallyInitiated );
     }
 
     #region Off implementation

@@ -100,7 +100,7 @@ namespace Nortenia.CyvoBex.Messaging
 
       // Once the connection is up, the joined message is sent, then pinging starts. The host
       // reports its own session as loaded, since no one else sends it that report.
-      if( e.Object == ConnectionState.Up )
+      if( e.Object == ConnectionState.ConnectedAndSubscribed )
       {
         var joinedMessage = new ParticipantJoined( true, Participant.LocalParticipant );
         var message = ActionMessageFactory.ToMessage( joinedMessage );

@@ -19,7 +19,11 @@ namespace Nortenia.CyvoBex.Messaging
       Ready,
       Left,
       Vanished,
-      ErrorState
+      ErrorState,
+      Down,
+      Idle,
+      Minimized,
+      Unavailable
     }
 
     public enum MoodEnum

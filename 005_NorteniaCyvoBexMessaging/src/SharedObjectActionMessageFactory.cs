@@ -59,12 +59,15 @@ namespace Nortenia.CyvoBex.Messaging
 			{
 				case SharedObjectActionEnum.Share:
 					return m_createShare(message.Sender, objRef);
-				case SharedObjectActionEnum.StopSharing:
+				case SharedObjectActionEnum.Unshare:
 					return m_createUnshare(message.Sender, objRef);
 				case SharedObjectActionEnum.Remove:
 					return m_createRemove(message.Sender, objRef);
-				// Any action value other than Share, StopSharing or Remove throws
-				// IllegalValueException.
+				case SharedObjectActionEnum.Open:
+					return new SharedObjectUserAction(false, () => ShareableObjectEventChannel.Default.Open(objRef, observedOnly:false));
+				case SharedObjectActionEnum.Close:
+					return new SharedObjectUserAction(false, () => ShareableObjectEventChannel.Default.Close(objRef, observedOnly:false));
+				// Any other action value (Show, Hide, Update) throws IllegalValueException.
 				default:
 					throw new IllegalValueException("Unrecognized shared object action: " + action);
 			}

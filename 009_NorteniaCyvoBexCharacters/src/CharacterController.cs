@@ -369,13 +369,13 @@ namespace Nortenia.CyvoBex.Characters
 			// Characters without a portrait show the placeholder image, both now and whenever the
 			// portrait is later cleared.
 			shareableCharacter.SetThumbnailContent( character.PortraitContent ??
-			                                        new TransientContent< System.Drawing.Image >(UIResources.img_NoPortrait, isCopyOkay:false));
+			                                        new TransientContent< System.Drawing.Image >(UIResources.img_NoPortrait, isValueDisposable:false));
 
 			// These handlers are added on every call, so a character re-added to the gallery gets
 			// another set of thumbnail and caption subscriptions.
 			character.PortraitChanged += ( e, m ) =>
 			                             shareableCharacter.SetThumbnailContent( character.PortraitContent ??
-			                                                                     new TransientContent< System.Drawing.Image >(UIResources.img_NoPortrait, isCopyOkay:false) );
+			                                                                     new TransientContent< System.Drawing.Image >(UIResources.img_NoPortrait, isValueDisposable:false) );
 			character.NameChanged += ( e, m ) => shareableCharacter.Caption = character.Name;
 
 			m_logger.LogDebugFormat( "Adding character {0} to gallery.", shareableCharacter );

@@ -72,9 +72,9 @@ namespace Nortenia.CyvoBex.Config
       m_userPreferencesConfig = new UserPreferencesConfig( m_hierarchicalConfig );
       m_uxConfig = new UXConfig( m_hierarchicalConfig );
 
-      // The messaging config is left out of this array, so it is never loaded or saved through
-      // LoadIfNecessary or Save.
-      m_configs = new IConfigSet[] { m_presentationConfig, m_resourceManagementConfig, m_serviceConfig, m_surfaceConfig, m_userEssentialsConfig, m_userPreferencesConfig, m_uxConfig };
+      // The messaging config is loaded and saved with the others, so its settings (the server
+      // address among them) come from the same layers.
+      m_configs = new IConfigSet[] { (IConfigSet) m_messagingConfig, m_presentationConfig, m_resourceManagementConfig, m_serviceConfig, m_surfaceConfig, m_userEssentialsConfig, m_userPreferencesConfig, m_uxConfig };
     }
 
     private AppConfigEnum m_configVariant = AppConfigEnum.Full;
@@ -96,8 +96,11 @@ namespace Nortenia.CyvoBex.Config
 
     public IMessagingConfig MessagingConfig
     {
-      // Returned without LoadIfNecessary, unlike every other set.
-      get { return m_messagingConfig; }
+      get
+      {
+        LoadIfNecessary();
+        return m_messagingConfig;
+      }
     }
 
     public IPresentationConfig PresentationConfig
@@ -220,7 +223,7 @@ namespace Nortenia.CyvoBex.Config
     /// The virtual roots /app, /allusers, /user and /etdata must be mapped in the virtual file
     /// system before Instance is first read.
     /// </summary>
-    public const string AppConfigFile = "/app/userConfig.ini";
+    public const string AppConfigFile = "/app/appConfig.ini";
     public const string AllUsersConfigFile = "/allusers/commonConfig.ini";
     public const string CurrentUserConfigFile = "/user/userConfig.ini";
     /// <summary>

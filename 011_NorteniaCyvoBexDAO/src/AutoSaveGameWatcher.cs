@@ -18,7 +18,7 @@ namespace Nortenia.CyvoBex.DAO
         private IGame m_game;
 
         public AutoSaveGameWatcher( ICyvoBexDAO dao )
-            : base( CyvoBexObjectTypeEnum.GAME, dao, TimeSpan.FromSeconds( Settings.Default.AutoSaveIntervalSeconds ) )
+            : base( CyvoBexObjectTypeEnum.Campaign, dao, TimeSpan.FromSeconds( Settings.Default.AutoSaveIntervalSeconds ) )
         {
         }
 

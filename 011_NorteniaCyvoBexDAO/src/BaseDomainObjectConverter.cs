@@ -7,7 +7,7 @@ using Nortenia.Commons.Lang;
 using Nortenia.Commons.UI;
 using Nortenia.CyvoBex.Data.Common.V1;
 using Nortenia.CyvoBex.Domain;
-using Nortenia.CyvoBex.Domain.Participant;
+using static Nortenia.CyvoBex.Domain.Participant;
 using Nortenia.CyvoBex.Resources;
 using Nortenia.Commons.XML;
 using Color=System.Drawing.Color;

@@ -12,7 +12,7 @@ using Nortenia.CyvoBex.Data.Character.V1;
 using Nortenia.CyvoBex.Data.Common.V1;
 using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Domain.Events;
-using Nortenia.CyvoBex.Domain.Participant;
+using static Nortenia.CyvoBex.Domain.Participant;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Resources;
 using Character=Nortenia.CyvoBex.Domain.Character;
@@ -154,7 +154,7 @@ namespace Nortenia.CyvoBex.DAO
         {
             if( null == content )
                 return false;
-            else if( ContentStatus.LOADED != content.Status )
+            else if( ContentStatusEnum.LOADED != content.Status )
                 return false;
             else if( IsOwnedByAnotherParticipant( content.Spec ) && LocalParticipant.IsHost )
             {

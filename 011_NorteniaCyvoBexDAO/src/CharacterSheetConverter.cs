@@ -88,7 +88,7 @@ namespace Nortenia.CyvoBex.DAO
 		/// </summary>
 		private void LoadPageElements(List<Domain.GameSystems.CharacterSheet.PageElement> elementList, Data.GameSystem.V1.Elements elementData)
 		{
-			foreach( var velement in elementData )
+			foreach( Data.GameSystem.V1.VisualElementData velement in elementData )
 			{
 				var typeName = velement.ElementTypeName;
 				Nortenia.CyvoBex.Domain.GameSystems.CharacterSheet.PageElement element;

@@ -12,7 +12,7 @@ namespace Nortenia.CyvoBex.DAO
 		{
 			var result = new Commons.Value.ContentChange[dataCollection.Count];
 			int i = 0;
-			foreach( var data in dataCollection )
+			foreach( Data.Common.V1.ContentChangeData data in dataCollection )
 			{
 				var contentChange = FromData( data );
 				result[i++] = contentChange;

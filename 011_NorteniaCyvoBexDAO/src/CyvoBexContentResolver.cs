@@ -10,12 +10,10 @@ namespace Nortenia.CyvoBex.DAO
 	using Nortenia.Commons.Util;
 	using Nortenia.Commons.Value;
 	using Nortenia.CommonInterfaces;
-	using Nortenia.CommonInterfaces.ContentType;
+	using static Nortenia.CommonInterfaces.ContentType;
 	using Nortenia.CommonInterfaces.IO;
-	using Nortenia.CyvoBex.Interfaces.Data;
 	using Nortenia.CyvoBex.Interfaces;
 	using Nortenia.CyvoBex.Domain;
-	using Nortenia.CyvoBex.Interfaces.Services;
 	using Nortenia.CyvoBex.Data.Message.V1;
 
 	/// <summary>

@@ -88,9 +88,9 @@ namespace Nortenia.CyvoBex.DAO
     private void LoadKnownHandlers( IContentResolver contentResolver )
     {
       var gameConverter = new GameConverter( contentResolver, this );
-      RegisterHandler( CyvoBexObjectTypeEnum.PARTICIPANT, 
+      RegisterHandler( CyvoBexObjectTypeEnum.CampaignParticipantView, 
         new DomainObjectIOHandler<CampaignParticipantView, CampaignParticipantViewData>( gameConverter, "http://xml.cyvobex.com/Session/v1", null ) );
-      RegisterHandler( CyvoBexObjectTypeEnum.GAME, 
+      RegisterHandler( CyvoBexObjectTypeEnum.Campaign, 
         new DomainObjectIOHandler<IGame, CampaignData>( gameConverter, "http://xml.cyvobex.com/Session/v1", null ) );
     }
 

@@ -27,7 +27,7 @@ namespace Nortenia.CyvoBex.DAO
           {
             using( IDbCommand cmd = conn.CreateCommand() )
             {
-              cmd.CommandText = Resources.SqlResources.CreateCyvoBexUserDataDB;
+              cmd.CommandText = SqlResources.CreateCyvoBexUserDataDB;
               cmd.ExecuteNonQuery();
             }
           }

@@ -289,9 +289,9 @@ namespace Nortenia.CyvoBex.DAO
       {
         foreach (var nt in result.NamedTotals)
         {
-          // Each named total is stored as its string form; FromData expects this to split into
-          // exactly a name and an integer.
-          diceRollResult.NamedTotals.Add(nt.ToString());
+          // Each named total is stored as "name=value"; FromData splits this into exactly a name
+          // and an integer.
+          diceRollResult.NamedTotals.Add(nt.Name + "=" + nt.Value);
         }
       }
 

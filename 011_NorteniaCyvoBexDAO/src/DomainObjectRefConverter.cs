@@ -1,5 +1,6 @@
 using System;
 using Nortenia.CyvoBex.Data.Common.V1;
+using Nortenia.CommonInterfaces;
 using Nortenia.Commons.Util;
 using Nortenia.Commons.Value;
 using Nortenia.CyvoBex.Domain;
@@ -134,7 +135,7 @@ namespace Nortenia.CyvoBex.DAO
           (x) => m_dao.Find<IDomainObject>(x, onComplete));
         // Index 3 is the storage lookup; only objects loaded from storage and not marked failed
         // are added to the cache, so later resolutions hit the cache first.
-        if (3 == retrievalOrigin && RetrievalStatus.Failed != obj.RetrievalStatus)
+        if (3 == retrievalOrigin && ContentStatusEnum.Failed != obj.RetrievalStatus)
         {
           ContextBroker.Current.DomainObjectCache.AddDomainObject(obj);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Nortenia.CommonInterfaces;
 using Nortenia.Commons.Value;
 using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Domain.GameRooms;
@@ -86,7 +87,7 @@ namespace Nortenia.CyvoBex.DAO
 					// Only objects that came from the DAO and were actually retrieved are cached;
 					// objects from a game or context are not.
 					if ( ResolveTargetEnum.DAO == resolver.Target &&
-						 RetrievalStatusEnum.NotRetrieved != result.RetrievalStatus)
+						 ContentStatusEnum.NotRetrieved != result.RetrievalStatus)
 					{
 						m_domainObjectCache.AddDomainObject( result );
 					}

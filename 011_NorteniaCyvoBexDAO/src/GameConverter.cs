@@ -11,6 +11,7 @@ using Nortenia.CommonInterfaces;
 using Nortenia.MessagingInterfaces;
 using Nortenia.Commons.Value;
 using Invitation = Nortenia.MessagingInterfaces.Invitation;
+using EventDefinition = Nortenia.CyvoBex.Domain.GameRooms.EventDefinition;
 
 namespace Nortenia.CyvoBex.DAO
 {
@@ -197,7 +198,7 @@ namespace Nortenia.CyvoBex.DAO
       {
          // This is an iterator, so each participant is converted only when AddParticipants walks
          // the sequence.
-         foreach (var participant in participants)
+         foreach (ParticipantData participant in participants)
          {
             yield return ParticipantConverter.FromData(participant);
          }

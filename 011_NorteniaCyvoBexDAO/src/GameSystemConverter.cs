@@ -6,6 +6,7 @@ using Nortenia.CyvoBex.Data.GameSystem.V1;
 using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Domain.GameSystems;
 using Nortenia.CommonInterfaces;
+using GameSystem = Nortenia.CyvoBex.Data.GameSystem.V1.GameSystem;
 
 namespace Nortenia.CyvoBex.DAO
 {

@@ -40,7 +40,7 @@ namespace Nortenia.CyvoBex.DAO
 			if( null == invitations || invitations.Count == 0) return NoInvitations;
 
 			var result = new List<Invitation>( invitations.Count );
-			foreach( var inv in invitations )
+			foreach( InvitationData inv in invitations )
 			{
 				result.Add( new Invitation( inv.InvitationCode, inv.InvitationPassword ) );
 			}

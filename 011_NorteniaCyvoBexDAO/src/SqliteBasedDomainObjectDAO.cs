@@ -176,7 +176,7 @@ namespace Nortenia.CyvoBex.DAO
 
 		public DomainObjT[] FindByGameSystemId(Guid gameSystemId)
 		{
-			return GetObjectsMatchingColumn(CommonColumnNames.GameId, gameSystemId, CommandKeys.FindByGameSystemId);
+			return GetObjectsMatchingColumn(CommonColumnNames.GameSystemId, gameSystemId, CommandKeys.FindByGameSystemId);
 		}
 
 		public void SaveWithGame(Guid gameId, DomainObjT obj)

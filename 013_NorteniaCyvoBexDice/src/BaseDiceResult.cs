@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Nortenia.Commons.Lang;
 using Nortenia.Commons.Util;
 using Nortenia.Commons.Value;
@@ -42,7 +43,7 @@ namespace Nortenia.CyvoBex.Dice
 		{
 			get
 			{
-				return ArrayUtility.ToStringList( NamedTotals );
+				return ArrayUtility.ToStringList( NamedTotals.Select( total => total.Name + "=" + total.Value ) );
 			}
 		}
 

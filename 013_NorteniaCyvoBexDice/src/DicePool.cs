@@ -40,9 +40,7 @@ namespace Nortenia.CyvoBex.Dice
 		public DicePool( string asString )
 		{
 			DiceRollGrammar.Parser parser = new DiceRollGrammar.Parser();
-			DiceRoll roll = parser.Parse( asString );
-
-			DicePool pool = roll.DicePoolAt( 0 );
+			DicePool pool = parser.ParsePool( asString );
 
 			m_die = pool.m_die;
 			m_colorScheme = pool.m_colorScheme;
@@ -67,8 +65,7 @@ namespace Nortenia.CyvoBex.Dice
 		public static DicePool FromString( string str )
 		{
 			DiceRollGrammar.Parser parser = new DiceRollGrammar.Parser();
-			DiceRoll roll = parser.Parse( str );
-			return roll.DicePoolAt( 0 );
+			return parser.ParsePool( str );
 		}
 
 		public bool Equals( DicePool other )

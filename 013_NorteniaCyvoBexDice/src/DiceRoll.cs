@@ -6,6 +6,7 @@ using System.Windows.Media;
 using Nortenia.Commons;
 using Nortenia.Commons.EventHandling;
 using Nortenia.Commons.Lang;
+using Nortenia.Commons.Util;
 using Nortenia.CyvoBex.Resources;
 using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.EventHandling;

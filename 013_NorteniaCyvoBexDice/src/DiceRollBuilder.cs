@@ -13,6 +13,7 @@ namespace Nortenia.CyvoBex.Dice
     private int? m_dicePoolModifierTotal;
     private ColorScheme m_colorScheme = null;
     private int? m_diceRollModifierTotal;
+    private string m_label = string.Empty;
     private readonly List<IDiceEvaluator> m_poolEvaluators = new List<IDiceEvaluator>();
     private readonly List<IDiceEvaluator> m_finishEvaluators = new List<IDiceEvaluator>();
 
@@ -21,14 +22,7 @@ namespace Nortenia.CyvoBex.Dice
       // Each read builds a new roll but adds the same evaluator instances to it.
       get
       {
-        var pool = new DicePool(m_numberOfDice, m_die);
-        if (m_dicePoolModifierTotal.HasValue)
-        {
-          pool.ModifierTotal = m_dicePoolModifierTotal.Value;
-        }
-        pool.AddEvaluators(m_poolEvaluators);
-        // Falls back to the default dice colours when no colorScheme property was given.
-        pool.ColorScheme = m_colorScheme ?? DiceDefaults.DefaultDiceColorScheme;
+        var pool = DicePool;
         var roll = new DiceRoll(pool);
         foreach (var finishEvaluator in m_finishEvaluators)
         {
@@ -41,6 +35,25 @@ namespace Nortenia.CyvoBex.Dice
           roll.ModifierTotal = m_diceRollModifierTotal.Value;
         }
         return roll;
+      }
+    }
+
+    /// <summary>
+    /// The pool alone, without the roll-level parts.
+    /// </summary>
+    public DicePool DicePool
+    {
+      get
+      {
+        var pool = new DicePool(m_numberOfDice, m_die) { Label = m_label };
+        if (m_dicePoolModifierTotal.HasValue)
+        {
+          pool.ModifierTotal = m_dicePoolModifierTotal.Value;
+        }
+        pool.AddEvaluators(m_poolEvaluators);
+        // Falls back to the default dice colours when no colorScheme property was given.
+        pool.ColorScheme = m_colorScheme ?? DiceDefaults.DefaultDiceColorScheme;
+        return pool;
       }
     }
 
@@ -73,6 +86,11 @@ namespace Nortenia.CyvoBex.Dice
     public Die Die
     {
       set { m_die = value; }
+    }
+
+    public string Label
+    {
+      set { m_label = value; }
     }
 
     public void AddProperty(string name, string value)

@@ -2,6 +2,7 @@ namespace Nortenia.CyvoBex.DiceUX
 {
   using System;
   using Commons.Lang;
+  using Commons.Util;
   using Dice;
   using Dice.Evaluators;
   using Dice.Selectors;

@@ -380,9 +380,8 @@ namespace Nortenia.CyvoBex.DiceUX
 
     public override IEnumerable<KeyValuePair<string, object>> GetDragData()
     {
-      // Drag data is keyed by the Dice type enum name, not the "DieInstance" key the factory
-      // reads.
-      yield return new KeyValuePair<string, object>(Nortenia.CyvoBex.Interfaces.CyvoBexObjectTypeEnum.Dice.ToString(), DieInstance);
+      // Drag data is keyed "DieInstance", the key the factory and the dice tray use.
+      yield return new KeyValuePair<string, object>(Nortenia.CyvoBex.Interfaces.CyvoBexObjectTypeEnum.DieInstance.ToString(), DieInstance);
     }
 
     public override RoutedCommand[] GetTypeSpecificCommands()

@@ -1,3 +1,4 @@
+using Nortenia.CommonInterfaces;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.Commons.Value;
 
@@ -26,6 +27,15 @@ namespace Nortenia.CyvoBex.Domain
     protected BaseNonRetrievableDomainObject( string id, string name, CyvoBexObjectTypeEnum logicalType )
       :
       base( id, name, logicalType )
+    {
+    }
+
+    /// <summary>
+    /// Constructor for the class, with an explicit owner.
+    /// </summary>
+    protected BaseNonRetrievableDomainObject( string id, string name, CyvoBexObjectTypeEnum logicalType, Identity<string> owner )
+      :
+      base( id, name, logicalType, owner )
     {
     }
 

@@ -13,7 +13,7 @@ namespace Nortenia.CyvoBex.Domain
     /// This is a process-wide default context. Assigning Current replaces it for every caller.
     /// </summary>
     private static IContextBroker s_current = new ContextBroker();
-    private readonly IDomainObjectSet m_domainObjectCache = new DomainObjectSet( "DomainObjectCache", "DomainObjectCache", CyvoBexObjectTypeEnum.Set, "Nortenia.CyvoBex!DomainObjectCache");
+    private readonly IDomainObjectSet m_domainObjectCache = new DomainObjectSet( "DomainObjectCache", "DomainObjectCache", CyvoBexObjectTypeEnum.DomainObjectSet, "Nortenia.CyvoBex!DomainObjectCache");
 
     public static IContextBroker Current
     {

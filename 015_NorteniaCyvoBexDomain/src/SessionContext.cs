@@ -23,7 +23,11 @@ namespace Nortenia.CyvoBex.Domain
         private const string LogName = "Nortenia.CyvoBex.Domain.SessionContext";
 
         //One per CyvoBex instance
-        public static ISessionContext Current { get; set; }
+        public static ISessionContext Current
+        {
+            get { return ContextBroker.Current.SessionContext; }
+            set { ContextBroker.Current.SessionContext = value; }
+        }
 
         //Stable ID that tracks this instance in a distributed game
         private readonly Identity<string> m_gameRef;

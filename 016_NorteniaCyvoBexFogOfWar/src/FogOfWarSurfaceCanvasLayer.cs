@@ -227,7 +227,7 @@ namespace Nortenia.CyvoBex.FogOfWar
             else
             {
                 FogDisplayEnum fogDisplay = m_fogOfWarViewModel.FogDisplay;
-                if (fogDisplay == FogDisplayEnum.FogOfWarHide)
+                if (fogDisplay == FogDisplayEnum.None)
                 {
                     m_layerFog.Visibility = Visibility.Collapsed;
                     m_zoneShapesLayer.Visibility = Visibility.Collapsed;
@@ -235,12 +235,12 @@ namespace Nortenia.CyvoBex.FogOfWar
                 else
                 {
                     m_layerFog.Visibility = Visibility.Visible;
-                    if (fogDisplay == FogDisplayEnum.FogOfWarGameMaster)
+                    if (fogDisplay == FogDisplayEnum.GM)
                     {
                         m_layerFog.Background = GameMasterFogBrush;
                         m_zoneShapesLayer.Visibility = Visibility.Visible;
                     }
-                    else /* FogDisplayEnum.FogOfWarPlayer */
+                    else /* FogDisplayEnum.Player */
                     {
                         m_layerFog.Background = PlayerFogBrush;
                         m_zoneShapesLayer.Visibility = Visibility.Collapsed;

@@ -4,6 +4,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.EventHandling;
+using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.EventHandling;
 using Nortenia.Commons.IO;
 using Nortenia.Commons.UI;

@@ -34,7 +34,7 @@ namespace Nortenia.CyvoBex.Maps
             m_ioHandler =
                 new DomainObjectIOHandler<Map, Data.Map.V1.Map>(
                     new MapDataConverter( contentResolver ),
-                    "http://xml.gametable.example/Map/v1",
+                    "http://xml.cyvobex.com/Map/v1",
                     id => new Map( id.Identity.Id, id.Identity.Name, id.Owner ) );
             dao.RegisterHandler( CyvoBexObjectTypeEnum.Map, m_ioHandler );
         }

@@ -77,7 +77,7 @@ namespace Nortenia.Messaging.WebSync
 
     public bool IsReady
     {
-      get { return ConnectionState == ConnectionState.Connected; }
+      get { return ConnectionState == ConnectionState.ConnectedAndSubscribed; }
     }
 
 
@@ -101,11 +101,11 @@ namespace Nortenia.Messaging.WebSync
         {
           if ( SubscriptionsPending )
           {
-            return ConnectionState.Subscribing;
+            return ConnectionState.ConnectedSubscriptionsPending;
           }
           else
           {
-            return ConnectionState.Connected;
+            return ConnectionState.ConnectedAndSubscribed;
           }
         }
         else
@@ -156,7 +156,7 @@ namespace Nortenia.Messaging.WebSync
                                     m_logger.LogInfoFormat( "{0} to WebSync! Latency: {1}", status, args.Latency );
                                     // Reports Subscribing rather than Connected; Connected is
                                     // fired once every channel's subscribe succeeds.
-                                    EventUtility.FireEventWithObject( ConnectionStateChanged, this, ConnectionState.Subscribing ); 
+                                    EventUtility.FireEventWithObject( ConnectionStateChanged, this, ConnectionState.ConnectedSubscriptionsPending ); 
                                   },
                                 OnFailure = args => 
                                   { 
@@ -197,8 +197,8 @@ namespace Nortenia.Messaging.WebSync
 
 
     /// <summary>
-    /// Clears and refills the channel table: Command, Query and Event each get an All channel and
-    /// one for this participant's id, plus Host channels when hosting.
+    /// Clears and refills the channel table: every category but Unknown gets an All channel and
+    /// one for this participant's id, plus Command, Query and Event Host channels when hosting.
     /// </summary>
     private void InitializeSubscriptions()
     {
@@ -221,6 +221,17 @@ namespace Nortenia.Messaging.WebSync
           AddChannel( MessageCategoryEnum.Command, ParticipantAliasEnum.Host );
           AddChannel( MessageCategoryEnum.Query, ParticipantAliasEnum.Host );
           AddChannel( MessageCategoryEnum.Event, ParticipantAliasEnum.Host );
+        }
+
+        // Messages are published under their own category, so every category gets its All and
+        // participant channels.
+        foreach ( MessageCategoryEnum category in Enum.GetValues( typeof( MessageCategoryEnum ) ) )
+        {
+          if ( MessageCategoryEnum.Unknown != category )
+          {
+            AddChannel( category, ParticipantAliasEnum.All );
+            AddChannel( category, m_participationParams.ParticipantIdentity.Id );
+          }
         }
       }
     }
@@ -326,7 +337,7 @@ namespace Nortenia.Messaging.WebSync
                     m_logger.LogDebug("All subscriptions complete!");
                     EventUtility.FireEventWithObject(ConnectionStateChanged, 
                                                      this, 
-                                                     ConnectionState.Connected);
+                                                     ConnectionState.ConnectedAndSubscribed);
                   }
                 }
               },

@@ -5,14 +5,13 @@ using Nortenia.MessagingInterfaces;
 namespace Nortenia.Messaging.WebSync
 {
   /// <summary>
-  /// Builds transports that all share the same request URL, domain and key, each with its own
-  /// client and the injected messaging config.
+  /// Builds transports that all share the same request URL (the messaging config's ServerUrl),
+  /// domain and key, each with its own client and the injected messaging config.
   /// </summary>
   public class WebSyncMessagingTransportFactory : IMessagingTransportFactory<string>
   {
     private static readonly string WebSyncPrivateKey = "YOUR-WEBSYNC-DOMAIN-KEY";
     private static readonly string WebSyncDomain = "messaging-host.example";
-    private static readonly string WebSyncRequestUrl = "http://v3.websync.fm/request.ashx";
     private readonly IMessagingConfig m_messagingConfig;
 
 
@@ -24,7 +23,7 @@ namespace Nortenia.Messaging.WebSync
 
     public IMessageTransport<string> Create()
     {
-      return new WebSync3MessageTransport( WebSyncRequestUrl, WebSyncDomain, WebSyncPrivateKey, m_messagingConfig );
+      return new WebSync3MessageTransport( m_messagingConfig.ServerUrl, WebSyncDomain, WebSyncPrivateKey, m_messagingConfig );
     }
   }
 }

@@ -45,5 +45,10 @@ namespace Nortenia.MessagingFramework
         /// Gets and sets ParticipantStatusEvaluationIntervalSeconds
         ///</summary>
         int ParticipantStatusEvaluationIntervalSeconds { get; set; }
+
+        ///<summary>
+        /// Gets and sets ServerUrl
+        ///</summary>
+        string ServerUrl { get; set; }
     }
 }

@@ -26,6 +26,8 @@ namespace Nortenia.MessagingFramework
         private readonly BoolConfigProperty m_logPublishAndReceiveSuccesses = new BoolConfigProperty(SectionName, "LogPublishAndReceiveSuccesses", ConfigScope.Machinewide, false);
         private readonly IntConfigProperty m_minutesBeforeIdle = new IntConfigProperty(SectionName, "MinutesBeforeIdle", ConfigScope.Machinewide, 10);
         private readonly IntConfigProperty m_participantStatusEvaluationIntervalSeconds = new IntConfigProperty(SectionName, "ParticipantStatusEvaluationIntervalSeconds", ConfigScope.Machinewide, 10);
+        // The messaging server's request address; the default points at this machine.
+        private readonly StringConfigProperty m_serverUrl = new StringConfigProperty(SectionName, "ServerUrl", ConfigScope.Machinewide, "http://127.0.0.1/request.ashx");
 
         public MessagingConfig(ISettingsSource settingsSource)
             : base(settingsSource)
@@ -43,7 +45,8 @@ namespace Nortenia.MessagingFramework
                         m_logPings,
                         m_logPingInterval,
                         m_minutesBeforeIdle,
-                        m_participantStatusEvaluationIntervalSeconds
+                        m_participantStatusEvaluationIntervalSeconds,
+                        m_serverUrl
                     };
             // Instance is assigned last, so a constructor that throws leaves it unset.
             Instance = this;
@@ -120,6 +123,15 @@ namespace Nortenia.MessagingFramework
         {
             get { return m_participantStatusEvaluationIntervalSeconds.Value; }
             set { m_participantStatusEvaluationIntervalSeconds.Value = value; }
+        }
+
+        ///<summary>
+        /// Gets and sets ServerUrl
+        ///</summary>
+        public string ServerUrl
+        {
+            get { return m_serverUrl.Value; }
+            set { m_serverUrl.Value = value; }
         }
     }
 }

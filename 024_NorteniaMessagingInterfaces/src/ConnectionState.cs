@@ -9,6 +9,11 @@ namespace Nortenia.MessagingInterfaces
     Connecting,
     WaitingForRetry,
     ConnectedSubscriptionsPending,
-    ConnectedAndSubscribed
+    ConnectedAndSubscribed,
+
+    // other names callers use for the stages above (same values)
+    Subscribing = ConnectedSubscriptionsPending,
+    Connected = ConnectedAndSubscribed,
+    Up = ConnectedAndSubscribed
   }
 }

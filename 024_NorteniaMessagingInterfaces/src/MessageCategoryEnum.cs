@@ -8,6 +8,14 @@ namespace Nortenia.MessagingInterfaces
     Unknown = 0,
     Meta,
     Data,
-    Domain
+    Domain,
+    PeerMessage,
+    ApplicationLevel,
+    Application,
+    ActionMessage,
+    Sequenced,
+    Command,
+    Query,
+    Event
   }
 }

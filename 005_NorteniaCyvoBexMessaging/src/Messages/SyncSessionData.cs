@@ -44,7 +44,7 @@ namespace Nortenia.CyvoBex.Messaging.Messages
         Logger.LogDebug("Suppressing duplicate sync, presumably due to simultaneous joins.");
         return;
       }
-      PendingActionQueue.Instance.Clear(); // clear pending actions, because we are wiping out game context
+      PendingActionQueue.Clear(); // clear pending actions, because we are wiping out game context
       ParticipantStatusManager.Current.ReportLoadingSession(Participant.LocalParticipant.Id);
       ContextBroker.Current.SessionContext.Sync(m_newContext);      
       RulesOfEngagement.Current = RulesOfEngagement.FromString(m_newContext.GameContext.RulesOfEngagement);

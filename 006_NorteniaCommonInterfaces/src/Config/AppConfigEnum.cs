@@ -25,5 +25,7 @@ namespace Nortenia.CommonInterfaces.Config
     /// Application configured to run on production system.
     /// </summary>
     Production,
+
+    Full,
   }
 }

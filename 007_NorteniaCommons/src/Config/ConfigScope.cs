@@ -7,6 +7,8 @@ namespace Nortenia.Commons.Config
 	{
 		User,
 		AllUsers,
-		App
+		App,
+		PerUser = User,
+		Machinewide = AllUsers
 	}
 }

@@ -221,9 +221,8 @@ namespace Nortenia.Commons.Encryption
     /// <param name="output">in which sign xml will be written.</param>
     public void SignXml( StreamReader xml, string signatureElementXPath, StreamWriter output )
     {
-      string sig = SignAndBase64Encode( xml );
-
       XML.XmlEditor doc = new XML.XmlEditor( xml );
+      string sig = SignAndBase64Encode( XmlText( doc ) );
 
       int dividingIndex = signatureElementXPath.LastIndexOf( '/' );
       string xpath = signatureElementXPath.Substring( 0, dividingIndex );

@@ -42,7 +42,7 @@ namespace Nortenia.Commons.IO
       // are shown and a user cancel does nothing.
       SafeInvoker
         .LogAndContinueOnError(
-        () => m_fileSystem.Value.CopyFile(Path.Combine(sourceDir, filename), Path.Combine(targetDir, filename),
+        () => Microsoft.VisualBasic.FileIO.FileSystem.CopyFile(Path.Combine(sourceDir, filename), Path.Combine(targetDir, filename),
                                           UIOption.AllDialogs, UICancelOption.DoNothing),
         () => string.Format("Copying {0} from {1} to {2}", filename, sourceDir, targetDir));
     }

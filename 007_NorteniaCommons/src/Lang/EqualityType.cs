@@ -37,5 +37,14 @@ namespace Nortenia.Commons.Lang
 
 		// Both arrays must be equal in order and contents.
 		ElementsInOrder,
+
+		// other names callers use for the strategies above (same values)
+		Skip = Ignore,
+		CompareByEquals = Equals,
+		Ordered = ElementsInOrder,
+		AsCollection = EqualElementsAnyOrder,
+		Reference = Same,
+		EqualityStrategy = EqualElementsAnyOrder,
+		EqualityMethod = Equals,
 	}
 }

@@ -11,7 +11,7 @@ namespace Nortenia.Commons.Util
       return null == coll || coll.Count == 0;
     }
     
-    public static bool HasItems<T>( ICollection<T> coll )
+    public static bool HasItems<T>( this ICollection<T> coll )
     {
       return !IsEmptyOrNull( coll );
     }

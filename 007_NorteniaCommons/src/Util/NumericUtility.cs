@@ -24,7 +24,7 @@ namespace Nortenia.Commons.Util
       return bounds2 > bounds1 ? value >= bounds1 && value <= bounds2 : value >= bounds2 && value <= bounds1;
     }
     
-    public static int GetInt( object obj )
+    public static int GetInt( this object obj )
     {
       int result;
       // A failed TryInt leaves 0, so GetInt cannot tell bad input from a real zero.
@@ -32,7 +32,7 @@ namespace Nortenia.Commons.Util
       return result;
     }
     
-    public static bool TryInt( object obj, out int value )
+    public static bool TryInt( this object obj, out int value )
     {
       // Null counts as a successful 0.
       if ( null == obj )

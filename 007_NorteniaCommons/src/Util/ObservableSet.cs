@@ -8,35 +8,6 @@ using Nortenia.Commons.Lang;
 namespace Nortenia.Commons.Util
 {
   /// <summary>
-  /// Read-only view of an ObservableSet; every member it lists is implemented there.
-  /// </summary>
-  public interface IReadOnlyObservableSet<T> where T : class 
-  {
-    event EventHandler<ObjectEventArgs<T>> ItemAdded;
-    event EventHandler<ObjectEventArgs<T>> ItemRemoved;
-    event EventHandler ListCleared;
-    event EventHandler Invalidated;
-    bool Contains(T item);
-
-    IEnumerable<T> Items { get; }
-
-    /// <summary>
-    /// Find first item that matches.
-    /// </summary>
-    T Find(Predicate<T> matcher);
-
-    /// <summary>
-    /// Finds all items than satisify matcher.
-    /// </summary>
-    IEnumerable<T> FindAll(Predicate<T> matcher);
-
-    /// <summary>
-    /// Number of items in the set.
-    /// </summary>
-    int Count { get; }
-  }
-
-  /// <summary>
   /// A list of objects that provides notifications when 
   /// items are added and removed.
   /// </summary>

@@ -20,6 +20,9 @@ namespace Nortenia.Commons.Value
       New = 1,             // new content not part of a content system
       UpdatedMetadata = 2, // metadata such as filename updated, requires update in content system
       UpdatedContent = 4,  // content was updated
+      NewContent = New,
+      Rename = UpdatedMetadata,
+      Existing = UpdatedContent,
     }
 
     private readonly ChangeTypeEnum m_changeType;

@@ -106,6 +106,15 @@ namespace Nortenia.Commons.XML
         }
 
         /// <summary>
+        /// Text of the node specified by the given xpath, null if there is none.
+        /// </summary>
+        public string GetText(string xpath)
+        {
+            XPathNavigator nav = m_nav.SelectSingleNode(xpath);
+            return null == nav ? null : nav.Value;
+        }
+
+        /// <summary>
         /// Remove the node specified by the given xpath.
         /// </summary>
         /// <param name="xpath">xpath specifying element to remove.</param>

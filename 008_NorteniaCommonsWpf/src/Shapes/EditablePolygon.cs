@@ -8,6 +8,8 @@ using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.Wpf.Shapes
 {
+  using Geometry = System.Windows.Media.Geometry;
+
   /// <summary>
   /// Polygon that can be dragged and resized. Points hold the current translated positions, while
   /// the initial points keep the shape as first drawn so each move is applied from that original.

@@ -7,6 +7,8 @@ using Nortenia.Commons.Util;
 
 namespace Nortenia.Commons.Wpf.Shapes
 {
+  using Geometry = System.Windows.Media.Geometry;
+
   /// <summary>
   /// Rectangle whose bounds are held in m_rect; the initial position is fixed at construction so
   /// Offset measures the total move.

@@ -4,6 +4,8 @@ using System.Windows.Media;
 
 namespace Nortenia.Commons.Wpf.Shapes
 {
+  using Geometry = System.Windows.Media.Geometry;
+
   /// <summary>
   /// Shape that can be moved, resized and cloned. The initial position is the reference from which
   /// Offset is measured.

@@ -2,6 +2,8 @@ using System.Windows.Media;
 
 namespace Nortenia.Commons.Wpf.Shapes
 {
+  using Geometry = System.Windows.Media.Geometry;
+
   /// <summary>
   /// Exposes the geometry, including any transform, that describes the shape.
   /// </summary>

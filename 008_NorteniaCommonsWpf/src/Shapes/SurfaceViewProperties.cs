@@ -3,6 +3,8 @@ using System.Windows.Media;
 
 namespace Nortenia.Commons.Wpf.Shapes
 {
+  using Geometry = System.Windows.Media.Geometry;
+
   public static class SurfaceViewProperties
   {
     public static readonly DependencyProperty GeometryProperty;

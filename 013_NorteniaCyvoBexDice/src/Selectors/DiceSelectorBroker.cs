@@ -27,15 +27,19 @@ namespace Nortenia.CyvoBex.Dice.Selectors
 
       // Handle where we only want result with specific values
       List<int> specificValues = new List<int>();
-      // Highest and Lowest each add their own selector; every other entry counts only if it parses
-      // as a number after trailing 's' characters are removed, so "6s" reads as 6, while an entry
-      // that does not parse is skipped.
+      // Highest, Lowest, "*" (die max) and "all" each add their own selector; every other entry
+      // counts only if it parses as a number after trailing 's' characters are removed, so "6s"
+      // reads as 6, while an entry that does not parse is skipped.
       foreach ( string val in whichDiceValues )
       {
-        if ( ApplicableDiceValuesEnum.Highest.ToString().Equals( val, StringComparison.OrdinalIgnoreCase ) )
+        if ( nameof( ApplicableDiceValuesEnum.Highest ).Equals( val, StringComparison.OrdinalIgnoreCase ) )
           selectors.Add( new SelectHighestNDice( howManyDice.HasValue ? howManyDice.Value : 1 ) );
-        else if ( ApplicableDiceValuesEnum.Lowest.ToString().Equals( val, StringComparison.OrdinalIgnoreCase ) )
+        else if ( nameof( ApplicableDiceValuesEnum.Lowest ).Equals( val, StringComparison.OrdinalIgnoreCase ) )
           selectors.Add( new SelectLowestNDice( howManyDice.HasValue ? howManyDice.Value : 1 ) );
+        else if ( "*" == val )
+          selectors.Add( new SelectMatchesDieMax() );
+        else if ( "all".Equals( val, StringComparison.OrdinalIgnoreCase ) )
+          selectors.Add( new SelectAllDice() );
         else
         {
           int val2;

@@ -38,6 +38,8 @@ namespace Nortenia.CyvoBex.Dice.Selectors
 
     public void AddProperties( StringDictionary props )
     {
+      // Read back by DiceSelectorBroker.
+      props[ DiceSelectorPropertyKeys.DieValues.ToString() ] = GrammarString;
     }
 
     public bool IsSelectScopeIndividual

@@ -63,7 +63,8 @@ namespace Nortenia.CyvoBex.Dice.Selectors
 
     public void AddProperties(System.Collections.Specialized.StringDictionary props)
     {
-      // No properties
+      // Read back by DiceSelectorBroker.
+      props[DiceSelectorPropertyKeys.DieValues.ToString()] = GrammarString;
     }
 
     public bool IsSelectScopeIndividual

@@ -113,18 +113,21 @@ namespace Nortenia.CyvoBex.Dice.Selectors
     {
       get
       {
-        return "...";
+        // The values as DiceSelectorBroker.DeriveDiceSelector takes them, so the text parses back.
+        return (m_howManyDice.HasValue ? string.Format("up to {0} ", m_howManyDice) : string.Empty) + string.Join(", ", m_whichDiceValues);
       }
     }
 
     /// <summary>
-    /// Selectors write to the same keys, so a later selector overwrites an earlier one's values.
+    /// Stores the values the union was derived from; the selectors would overwrite each other's
+    /// keys, and DiceSelectorBroker derives the same union from these.
     /// </summary>
     public void AddProperties(StringDictionary props)
     {
-      foreach (IDiceSelector selector in m_selectors)
+      props[DiceSelectorPropertyKeys.DieValues.ToString()] = string.Join(", ", m_whichDiceValues);
+      if (null != m_howManyDice)
       {
-        selector.AddProperties(props);
+        props[DiceSelectorPropertyKeys.MaxValues.ToString()] = m_howManyDice.Value.ToString();
       }
     }
 

@@ -176,4 +176,19 @@ namespace Nortenia.CyvoBex.Domain.Annotations
     public sealed class AspMvcViewAttribute : PathReferenceAttribute { }
 	#endregion
 	#endregion
+
+	/// <summary>
+	/// Marks an element whose value is never null.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Delegate)]
+	public sealed class NotNullAttribute : Attribute { }
+
+	/// <summary>
+	/// Marks a parameter that holds a path; base of the view path attributes above.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Parameter)]
+	public class PathReferenceAttribute : Attribute
+	{
+		public PathReferenceAttribute() { }
+	}
 }

@@ -18,7 +18,7 @@ namespace Nortenia.CyvoBex.Domain.Documents
     }
 
 
-    public Document( string id, ContentType contentType, string name ) : base( id, name, CyvoBexObjectTypeEnum.DOCUMENT )
+    public Document( string id, ContentType contentType, string name ) : base( id, name, CyvoBexObjectTypeEnum.Document )
     {
       ContentType = contentType;
     }

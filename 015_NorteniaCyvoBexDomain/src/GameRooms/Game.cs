@@ -82,7 +82,7 @@ namespace Nortenia.CyvoBex.Domain.GameRooms
 
 
         public Game(EventDefinition def)
-            : base(def.Id, def.DisplayName, CyvoBexObjectTypeEnum.Event, LogName)
+            : base(def.Id, def.DisplayName, CyvoBexObjectTypeEnum.Campaign, LogName)
         {
             //These contained objects should be saved IN the game, and should be only
             //removed when it's deleted.

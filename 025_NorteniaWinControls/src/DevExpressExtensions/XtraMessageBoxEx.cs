@@ -13,7 +13,7 @@ namespace Nortenia.WinControls.DevExpressExtensions
     /// "remember my decision" box and an optional sidebar. The clicked button's index and control
     /// are kept for the caller after the dialog closes.
     /// </summary>
-    public class XtraMessageBoxEx : XtraForm, IMessageBoxEx
+    public partial class XtraMessageBoxEx : XtraForm, IMessageBoxEx
     {
         #region Variables
 

@@ -19,7 +19,7 @@ namespace Nortenia.CyvoBex.Data.Dice.V1
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public DiceEvaluatorDataCollection __EvaluatorCollection;
     [DispId(-4)]
-    public IEnumerator GetEnumerator() { return EvaluatorCollection.GetEnumerator(); }
+    public System.Collections.Generic.IEnumerator<DiceEvaluatorData> GetEnumerator() { foreach (DiceEvaluatorData item in EvaluatorCollection) yield return item; }
     public DiceEvaluatorData Add( DiceEvaluatorData obj ) { return EvaluatorCollection.Add(obj); }
     [XmlIgnore()]
     public DiceEvaluatorData this[int index] { get { return EvaluatorCollection[index]; } }

@@ -19,7 +19,7 @@ namespace Nortenia.CyvoBex.Data.Dice.V1
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public ModifierDataCollection __ModifierCollection;
     [DispId(-4)]
-    public IEnumerator GetEnumerator() { return ModifierCollection.GetEnumerator(); }
+    public System.Collections.Generic.IEnumerator<ModifierData> GetEnumerator() { foreach (ModifierData item in ModifierCollection) yield return item; }
     public ModifierData Add( ModifierData obj ) { return ModifierCollection.Add(obj); }
     [XmlIgnore()]
     public ModifierData this[int index] { get { return ModifierCollection[index]; } }

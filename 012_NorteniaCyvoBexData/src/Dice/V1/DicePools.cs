@@ -19,7 +19,7 @@ namespace Nortenia.CyvoBex.Data.Dice.V1
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public DicePoolDataCollection __DicePoolCollection;
     [DispId(-4)]
-    public IEnumerator GetEnumerator() { return DicePoolCollection.GetEnumerator(); }
+    public System.Collections.Generic.IEnumerator<DicePoolData> GetEnumerator() { foreach (DicePoolData item in DicePoolCollection) yield return item; }
     public DicePoolData Add( DicePoolData obj ) { return DicePoolCollection.Add(obj); }
     [XmlIgnore()]
     public DicePoolData this[int index] { get { return DicePoolCollection[index]; } }

@@ -311,8 +311,8 @@ namespace Nortenia.CyvoBex.Data.Dice.V1 {
         public DieResultDataCollection __SpawnedResultCollection;
         
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
-        public System.Collections.IEnumerator GetEnumerator() {
-            return this.SpawnedResultCollection.GetEnumerator();
+        public System.Collections.Generic.IEnumerator<DieResultData> GetEnumerator() {
+            foreach (DieResultData item in this.SpawnedResultCollection) yield return item;
         }
         
         public DieResultData Add(DieResultData obj) {
@@ -467,8 +467,8 @@ namespace Nortenia.CyvoBex.Data.Dice.V1 {
         public DicePoolResultDataCollection __DicePoolResultCollection;
         
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
-        public System.Collections.IEnumerator GetEnumerator() {
-            return this.DicePoolResultCollection.GetEnumerator();
+        public System.Collections.Generic.IEnumerator<DicePoolResultData> GetEnumerator() {
+            foreach (DicePoolResultData item in this.DicePoolResultCollection) yield return item;
         }
         
         public DicePoolResultData Add(DicePoolResultData obj) {
@@ -538,8 +538,8 @@ namespace Nortenia.CyvoBex.Data.Dice.V1 {
         public NamedTotalCollection __NamedTotalCollection;
         
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
-        public System.Collections.IEnumerator GetEnumerator() {
-            return this.NamedTotalCollection.GetEnumerator();
+        public System.Collections.Generic.IEnumerator<string> GetEnumerator() {
+            foreach (string item in this.NamedTotalCollection) yield return item;
         }
         
         public string Add(string obj) {
@@ -698,8 +698,8 @@ namespace Nortenia.CyvoBex.Data.Dice.V1 {
         public DieResultDataCollection __DieResultCollection;
         
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
-        public System.Collections.IEnumerator GetEnumerator() {
-            return this.DieResultCollection.GetEnumerator();
+        public System.Collections.Generic.IEnumerator<DieResultData> GetEnumerator() {
+            foreach (DieResultData item in this.DieResultCollection) yield return item;
         }
         
         public DieResultData Add(DieResultData obj) {

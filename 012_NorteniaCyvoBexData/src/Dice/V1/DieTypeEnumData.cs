@@ -50,6 +50,6 @@ namespace Nortenia.CyvoBex.Data.Dice.V1
 		dN,
 
 		[XmlEnum("dCustom")]
-		dCustom,
+		Custom,
 	}
 }

@@ -19,7 +19,7 @@ namespace Nortenia.CyvoBex.Data.Dice.V1
     [EditorBrowsable(EditorBrowsableState.Advanced)]
     public KeyValuePairDataCollection __PropertyCollection;
     [DispId(-4)]
-    public IEnumerator GetEnumerator() { return PropertyCollection.GetEnumerator(); }
+    public System.Collections.Generic.IEnumerator<Nortenia.CyvoBex.Data.Common.V1.KeyValuePairData> GetEnumerator() { foreach (Nortenia.CyvoBex.Data.Common.V1.KeyValuePairData item in PropertyCollection) yield return item; }
     public Nortenia.CyvoBex.Data.Common.V1.KeyValuePairData Add( Nortenia.CyvoBex.Data.Common.V1.KeyValuePairData obj ) { return PropertyCollection.Add(obj); }
     [XmlIgnore()]
     public Nortenia.CyvoBex.Data.Common.V1.KeyValuePairData this[int index] { get { return PropertyCollection[index]; } }

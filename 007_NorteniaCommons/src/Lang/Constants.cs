@@ -1,0 +1,7 @@
+namespace Nortenia.Commons.Lang
+{
+	public static class Constants
+	{
+		public const string EmptyString = "";
+	}
+}

@@ -1,0 +1,72 @@
+using System.Drawing;
+using System.IO;
+using Nini.Config;
+using Nortenia.CommonInterfaces;
+using Nortenia.Commons.Config;
+using Nortenia.Commons.Encryption;
+using Nortenia.Commons.UI;
+using Nortenia.Commons.Value;
+using Xunit;
+
+namespace CyvoBex.Tests.Commons
+{
+  public class CommonRulesTests
+  {
+    [Fact]
+    public void StatusesTheStorageLayerSetsAreTheOnesTheDomainObjectsWaitFor()
+    {
+      // BaseDomainObject runs its after-retrieval actions on Completed or Loaded; the DAO sets these.
+      Assert.Equal( ContentStatusEnum.Completed, ContentStatusEnum.COMPLETE_SUCCESS );
+      Assert.Equal( ContentStatusEnum.Loaded, ContentStatusEnum.LOCAL );
+      Assert.NotEqual( ContentStatusEnum.Completed, ContentStatusEnum.Partial );
+      Assert.NotEqual( ContentStatusEnum.Loaded, ContentStatusEnum.RETRIEVING );
+    }
+
+    [Fact]
+    public void FontSettingSurvivesSaveAndReloadOfTheIniFile()
+    {
+      using( var dir = new TempDir() )
+      {
+        string ini = Path.Combine( dir.Path, "user.ini" );
+        File.WriteAllText( ini, "" );
+        var font = new FontAttributes( "Georgia", 9, Color.DarkRed ) { IsBold = true, IsItalic = true, OutlineColor = Color.FromArgb( 0x80, 1, 2, 3 ), OutlineThickness = 2 };
+        var written = new FontConfigProperty( "Presentation", "ActionFont", ConfigScope.PerUser, new FontAttributes( "Arial", 8 ) ) { Value = font };
+        var source = new FlatConfigSource( new IniConfigSource( ini ) );
+        written.WriteValue( source );
+        source.Save();
+
+        var read = new FontConfigProperty( "Presentation", "ActionFont", ConfigScope.PerUser, new FontAttributes( "Arial", 8 ) );
+        read.ReadValue( new FlatConfigSource( new IniConfigSource( ini ) ) );
+        FontAttributes back = read.Value;
+        Assert.Equal( "Georgia", back.FamilyName );
+        Assert.Equal( 9, back.EmSize );
+        Assert.Equal( FontStyle.Bold | FontStyle.Italic, back.FontStyle );
+        Assert.True( back.Color.AreEqualARGB( Color.DarkRed ) );
+        Assert.True( back.OutlineColor.AreEqualARGB( font.OutlineColor ) );
+        Assert.Equal( 2, back.OutlineThickness );
+      }
+    }
+
+    [Fact]
+    public void ColorSchemeRoundTripsThroughItsTextForm()
+    {
+      var scheme = new ColorScheme( Color.FromArgb( 0x80, 0x10, 0x20, 0x30 ), Color.White );
+      string text = StringRepConverters.ColorSchemeConverter.ToString( scheme );
+      Assert.Equal( "#80102030/#FFFFFFFF", text );
+      Assert.Equal( scheme, StringRepConverters.ColorSchemeConverter.FromString( text ) );
+      Assert.Equal( new ColorScheme( Color.Red, Color.Empty ), ColorScheme.FromString( "#FF0000/" ) );
+    }
+
+    [Fact]
+    public void SignedXmlVerifiesAndATamperedCopyDoesNot()
+    {
+      string publicKey, privateKey, algorithm;
+      DigitalSignatureUtility.CreateKeyPair( 512, out publicKey, out privateKey, out algorithm );
+      string signed = new DigitalSignatureUtility( privateKey ).SignXml( "<license><user>ann</user></license>", "/license/signature" );
+
+      var verifier = new DigitalSignatureUtility( publicKey );
+      Assert.True( verifier.VerifySignedXml( signed, "/license/signature" ) );
+      Assert.False( verifier.VerifySignedXml( signed.Replace( "ann", "bob" ), "/license/signature" ) );
+    }
+  }
+}
