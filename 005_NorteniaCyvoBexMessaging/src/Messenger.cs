@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using Nortenia.CommonInterfaces.EventHandling;
 using Nortenia.Commons.Lang;
 using Nortenia.Commons.Util;
@@ -137,17 +138,21 @@ namespace Nortenia.CyvoBex.Messaging
       {
         return;
       }
-      SendLeaveMessage();
+      var leftMessage = SendLeaveMessage();
       StopPing();
+      // SendMessage only queues the message for the session's outgoing worker, which Leave stops,
+      // so the leave message is given a moment to be dispatched first.
+      SpinWait.SpinUntil( () => TransitLog.DeliveryActionEnum.Dispatch == leftMessage.TransitLog.Last.Action, TimeSpan.FromSeconds( 2 ) );
       m_session.Leave();
       m_session = null;
     }
 
-    private void SendLeaveMessage()
+    private Message<string> SendLeaveMessage()
     {
       var leftMessage = new ParticipantLeft( true, m_sessionParams.ParticipantIdentity.Id );
       var message = ActionMessageFactory.ToMessage(leftMessage);
       SendMessage(message);
+      return message;
     }
 
     public bool IsReady

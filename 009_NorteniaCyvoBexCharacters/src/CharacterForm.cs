@@ -242,12 +242,12 @@ namespace Nortenia.CyvoBex.Characters
 
     private void m_tokenImageSelector_ImageChanged( object sender, EventArgs e )
     {
-      RecordImageChange( CyvoBexObjectTypeEnum.TOKEN, m_tokenImageSelector, x => m_character.TokenContent );
+      RecordImageChange( CyvoBexObjectTypeEnum.Token, m_tokenImageSelector, x => m_character.TokenContent );
     }
 
     private void m_portraitImageSelector_ImageChanged( object sender, EventArgs e )
     {
-      RecordImageChange( CyvoBexObjectTypeEnum.PORTRAIT, m_portraitImageSelector, x => m_character.PortraitContent );
+      RecordImageChange( CyvoBexObjectTypeEnum.Portrait, m_portraitImageSelector, x => m_character.PortraitContent );
     }
 
     /// <summary>

@@ -25,10 +25,10 @@ using DevExpress.XtraEditors;
 using Nortenia.CyvoBex.Domain.GameSystems;
 using Nortenia.Commons.Graphic;
 using Nortenia.Commons.IO;
-using Resources = Nortenia.CyvoBex.Characters.CharacterResources;
 
 namespace Nortenia.CyvoBex.Characters
 {
+	using Resources = Nortenia.CyvoBex.Characters.CharacterResources;
 	public class CharacterForm2 : BaseCyvoBexForm, ICharacterForm
 	{
 		private readonly ILogHelper m_logger = new LogHelper( "Nortenia.CyvoBex.Characters.CharacterForm2" );
@@ -283,12 +283,12 @@ namespace Nortenia.CyvoBex.Characters
 
 		private void m_tokenImageSelector_ImageChanged( object sender, EventArgs e )
 		{
-			RecordImageChange( CyvoBexObjectTypeEnum.ToolOrTokenImage, m_tokenImageSelector, x => m_character.TokenContent );
+			RecordImageChange( CyvoBexObjectTypeEnum.Token, m_tokenImageSelector, x => m_character.TokenContent );
 		}
 
 		private void m_portraitImageSelector_ImageChanged( object sender, EventArgs e )
 		{
-			RecordImageChange( CyvoBexObjectTypeEnum.PortraitImage, m_portraitImageSelector, x => m_character.PortraitContent );
+			RecordImageChange( CyvoBexObjectTypeEnum.Portrait, m_portraitImageSelector, x => m_character.PortraitContent );
 		}
 
 		private void RecordImageChange( CyvoBexObjectTypeEnum objectType, ImageSelector imageSelector, System.Linq.Expressions.Expression<Func<Character, object>> getter )

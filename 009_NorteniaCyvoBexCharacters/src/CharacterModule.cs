@@ -55,8 +55,6 @@ namespace Nortenia.CyvoBex.Characters
       m_contentResolver = contentResolver;
       m_dao = dao;
 
-      SurfaceObjectConverter.RegisterCustomConverter( CharacterTokenSurfaceObject.ObjectTypeId, new CharacterTokenSurfaceObjectConverter( contentResolver, dao ) );
-
       dao.RegisterHandler( CyvoBexObjectTypeEnum.Character,
                            new DomainObjectIOHandler<Character, CharacterData>(
                              new CharacterConverter( contentResolver ),
@@ -64,6 +62,16 @@ namespace Nortenia.CyvoBex.Characters
                              CreatePlaceholder ) );
 
       DomainObjectUpdaterBroker.Default.RegisterUpdater( Character.TypeName, new CharacterUpdater( contentResolver ) );
+
+      // Last and in a method of its own: the token is a WPF surface object, and where WPF cannot
+      // load (Mono) only this registration fails, after the character storage above is in place.
+      RegisterTokenConverter( contentResolver, dao );
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
+    private static void RegisterTokenConverter( IContentResolver contentResolver, ICyvoBexDAO dao )
+    {
+      SurfaceObjectConverter.RegisterCustomConverter( CharacterTokenSurfaceObject.ObjectTypeId, new CharacterTokenSurfaceObjectConverter( contentResolver, dao ) );
     }
 
     /// <summary>

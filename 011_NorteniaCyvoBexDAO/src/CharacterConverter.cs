@@ -25,6 +25,11 @@ namespace Nortenia.CyvoBex.DAO
         private readonly LogHelper m_logger = new LogHelper( "Nortenia.CyvoBex.DAO.CharacterConverter" );
 
         /// <summary>
+        /// The XML namespace characters are written in.
+        /// </summary>
+        public const string CurrentNamespaceId = Data.Character.V1.Declarations.SchemaVersion;
+
+        /// <summary>
         /// On by default, so saved notes also carry the old note format that older clients can
         /// read.
         /// </summary>

@@ -62,7 +62,7 @@ namespace Nortenia.CyvoBex.DAO
 				try
 				{
 					var page = new Domain.GameSystems.CharacterSheet.Page(pdat.name);
-					if( pdat.BackgroundImage != null )
+					if( pdat.__BackgroundImage != null )
 					{
 						page.BackgroundImage = EmbeddedImage.FromBase64(pdat.BackgroundImage.ImageBase64);
 					}

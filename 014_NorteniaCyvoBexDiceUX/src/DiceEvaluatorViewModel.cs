@@ -11,6 +11,7 @@ using Nortenia.CyvoBex.DiceUX.Properties;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+    using Properties;
     /// <summary>
     /// Base settings model for one dice rule. It turns UI choices such as which dice, selected
     /// values and how many into an IDiceEvaluator, and can be copied and compared.
@@ -63,15 +64,12 @@ namespace Nortenia.CyvoBex.DiceUX
 
         protected void CopyBaseState( DiceEvaluatorViewModel copy )
         {
-            // SetDie rebuilds the copy's which-dice list and raises DieChanged on the copy before
-            // the source list is appended.
+            // SetDie rebuilds the copy's which-dice list from the die (the list depends on nothing
+            // else) and raises DieChanged on the copy.
             copy.SetDie( m_die );
             copy.SelectedValues = new string[ SelectedValues.Length ];
             Array.Copy( SelectedValues, copy.SelectedValues, SelectedValues.Length );
             copy.HowMany = HowMany;
-            // The list was already filled by SetDie above, so adding the source entries again
-            // duplicates each one when a die is set.
-            copy.m_whichDice.AddRange( m_whichDice );
         }
 
         public override string ToString()

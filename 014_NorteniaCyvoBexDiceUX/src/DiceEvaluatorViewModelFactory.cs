@@ -30,7 +30,7 @@ namespace Nortenia.CyvoBex.DiceUX
             m_factory.RegisterFactoryMethod( typeof( SumDiceEvaluator ), e => new SumDiceEvaluatorViewModel() );
             m_factory.RegisterFactoryMethod( typeof( CountSuccessesDiceEvaluator ), CreateCountSuccessesEvaluatorViewModel);
             m_factory.RegisterFactoryMethod( typeof( DropDiceEvaluator ), CreateEvaluatorViewModel<DropDiceEvaluator, DropDiceEvaluatorViewModel> );
-            m_factory.RegisterFactoryMethod( typeof( SpawnDiceEvaluator ), CreateEvaluatorViewModel<SpawnDiceEvaluator, SpawnDiceEvaluatorViewModel> );
+            m_factory.RegisterFactoryMethod( typeof( SpawnDiceEvaluator ), CreateSpawnEvaluatorViewModel );
             m_factory.RegisterFactoryMethod( typeof( RerollDiceEvaluator ), CreateEvaluatorViewModel<RerollDiceEvaluator, RerollDiceEvaluatorViewModel> );
             m_factory.RegisterFactoryMethod( typeof( KeepDiceEvaluator ), CreateEvaluatorViewModel<KeepDiceEvaluator, KeepDiceEvaluatorViewModel> );
             m_factory.RegisterFactoryMethod( typeof( SortHighToLowDiceEvaluator ), e => new SortHighToLowEvaluatorViewModel() );
@@ -50,6 +50,17 @@ namespace Nortenia.CyvoBex.DiceUX
                                               SelectedValues = transformDiceEvaluator.ValuesToSelect,
                                               HowMany = transformDiceEvaluator.CountToSelect
                                       };
+            return viewModel;
+        }
+
+        /// <summary>
+        /// The spawn view model's HowMany is the explosion limit (the evaluator's MaxDepth), not a
+        /// selector count.
+        /// </summary>
+        private static SpawnDiceEvaluatorViewModel CreateSpawnEvaluatorViewModel( IDiceEvaluator input )
+        {
+            SpawnDiceEvaluatorViewModel viewModel = CreateEvaluatorViewModel<SpawnDiceEvaluator, SpawnDiceEvaluatorViewModel>( input );
+            viewModel.HowMany = PropertyReader.FromStringDictionary( input.GetProperties() ).GetOptionalIntValue( "MaxDepth" );
             return viewModel;
         }
 

@@ -17,6 +17,7 @@ using Nortenia.CyvoBex.DiceUX.Properties;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+	using Properties;
 	internal partial class DiceRollEdit : XtraUserControl
 	{
 		[NonSerialized]

@@ -56,6 +56,7 @@ namespace Nortenia.CyvoBex.DiceUX
         AddDicePool( dicePool, false );
       }
       ImportDiceEvaluators( roll.Evaluators );
+      ModifierTotal = roll.ModifierTotal;
     }
 
     /// <summary>

@@ -11,6 +11,7 @@ using Nortenia.CyvoBex.UICommon;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+  using Properties;
   /// <summary>
   /// Draws die images: a greyscale shape tinted to the face colour, text, then the outline on top.
   /// Dice that contribute nothing are crossed out.

@@ -6,6 +6,7 @@ using Nortenia.CyvoBex.DiceUX.Properties;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+    using Properties;
     /// <summary>
     /// Settings model for a drop rule. The chosen dice are selected by highest, lowest or specific
     /// face values.

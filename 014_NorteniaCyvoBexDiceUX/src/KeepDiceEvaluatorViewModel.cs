@@ -6,6 +6,7 @@ using Nortenia.CyvoBex.DiceUX.Properties;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+    using Properties;
     /// <summary>
     /// Settings model for a keep rule. It uses the same selectable values and selection limit as
     /// the drop rule.

@@ -6,6 +6,7 @@ using Nortenia.CyvoBex.DiceUX.Properties;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+    using Properties;
     /// <summary>
     /// Settings model for a reroll rule. Highest, lowest or specific values pick which dice get
     /// rolled again.

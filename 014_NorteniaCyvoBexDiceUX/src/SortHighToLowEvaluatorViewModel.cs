@@ -6,6 +6,7 @@ using Nortenia.CyvoBex.DiceUX.Properties;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+    using Properties;
     /// <summary>
     /// Settings model for sorting results from high to low. It needs no dice selection.
     /// </summary>

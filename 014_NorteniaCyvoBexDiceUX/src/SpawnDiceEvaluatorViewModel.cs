@@ -6,6 +6,7 @@ using Nortenia.CyvoBex.DiceUX.Properties;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+    using Properties;
     /// <summary>
     /// Settings model for a spawn rule. Only specific face values can be chosen, and HowMany caps
     /// how many extra dice appear.

@@ -4,6 +4,7 @@ using Nortenia.CyvoBex.DiceUX.Properties;
 
 namespace Nortenia.CyvoBex.DiceUX
 {
+  using Properties;
   /// <summary>
   /// Menu entry for totalling all dice values; it has no settings of its own.
   /// </summary>

@@ -26,6 +26,11 @@ namespace Nortenia.CyvoBex.Handouts
     {
     }
 
+    public Handout(string id, string name, Participant owner)
+      : base(id, name, CyvoBexObjectTypeEnum.Handout, owner)
+    {
+    }
+
     private readonly string m_instanceId = Guid.NewGuid().ToString();
 
     public Handout(DomainObjectRef objectRef)

@@ -10,6 +10,7 @@ using Nortenia.Commons.IO;
 using Nortenia.Commons.UI;
 using Nortenia.Commons.Util;
 using Nortenia.Commons.Value;
+using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Domain.GameRooms;
 using Nortenia.CyvoBex.UICommon;
 using Nortenia.WinControls.DevExpressExtensions;

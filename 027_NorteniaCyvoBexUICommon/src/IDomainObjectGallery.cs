@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraBars;
-using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.EventHandling;
 using Nortenia.Commons.Value;
 using Nortenia.WinControls.DevExpressExtensions;

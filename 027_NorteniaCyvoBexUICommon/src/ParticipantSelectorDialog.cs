@@ -58,7 +58,14 @@ namespace Nortenia.CyvoBex.UICommon
     public Identity<string> SelectedParticipant
     {
       get { return m_participantList.SelectedItem as Identity<string>; }
-      set { m_participantList.SelectedItem = m_participantList.Items.Cast<object>().FirstOrDefault( item => Identity<string>.Matches( (Identity<string>)item, value ) ); }
+      set
+      {
+        var match = m_participantList.Items.Cast<object>().FirstOrDefault( item => Identity<string>.Matches( (Identity<string>)item, value ) );
+        if( null != match )
+        {
+          m_participantList.SelectedItem = match;
+        }
+      }
     }
   }
 }

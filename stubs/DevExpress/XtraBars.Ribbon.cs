@@ -86,7 +86,7 @@ namespace DevExpress.XtraBars.Ribbon
       Hint = hint;
     }
 
-    public object Tag { get; set; }
+    public object Tag { get; private set; }
     internal Image Image { get; private set; }
     internal Image HoverImage { get; private set; }
     internal string Caption { get; private set; }

@@ -25,17 +25,7 @@ namespace DevExpress.XtraBars
 
   public delegate void ItemClickEventHandler( object sender, ItemClickEventArgs e );
 
-  public class ItemClickEventArgs : EventArgs
-  {
-    public ItemClickEventArgs( BarItem item, BarItemLink link )
-    {
-      Item = item;
-      Link = link;
-    }
-
-    public BarItem Item { get; private set; }
-    public BarItemLink Link { get; private set; }
-  }
+  public class ItemClickEventArgs : EventArgs { }
 
   /// <summary>One appearance of a bar item: a control (ribbon) or a ToolStripItem (menu).</summary>
   public class BarItemLink
@@ -153,7 +143,7 @@ namespace DevExpress.XtraBars
     protected virtual void OnClick( BarItemLink link )
     {
       if( null != ItemClick )
-        ItemClick( this, new ItemClickEventArgs( this, link ) );
+        ItemClick( this, new ItemClickEventArgs() );
     }
 
     internal void PerformClick( BarItemLink link )
@@ -171,16 +161,20 @@ namespace DevExpress.XtraBars
         link.Update();
     }
 
-    /// <summary>Creates the link shown in a ribbon group: a button with the large glyph above the caption.</summary>
+    /// <summary>
+    /// Creates the link shown in a ribbon group: a button with the large glyph above the caption,
+    /// a toggle button for items that can stay down.
+    /// </summary>
     internal virtual BarItemLink CreateRibbonLink( RibbonControl ribbon )
     {
-      var button = new Button
-                     {
-                       AutoSize = true,
-                       MinimumSize = new Size( 40, 60 ),
-                       TextImageRelation = TextImageRelation.ImageAboveText,
-                       FlatStyle = FlatStyle.Flat
-                     };
+      var down = this as BarBaseButtonItem;
+      ButtonBase button = null != down && down.CanDown
+                            ? (ButtonBase)new CheckBox { Appearance = Appearance.Button, AutoCheck = false }
+                            : new Button();
+      button.AutoSize = true;
+      button.MinimumSize = new Size( 40, 60 );
+      button.TextImageRelation = TextImageRelation.ImageAboveText;
+      button.FlatStyle = FlatStyle.Flat;
       button.FlatAppearance.BorderSize = 0;
       var link = AddLink( button, null );
       button.Click += ( s, e ) => PerformClick( link );

@@ -144,8 +144,6 @@ namespace DevExpress.XtraEditors.Controls
   {
     private readonly List<object> m_items = new List<object>();
 
-    public int Count { get { return m_items.Count; } }
-    public object this[ int index ] { get { return m_items[index]; } }
     public void BeginUpdate() { }
     public void EndUpdate() { }
     public void Clear() { m_items.Clear(); }

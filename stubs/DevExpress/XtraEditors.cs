@@ -316,6 +316,10 @@ namespace DevExpress.XtraEditors
 
     public PictureEdit()
     {
+      // An editor has its own colour and font rather than its parent's (ImageSelector reads its
+      // own BackColor and Font from this child).
+      BackColor = SystemColors.Window;
+      Font = DefaultFont;
       m_properties.OwnerApply = () =>
         {
           SizeMode = m_properties.SizeMode == PictureSizeMode.Zoom ? PictureBoxSizeMode.Zoom : PictureBoxSizeMode.Normal;

@@ -57,7 +57,7 @@ namespace Nortenia.Commons.IO
 
     public override string PhysicalName
     {
-      get { return m_physicalFile.FullName; }
+      get { return m_physicalFile.PhysicalName; }
     }
   }
 }

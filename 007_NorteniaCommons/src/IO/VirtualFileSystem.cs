@@ -224,13 +224,25 @@ namespace Nortenia.Commons.IO
     private static readonly char[] PATH_SEPARATORS = new char[] { '/', '\\' };
 
     /// <summary>
+    /// Where paths start with '/', a path is physical when its first element is an existing
+    /// directory of the machine and not a mapped root.
+    /// </summary>
+    private bool IsPhysicalUnixPath( string path )
+    {
+      if( Path.DirectorySeparatorChar != '/' || !path.StartsWith( "/" ) ) return false;
+      string first = path.Split( PATH_SEPARATORS, StringSplitOptions.RemoveEmptyEntries ).FirstOrDefault();
+      IDirectoryInfo mapped;
+      return null != first && !m_root.HasDirectory( first, out mapped ) && Directory.Exists( "/" + first );
+    }
+
+    /// <summary>
     /// Walks the path one element at a time from the starting point. A file match ends resolution
     /// at once, even when elements remain. Empty elements from doubled or leading separators are
     /// skipped, so "/User//a" resolves like "User/a".
     /// </summary>
     private IFileSystemInfo ResolvePath( string path, IDirectoryInfo startingPoint, Func<string, IFileSystemInfo> wrapResult, NotFoundResultFactory notFoundResult )
     {
-      if( IsPhysicalAbsolutePath( path ) )
+      if( IsPhysicalAbsolutePath( path ) || IsPhysicalUnixPath( path ) )
       {
         return wrapResult( path );
       }

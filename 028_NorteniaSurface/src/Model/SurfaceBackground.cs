@@ -110,13 +110,16 @@ namespace Nortenia.Surface.Model
     }
 
     /// <summary>
-    /// Fetches the image again through the resolver after Unload.
+    /// Fetches the image through the resolver when only its reference is known (a surface read
+    /// from storage) or after Unload. The content object stays the same, so the surface holding it
+    /// sees the image too.
     /// </summary>
     public void Load( IContentResolver contentResolver )
     {
       if( null == m_imageContent || m_imageContent.IsLoaded ) return;
-      SetContent( contentResolver.Resolve<Image>( m_imageContent.Spec ) );
-      OnValueChanged( this, EventArgs.Empty );
+      var resolved = contentResolver.Resolve<Image>( m_imageContent.Spec );
+      m_imageContent.IsLoaded = true;
+      m_imageContent.UpdateFrom( resolved );
     }
 
     /// <summary>

@@ -177,7 +177,9 @@ namespace Nortenia.Surface.View
     public void UserChangedZoneBounds( string zoneId, Rect bounds )
     {
       var zone = m_zones.FirstOrDefault( z => z.ZoneId == zoneId );
-      if( null != zone ) zone.StoreBounds();
+      if( null == zone ) return;
+      zone.Shape.Bounds = bounds;
+      zone.StoreBounds();
     }
 
     public void UserSetZoneIsRevealed( bool isRevealed, params FrameworkElement[] elements )

@@ -82,6 +82,8 @@ namespace Nortenia.Surface.View
       Controls.Add( m_toolStrip );
 
       m_fog.ViewModel = m_viewModel.FogOfWarViewModel;
+      // Zones are selected and edited through their menu until a drawing tool is chosen.
+      m_viewModel.FogOfWarViewModel.SetSurfaceTool( SurfaceToolEnum.Select );
       ShowBackground();
       ShowGrid();
       ShowDrawing();
@@ -109,10 +111,9 @@ namespace Nortenia.Surface.View
       m_surface.BackgroundChanged += ( s, e ) => OnUIThread( ShowBackground );
       m_surface.GridChanged += ( s, e ) => OnUIThread( ShowGrid );
       m_surface.BackgroundDrawingReplaced += ( s, e ) => OnUIThread( ShowDrawing );
-      m_surface.BackgroundDrawingUpdated += ( s, e ) =>
-                                              {
-                                                if( !e.BroadcastChanges ) OnUIThread( m_inkHost.Resynchronize );
-                                              };
+      // Ink applied from elsewhere (another participant or another view of this surface) is
+      // taken as known, so this view does not report it as its user's.
+      m_surface.BackgroundDrawingUpdated += ( s, e ) => OnUIThread( m_inkHost.Resynchronize );
       m_surface.Invalidated += ( s, e ) => OnUIThread( Reload );
       m_surface.Updated += ( s, e ) => OnUIThread( Reload );
     }

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CyvoBex.ErrorReporting;
+using CyvoBex.Tests.Commons;
+using Microsoft.Win32;
+using Nortenia.Commons.Config;
+using Nortenia.CyvoBex.Config;
+using Nortenia.MessagingFramework;
+using SmartAssembly.ReportException;
+using Xunit;
+
+namespace CyvoBex.Tests.Storage
+{
+  public class ErrorReportingTests
+  {
+    private const string OptInKey = @"HKEY_CURRENT_USER\Software\Nortenia\CyvoBex";
+
+    [Fact]
+    public void OptedInUserSendsASilentReportAndTheProgramGoesOn()
+    {
+      using( var dir = new TempDir() )
+      {
+        string configFile = Path.Combine( dir.Path, "userConfig.ini" );
+        File.WriteAllText( configFile, "" );
+        var essentials = new UserEssentialsConfig( new FlatConfigSource( new Nini.Config.IniConfigSource( configFile ) ) );
+        string userId = Guid.NewGuid().ToString();
+        essentials.UserId = userId;
+        ApplicationConfig.Instance = new UserOnlyConfig( essentials );
+        Registry.SetValue( OptInKey, "SmartAssemblyReportUsage", "True" );
+        int exitCode = Environment.ExitCode;
+        try
+        {
+          Assert.True( CyvoBexUnhandledExceptionHandler.AttachApp() );
+          var error = new InvalidOperationException( "Map failed to load " + userId );
+          ErrorReporter.SetIsSilent( error, true );
+
+          new ErrorReporter { ContinueAfterError = true }.ReportError( error );
+
+          string report = null;
+          for( int i = 0; i < 100 && report == null; i++, Thread.Sleep( 50 ) )
+            lock( ExceptionReporting.SentReports )
+              report = ExceptionReporting.SentReports.FirstOrDefault( r => r.Contains( error.Message ) );
+          Assert.NotNull( report );
+          Assert.Contains( "UserId: " + userId, report );
+          Assert.Contains( "IsSilentReport: True", report );
+          Assert.Equal( exitCode, Environment.ExitCode );
+        }
+        finally
+        {
+          using( var key = Registry.CurrentUser.OpenSubKey( @"Software\Nortenia\CyvoBex", true ) )
+            key.DeleteValue( "SmartAssemblyReportUsage", false );
+          ApplicationConfig.Instance = null;
+        }
+      }
+    }
+
+    /// <summary>The user's identity settings alone, which is all error reporting reads.</summary>
+    private sealed class UserOnlyConfig : IApplicationConfig
+    {
+      public UserOnlyConfig( IUserEssentialsConfig essentials ) { UserEssentialsConfig = essentials; }
+      public Nortenia.CommonInterfaces.Config.AppConfigEnum ConfigVariant { get { return Nortenia.CommonInterfaces.Config.AppConfigEnum.Production; } }
+      public IMessagingConfig MessagingConfig { get { return null; } }
+      public IPresentationConfig PresentationConfig { get { return null; } }
+      public IResourceManagementConfig ResourceManagementConfig { get { return null; } }
+      public IServiceConfig ServiceConfig { get { return null; } }
+      public ISurfaceConfig SurfaceConfig { get { return null; } }
+      public IUserEssentialsConfig UserEssentialsConfig { get; private set; }
+      public IUserPreferencesConfig UserPreferencesConfig { get { return null; } }
+      public IUXConfig UxConfig { get { return null; } }
+    }
+  }
+}
