@@ -1,14 +1,16 @@
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.UICommon;
 using Nortenia.WinControls.DevExpressExtensions;
 
 namespace CyvoBex
 {
   /// <summary>
-  /// The main window: the project's ribbon form with its ribbon, the surface the modules present
-  /// the game on, and a bottom strip for the dice tools.
+  /// The main window: the project's ribbon form with its ribbon, a bottom strip for the dice tools
+  /// and a status line.
   /// </summary>
   public class MainForm : RFRibbonForm, IMDIManager, IGamePresentation
   {
@@ -38,6 +40,21 @@ namespace CyvoBex
     public void ShowStatus( string text )
     {
       m_status.Text = text;
+    }
+
+    /// <summary>
+    /// A ribbon page holding one gallery of the given objects.
+    /// </summary>
+    public IDomainObjectGallery AddGallery( string caption, CyvoBexObjectTypeEnum itemType )
+    {
+      RibbonGalleryBarItem galleryItem = GalleryUtility.CreateResourceGallery( "gallery_" + caption, caption, -1, 8, 48, 150, null );
+      RibbonPageGroup group = new RibbonPageGroup { Text = caption, ShowCaptionButton = false };
+      group.ItemLinks.AddRange( new BarItem[] { galleryItem } );
+      m_ribbon.Items.AddRange( new BarItem[] { galleryItem } );
+      RibbonPage page = new RibbonPage( caption );
+      page.Groups.AddRange( new[] { group } );
+      m_ribbon.Pages.Add( page );
+      return new DomainObjectGallery( m_ribbon, galleryItem, itemType );
     }
   }
 }

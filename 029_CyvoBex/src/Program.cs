@@ -6,25 +6,40 @@ using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.IO;
 using Nortenia.Commons.UI;
+using Nortenia.Commons.Value;
 using Nortenia.Commons.Util;
+using Nortenia.CyvoBex.Characters;
 using Nortenia.CyvoBex.Config;
 using Nortenia.CyvoBex.DAO;
+using Nortenia.CyvoBex.Dice;
+using Nortenia.CyvoBex.DiceUX;
 using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Domain.Events;
 using Nortenia.CyvoBex.Domain.GameRooms;
+using Nortenia.CyvoBex.Handouts;
 using Nortenia.CyvoBex.Interfaces;
+using Nortenia.CyvoBex.Maps;
 using Nortenia.CyvoBex.Messaging;
+using Nortenia.CyvoBex.Messaging.Actions;
+using Nortenia.CyvoBex.Messaging.Messages;
+using Nortenia.CyvoBex.UICommon;
+using Nortenia.CyvoBex.UICommon.Events;
 using Nortenia.Messaging.WebSync;
 using Nortenia.MessagingFramework;
+using Nortenia.MessagingInterfaces;
+using Nortenia.WinControls.DevExpressExtensions;
 
 namespace CyvoBex
 {
   /// <summary>
   /// Start program: creates the start-up classes in the order the code needs and sets them going,
-  /// then shows the main window.
+  /// then shows the main window. Started with a session topic as its one argument, it joins that
+  /// session with the local participant and leaves it on exit.
   /// </summary>
   public static class Program
   {
+    private static readonly LogHelper Logger = new LogHelper( "CyvoBex.Program" );
+
     [STAThread]
     public static void Main( string[] args )
     {
@@ -42,13 +57,22 @@ namespace CyvoBex
       IApplicationConfig appConfig = ApplicationConfig.Instance;
 
       ErrorReporter errorReporter = new ErrorReporter();
+      // Mono has no WPF: the parts that need it are reported and the program goes on without them.
+      errorReporter.ContinueAfterError = null != Type.GetType( "Mono.Runtime" );
       CommonServicesObjectBroker.ErrorReporter = errorReporter;
       CyvoBexUnhandledExceptionHandler.AttachApp();
       Application.ThreadException += errorReporter.OnUnhandledException;
 
-      LocalDatabase.InitializeDatabase();
-
       UserActionRegistry registry = new UserActionRegistry();
+      ParticipantJoined.Register( registry );
+      ParticipantLeft.Register( registry );
+      PingMessage.Register( registry );
+      SyncSessionData.Register( registry );
+      ContentChangeMessage.Register( registry );
+      DomainObjectChanged.Register( registry );
+      ChangeUITheme.Register( registry );
+      ChangeParticipantRole.Register( registry );
+      ChangeRulesOfEngagement.Register( registry );
       Messenger messenger = new Messenger( registry,
                                            new WebSyncMessagingTransportFactory( appConfig.MessagingConfig ),
                                            new MessagingSessionFactory<string>(),
@@ -58,23 +82,108 @@ namespace CyvoBex
       IContentStore contentStore = CyvoBexDAO.CreateContentStore( appConfig, errorReporter );
       ContentRetriever retriever = new ContentRetriever( messenger, contentStore );
       CyvoBexContentResolver resolver = new CyvoBexContentResolver( contentStore, retriever );
-      CyvoBexDAO dao = new CyvoBexDAO( contentStore, resolver, retriever, new DefaultDomainObjectEventChannel() );
+      CyvoBexDAO dao = new CyvoBexDAO( contentStore, resolver, retriever, DomainObjectEventChannel.Instance );
       DAOBroker.CyvoBexDAO = dao;
       DAOBroker.ResourceStore = new ResourceDAO();
+      ShareableObjectEventChannel.Default.Subscribe( "*", new BroadcastingSharedObjectHandler(
+        new SharedObjectActionMessageFactory( ContentActionMessage.ActionName, resolver, dao ), messenger ) );
+      ApplicationObjects.Current = new ApplicationObjects( messenger, resolver, new UserInterfaceObjects( new DevExpressDialogFactory() ) );
+
+      IAppModule[] modules = { new CharacterModule(), new DiceModule(), new HandoutModule(), new MapModule() };
+      foreach( IAppModule module in modules )
+        Report( errorReporter, module, () => module.Initialize( contentStore, resolver, dao, messenger ) );
 
       Participant local = Participant.LocalParticipant;
       IGame game = LoadOrCreateGame( dao );
       ContextBroker.Current.Game = game;
       ContextBroker.Current.SessionContext = new SessionContext( game );
+      ParticipantStatusManager.Current = new ParticipantStatusManager( ContextBroker.Current.SessionContext, local, appConfig );
       AutoSaveGameWatcher autoSave = new AutoSaveGameWatcher( dao );
       autoSave.StartWatching( game );
 
       MainForm mainForm = new MainForm( AppInfo.Current.ProductName + " - " + game.Name );
       ThreadDispatcher.Current = new GuiThreadUtility( mainForm );
+      SingletonBroker.SetInstance<IGamePresentation>( mainForm );
+      UIThemeController themeController = UIThemeController.Instance;
+      themeController.SetThemeById( game.Context.UIThemeId );
+      RulesOfEngagement.Current = RulesOfEngagement.FromString( game.Context.RulesOfEngagement );
+
+      // What may report an error waits for the window, so the report shows over it.
+      mainForm.Shown += delegate
+      {
+        foreach( IAppModule module in modules )
+          Report( errorReporter, module, () => module.ConnectToUI( mainForm, themeController, mainForm.Ribbon, game ) );
+        ConnectCharacterViews( errorReporter, mainForm, themeController, game );
+        PlaceDiceTools( errorReporter, mainForm );
+        game.Context.DomainObjectAdded += ( sender, e ) =>
+          DomainObjectMediator.AddObjectToUX( game.Context.FindDomainObjectById( e.ObjectURI ), false );
+        foreach( IDomainObject domainObject in game.Context.DomainObjects.ToList() )
+          Report( errorReporter, domainObject, () => DomainObjectMediator.AddObjectToUX( domainObject, true ) );
+        LocalDatabase.InitializeDatabase();
+        if( args.Length > 0 )
+        {
+          messenger.JoinSession( new SessionParticipationParams( args[0], AppInfo.Current.ProductVersion.ToString(), local.Identity,
+                                                                 local.RoleName, local.IsHost, null ), ThreadDispatcher.Current );
+          CharacterController.Current.OnJoinComplete();
+        }
+      };
+
       Application.Run( mainForm );
 
+      if( args.Length > 0 )
+        messenger.LeaveSession();
       autoSave.Stop();
       dao.Save( game );
+    }
+
+    /// <summary>
+    /// The portrait bar and character gallery that the character controller shows its characters in.
+    /// </summary>
+    private static void ConnectCharacterViews( ErrorReporter errorReporter, MainForm mainForm, IUIThemeController themeController, IGame game )
+    {
+      Report( errorReporter, "character views", () =>
+      {
+        CharacterStatusControlBar bar = new CharacterStatusControlBar { Dock = DockStyle.Top };
+        bar.SetGameContext( themeController, game.Context, Participant.LocalParticipant );
+        mainForm.Controls.Add( bar );
+        bar.BringToFront();
+        CharacterController.Current.CharacterStatusBar = bar;
+        CharacterController.Current.CharacterGallery = mainForm.AddGallery( "Characters", CyvoBexObjectTypeEnum.Character );
+      } );
+    }
+
+    /// <summary>
+    /// The dice tray with a standard set and the quick-roll box, in the window's bottom strip; the
+    /// rolls they make are shown in the status line.
+    /// </summary>
+    private static void PlaceDiceTools( ErrorReporter errorReporter, MainForm mainForm )
+    {
+      Report( errorReporter, "dice tools", () =>
+      {
+        DiceTrayPanel tray = new DiceTrayPanel { Dock = DockStyle.Fill };
+        DiceRollTextEdit quickRoll = new DiceRollTextEdit { Dock = DockStyle.Left };
+        mainForm.DiceStrip.Controls.Add( tray );
+        mainForm.DiceStrip.Controls.Add( quickRoll );
+        tray.LoadDiceSet( new[] { Die.D4, Die.D6, Die.D8, Die.D10, Die.D12, Die.D20 }
+                            .Select( die => new DieInstance( die, DiceDefaults.DefaultDiceColorScheme ) ) );
+        EventChannelBroker.ChatEventChannel.DiceRollResultMessageRequested += ( sender, e ) => mainForm.ShowStatus( e.Object.ToString() );
+      } );
+    }
+
+    /// <summary>
+    /// Runs one start-up step; a failure (on Mono, a part that needs WPF) is reported through the
+    /// error reporter without a prompt, and the start goes on with the rest.
+    /// </summary>
+    private static void Report( ErrorReporter errorReporter, object part, Action step )
+    {
+      try
+      {
+        step();
+      }
+      catch( Exception e )
+      {
+        errorReporter.ReportErrorSilently( e, Logger, "Start-up step for {0} failed.", part );
+      }
     }
 
     /// <summary>

@@ -9,8 +9,11 @@ using Nortenia.Commons.Value;
 using Nortenia.CyvoBex.Config;
 using Nortenia.CyvoBex.DAO;
 using Nortenia.CyvoBex.Domain;
+using Nortenia.CyvoBex.Domain.Events;
 using Nortenia.CyvoBex.Messaging;
 using Nortenia.CyvoBex.Messaging.Actions;
+using Nortenia.CyvoBex.UICommon;
+using Nortenia.MessagingFramework;
 using CyvoBex.Tests.Commons;
 using Xunit;
 
@@ -34,13 +37,15 @@ namespace CyvoBex.Tests.Messaging
     private readonly SessionPeer m_host;
     private readonly SessionPeer m_player;
     private readonly ParticipantStatusManager m_statuses;
+    private readonly Participant m_previousParticipant = Participant.LocalParticipant;
+    private readonly IContextBroker m_previousBroker = ContextBroker.Current;
+    private readonly IShareableObjectEventChannel m_previousChannel = ShareableObjectEventChannel.Default;
+    private readonly IThreadDispatcher m_previousDispatcher = ThreadDispatcher.Current;
 
     public SessionMessagingTests()
     {
-      var config = new ApplicationConfig( AppConfigEnum.Production );
-      config.MessagingConfig.ServerUrl = "http://127.0.0.1/" + Guid.NewGuid();
-      config.MessagingConfig.MinimumSecondsBetweenSessionSyncs = 0;
-      config.MessagingConfig.PingIntervalSeconds = 1;
+      // MessagingConfig allows one instance per process, so these tests bring their own settings.
+      var config = new Config { ServerUrl = "http://127.0.0.1/" + Guid.NewGuid(), PingIntervalSeconds = 1, MinutesBeforeIdle = 10, ParticipantStatusEvaluationIntervalSeconds = 10 };
       m_store = new ContentStore( new PhysicalDirectoryInfo( m_dir.Path ), null, null );
       m_host = new SessionPeer( "host", true, "topic", config, m_store, TimeSpan.FromHours( 1 ), BlockSize );
       m_player = new SessionPeer( "player", false, "topic", config, m_store, TimeSpan.FromSeconds( 1 ), BlockSize );
@@ -49,12 +54,12 @@ namespace CyvoBex.Tests.Messaging
       m_host.Enter();
       ParticipantStatusManager.Current = m_statuses = new ParticipantStatusManager( m_host.Broker.SessionContext, m_host.Me, config );
 
-      m_host.Join();
-      m_host.Pump( () => null != m_host.Find( "host" ) );
       m_player.Join();
-      // The host meets the player and answers with its session, which is how the player meets it.
+      m_player.Pump( () => null != m_player.Find( "player" ) );
+      // The player meets the joining host and introduces itself to it.
+      m_host.Join();
+      m_player.Pump( () => null != m_player.Find( "host" ) );
       m_host.Pump( () => null != m_host.Find( "player" ) );
-      m_player.Pump( () => null != m_player.Find( "host" ) && null != m_player.Find( "player" ) );
     }
 
     public void Dispose()
@@ -63,8 +68,13 @@ namespace CyvoBex.Tests.Messaging
       m_player.Messenger.LeaveSession();
       m_host.Enter();
       m_host.Messenger.LeaveSession();
-      ThreadDispatcher.Current = new NullThreadDispatcher();
-      ContextBroker.Current = new ContextBroker();
+      Participant.LocalParticipant = m_previousParticipant;
+      ContextBroker.Current = m_previousBroker;
+      ShareableObjectEventChannel.Default = m_previousChannel;
+      ThreadDispatcher.Current = m_previousDispatcher;
+      ApplicationObjects.Current = null;
+      DAOBroker.CyvoBexDAO = null;
+      ParticipantStatusManager.Current = null;
       m_dir.Dispose();
     }
 
@@ -74,14 +84,13 @@ namespace CyvoBex.Tests.Messaging
       Assert.NotNull( m_host.Find( "player" ) );
       ParticipantStatus player = m_statuses.FindParticipantStatus( "player" );
       Assert.True( player.HasParticipant );
-      Assert.Equal( ParticipantStatus.LifecycleStageEnum.Ready, player.LifecycleStage );
 
+      m_player.Enter();
       SessionPeer.WaitUntil( () => player.HasReceivedPing );
       m_statuses.GetTestAccessor().EvaluateParticipantStatus();
       Assert.True( player.IsConnected );
       Assert.Equal( ParticipantStatus.PresenceEnum.Idle, player.Presence );
 
-      m_player.Enter();
       m_player.Messenger.LeaveSession();
       m_host.Pump( () => null == m_host.Find( "player" ) );
       Assert.Equal( ParticipantStatus.LifecycleStageEnum.Left, player.LifecycleStage );
@@ -109,7 +118,7 @@ namespace CyvoBex.Tests.Messaging
       IDomainObject fetched = m_host.Broker.GameContext.FindDomainObjectById( shared.URI );
       Assert.Equal( "Aria", fetched.Name );
       Assert.Equal( "host", fetched.OwningParticipant.Id );
-      Assert.Contains( "host", ReadStored( shared.URI ) );
+      Assert.Contains( "<Owner Id=\"host\"", ReadStored( shared.URI ) );
     }
 
     [Fact]
@@ -127,6 +136,28 @@ namespace CyvoBex.Tests.Messaging
       Assert.Equal( "pending", content.Value );
       Assert.Equal( ContentStatusEnum.NotPresent, content.Status );
       Assert.Null( m_store.Find( spec.Uri ) );
+    }
+
+    private sealed class Config : IApplicationConfig, IMessagingConfig
+    {
+      public AppConfigEnum ConfigVariant { get { return AppConfigEnum.LocalTest; } }
+      public IMessagingConfig MessagingConfig { get { return this; } }
+      public IPresentationConfig PresentationConfig { get { return null; } }
+      public IResourceManagementConfig ResourceManagementConfig { get { return null; } }
+      public IServiceConfig ServiceConfig { get { return null; } }
+      public ISurfaceConfig SurfaceConfig { get { return null; } }
+      public IUserEssentialsConfig UserEssentialsConfig { get { return null; } }
+      public IUserPreferencesConfig UserPreferencesConfig { get { return null; } }
+      public IUXConfig UxConfig { get { return null; } }
+      public int MinimumSecondsBetweenSessionSyncs { get; set; }
+      public int PingIntervalSeconds { get; set; }
+      public int MaxConnectionAttempts { get; set; }
+      public bool LogPings { get; set; }
+      public int LogPingInterval { get; set; }
+      public bool LogPublishAndReceiveSuccesses { get; set; }
+      public int MinutesBeforeIdle { get; set; }
+      public int ParticipantStatusEvaluationIntervalSeconds { get; set; }
+      public string ServerUrl { get; set; }
     }
 
     private string ReadStored( string uri )

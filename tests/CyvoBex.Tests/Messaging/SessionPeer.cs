@@ -80,6 +80,9 @@ namespace CyvoBex.Tests.Messaging
 
     public void Enter()
     {
+      // xunit's context for the test thread would wait for the content retriever's monitoring
+      // BackgroundWorker, which never ends.
+      SynchronizationContext.SetSynchronizationContext( null );
       Participant.LocalParticipant = Me;
       ContextBroker.Current = Broker;
       ApplicationObjects.Current = m_applicationObjects;

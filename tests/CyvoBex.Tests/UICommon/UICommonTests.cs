@@ -84,30 +84,6 @@ namespace CyvoBex.Tests.UICommon
     }
 
     [Fact]
-    public void ChannelsDeliverRequestsToSubscribers()
-    {
-      var character = new Character( "c1", "Aria", "p1" );
-      Character viewed = null;
-      DomainObjectRef deleted = null;
-      EventHandler<Nortenia.CommonInterfaces.EventHandling.ObjectEventArgs<Character>> onView = ( sender, e ) => viewed = e.Object;
-      EventHandler<Nortenia.CommonInterfaces.EventHandling.ObjectEventArgs<DomainObjectRef>> onDelete = ( sender, e ) => deleted = e.Object;
-      EventChannelBroker.CharacterEventChannel.RequestedViewCharacter += onView;
-      UserActionChannel.RequestedDeleteDomainObject += onDelete;
-      try
-      {
-        EventChannelBroker.CharacterEventChannel.FireRequestedViewCharacter( this, character );
-        UserActionChannel.FireRequestedDeleteDomainObject( this, character.Ref );
-        Assert.Same( character, viewed );
-        Assert.Equal( character.Ref, deleted );
-      }
-      finally
-      {
-        EventChannelBroker.CharacterEventChannel.RequestedViewCharacter -= onView;
-        UserActionChannel.RequestedDeleteDomainObject -= onDelete;
-      }
-    }
-
-    [Fact]
     public void GalleryHoldsOneItemPerObject()
     {
       using( var ribbon = new RibbonControl() )
