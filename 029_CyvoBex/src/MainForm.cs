@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -43,14 +44,15 @@ namespace CyvoBex
     }
 
     /// <summary>
-    /// A ribbon page holding one gallery of the given objects.
+    /// A ribbon page holding one gallery of the given objects, after the commands given.
     /// </summary>
-    public IDomainObjectGallery AddGallery( string caption, CyvoBexObjectTypeEnum itemType )
+    public IDomainObjectGallery AddGallery( string caption, CyvoBexObjectTypeEnum itemType, params BarItem[] commands )
     {
       RibbonGalleryBarItem galleryItem = GalleryUtility.CreateResourceGallery( "gallery_" + caption, caption, -1, 8, 48, 150, null );
       RibbonPageGroup group = new RibbonPageGroup { Text = caption, ShowCaptionButton = false };
-      group.ItemLinks.AddRange( new BarItem[] { galleryItem } );
-      m_ribbon.Items.AddRange( new BarItem[] { galleryItem } );
+      BarItem[] items = commands.Concat( new BarItem[] { galleryItem } ).ToArray();
+      group.ItemLinks.AddRange( items );
+      m_ribbon.Items.AddRange( items );
       RibbonPage page = new RibbonPage( caption );
       page.Groups.AddRange( new[] { group } );
       m_ribbon.Pages.Add( page );

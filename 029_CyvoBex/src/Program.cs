@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using CyvoBex.ErrorReporting;
+using DevExpress.XtraBars;
 using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.IO;
@@ -113,19 +114,22 @@ namespace CyvoBex
       {
         foreach( IAppModule module in modules )
           Report( errorReporter, module, () => module.ConnectToUI( mainForm, themeController, mainForm.Ribbon, game ) );
-        ConnectCharacterViews( errorReporter, mainForm, themeController, game );
+        ConnectCharacterViews( errorReporter, mainForm, themeController, game, dao );
         PlaceDiceTools( errorReporter, mainForm );
+        ConnectUserActions( game );
         game.Context.DomainObjectAdded += ( sender, e ) =>
           DomainObjectMediator.AddObjectToUX( game.Context.FindDomainObjectById( e.ObjectURI ), false );
-        foreach( IDomainObject domainObject in game.Context.DomainObjects.ToList() )
+        // The game's objects, in its context or only kept with it (handouts), reach their galleries.
+        foreach( IDomainObject domainObject in game.Context.DomainObjects.Concat( game.DomainObjects ).Distinct().ToList() )
           Report( errorReporter, domainObject, () => DomainObjectMediator.AddObjectToUX( domainObject, true ) );
         LocalDatabase.InitializeDatabase();
         if( args.Length > 0 )
         {
           messenger.JoinSession( new SessionParticipationParams( args[0], AppInfo.Current.ProductVersion.ToString(), local.Identity,
                                                                  local.RoleName, local.IsHost, null ), ThreadDispatcher.Current );
-          CharacterController.Current.OnJoinComplete();
         }
+        if( null != CharacterController.Current )
+          CharacterController.Current.OnJoinComplete();
       };
 
       Application.Run( mainForm );
@@ -139,8 +143,18 @@ namespace CyvoBex
     /// <summary>
     /// The portrait bar and character gallery that the character controller shows its characters in.
     /// </summary>
-    private static void ConnectCharacterViews( ErrorReporter errorReporter, MainForm mainForm, IUIThemeController themeController, IGame game )
+    private static void ConnectCharacterViews( ErrorReporter errorReporter, MainForm mainForm, IUIThemeController themeController, IGame game, ICyvoBexDAO dao )
     {
+      // Nothing else calls the character mediator's Create: the ribbon's button does.
+      BarButtonItem newCharacter = new BarButtonItem { Name = "btnNewCharacter", Caption = "Create Character..." };
+      newCharacter.ItemClick += ( sender, e ) => Report( errorReporter, "new character", () =>
+      {
+        Character created = (Character) DomainObjectMediator.RequireFor( CyvoBexObjectTypeEnum.Character ).Create();
+        if( null == created )
+          return;
+        dao.Save( created );
+        CharacterController.Current.AddCharacter( created );
+      } );
       Report( errorReporter, "character views", () =>
       {
         CharacterStatusControlBar bar = new CharacterStatusControlBar { Dock = DockStyle.Top };
@@ -148,8 +162,24 @@ namespace CyvoBex
         mainForm.Controls.Add( bar );
         bar.BringToFront();
         CharacterController.Current.CharacterStatusBar = bar;
-        CharacterController.Current.CharacterGallery = mainForm.AddGallery( "Characters", CyvoBexObjectTypeEnum.Character );
+        CharacterController.Current.CharacterGallery = mainForm.AddGallery( "Characters", CyvoBexObjectTypeEnum.Character, newCharacter );
       } );
+    }
+
+    /// <summary>
+    /// The requests the feature views make of the game and the session, which nothing else handles.
+    /// </summary>
+    private static void ConnectUserActions( IGame game )
+    {
+      UserActionChannel.UserActionRequested += ( sender, e ) => e.Object.Exec();
+      UserActionChannel.RequestedAddDomainObjectToContext += ( sender, e ) =>
+      {
+        game.AddDomainObject( e.GetDomainObject(), true );
+        ShareableObjectEventChannel.Default.Share( e.ObjectRef, true );
+      };
+      UserActionChannel.RequestedDeleteDomainObject += ( sender, e ) => game.Context.RemoveDomainObject( e.Object );
+      UserActionChannel.DomainObjectEdited += ( sender, e ) => new DomainObjectChanged( true, e.DomainObject, e.PropertyChanges ).Exec();
+      UserActionChannel.ContentChanged += ( sender, e ) => new ContentChangeMessage( true, e.ObjectRef, e.Changes ).Exec();
     }
 
     /// <summary>

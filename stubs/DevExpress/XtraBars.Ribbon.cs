@@ -4,6 +4,7 @@
 // control per item; a gallery item is a picture box that raises the gallery's item click. Mouse
 // events of the link controls are passed on to the ribbon, as callers listen on the ribbon.
 using System;
+using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -467,13 +468,11 @@ namespace DevExpress.XtraBars.Ribbon
       if( null == page.Tab )
       {
         page.Tab = new TabPage( page.Text );
-        int index = 0;
-        foreach( var other in m_pages.All )
-        {
-          if( other != page && null != other.Tab && other.MergeOrder <= page.MergeOrder )
-            index++;
-        }
-        m_tabs.TabPages.Insert( index, page.Tab );
+        // Pages stand in merge order; the tabs are laid anew, as inserting one mixes up the tab
+        // contents under Mono.
+        var tabs = m_pages.All.Where( p => null != p.Tab ).OrderBy( p => p.MergeOrder ).Select( p => p.Tab ).ToArray();
+        m_tabs.TabPages.Clear();
+        m_tabs.TabPages.AddRange( tabs );
       }
       var old = new Control[page.Tab.Controls.Count];
       page.Tab.Controls.CopyTo( old, 0 );

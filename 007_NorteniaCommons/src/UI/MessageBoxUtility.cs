@@ -10,6 +10,14 @@ namespace Nortenia.Commons.UI
 	{
 		private const string ErrorCaption = "Error";
 
+		/// <summary>
+		/// The one call every member goes through; a subclass shows another kind of message box.
+		/// </summary>
+		protected virtual DialogResult Show(IWin32Window parent, string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+		{
+			return MessageBox.Show(parent, message, caption, buttons, icon);
+		}
+
 		public void ShowError(String message)
 		{
 			ShowError(message, null);
@@ -17,7 +25,7 @@ namespace Nortenia.Commons.UI
 
 		public void ShowError(String message, IWin32Window parent)
 		{
-			MessageBox.Show(parent, message, ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			Show(parent, message, ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		public void ShowError(Exception ex)
@@ -42,7 +50,7 @@ namespace Nortenia.Commons.UI
 
 		public void ShowWarning(String caption, String message, IWin32Window parent)
 		{
-			MessageBox.Show(parent, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			Show(parent, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 
 		public void ShowInfo(String message)
@@ -57,12 +65,12 @@ namespace Nortenia.Commons.UI
 
 		public void ShowInfo(String caption, String message, IWin32Window parent)
 		{
-			MessageBox.Show(parent, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			Show(parent, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		public bool ShowYesNo(String caption, String message, IWin32Window parent)
 		{
-			return MessageBox.Show(parent, message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+			return Show(parent, message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 		}
 
 		public DialogResult ShowYesNoCancel(String caption, String message)
@@ -72,7 +80,7 @@ namespace Nortenia.Commons.UI
 
 		public DialogResult ShowYesNoCancel(String caption, String message, IWin32Window parent)
 		{
-			return MessageBox.Show(parent, message, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+			return Show(parent, message, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 		}
 	}
 }

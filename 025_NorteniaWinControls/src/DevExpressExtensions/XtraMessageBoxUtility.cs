@@ -8,73 +8,11 @@ namespace Nortenia.WinControls.DevExpressExtensions
   /// <summary>
   /// IMessageBox over XtraMessageBox, the message box that matches the DevExpress forms.
   /// </summary>
-  public class XtraMessageBoxUtility : IMessageBox
+  public class XtraMessageBoxUtility : MessageBoxUtility
   {
-    private const string ErrorCaption = "Error";
-
-    public void ShowError( String message )
+    protected override DialogResult Show( IWin32Window parent, string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon )
     {
-      ShowError( message, null );
-    }
-
-    public void ShowError( String message, IWin32Window parent )
-    {
-      XtraMessageBox.Show( parent, message, ErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error );
-    }
-
-    public void ShowError( Exception ex )
-    {
-      ShowError( ex, null );
-    }
-
-    public void ShowError( Exception ex, IWin32Window parent )
-    {
-      ShowError( ex.Message, parent );
-    }
-
-    public void ShowWarning( String message )
-    {
-      ShowWarning( "Warning", message );
-    }
-
-    public void ShowWarning( String caption, String message )
-    {
-      ShowWarning( caption, message, null );
-    }
-
-    public void ShowWarning( String caption, String message, IWin32Window parent )
-    {
-      XtraMessageBox.Show( parent, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning );
-    }
-
-    public void ShowInfo( String message )
-    {
-      ShowInfo( "Information", message );
-    }
-
-    public void ShowInfo( String caption, String message )
-    {
-      ShowInfo( caption, message, null );
-    }
-
-    public void ShowInfo( String caption, String message, IWin32Window parent )
-    {
-      XtraMessageBox.Show( parent, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information );
-    }
-
-    public bool ShowYesNo( String caption, String message, IWin32Window parent )
-    {
-      return XtraMessageBox.Show( parent, message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes;
-    }
-
-    public DialogResult ShowYesNoCancel( String caption, String message )
-    {
-      return ShowYesNoCancel( caption, message, null );
-    }
-
-    public DialogResult ShowYesNoCancel( String caption, String message, IWin32Window parent )
-    {
-      return XtraMessageBox.Show( parent, message, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question );
+      return XtraMessageBox.Show( parent, message, caption, buttons, icon );
     }
   }
 }

@@ -3,21 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Nortenia.Commons.Value;
 using Nortenia.CyvoBex.Characters;
 using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Domain.Events;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.UICommon;
 using Nortenia.CyvoBex.UICommon.Events;
-using Nortenia.WinControls.DevExpressExtensions;
+using Nortenia.CommonInterfaces.EventHandling;
 using Xunit;
 
 namespace CyvoBex.Tests.Characters
 {
   /// <summary>
-  /// The character controller as CharacterModule.ConnectToUI makes it, with the gallery and the
-  /// portrait bar the start program gives it.
+  /// The character module plugged in as the start program does it, with the gallery and the
+  /// portrait bar the start program gives its controller.
   /// </summary>
   public class CharacterTests
   {
@@ -26,31 +25,19 @@ namespace CyvoBex.Tests.Characters
     {
       using( var scene = new ModuleScene() )
       {
-        var controller = NewController( scene );
-        var bar = new CharacterStatusControlBar();
+        DomainObjectGallery gallery;
+        var controller = scene.ConnectCharacters( out gallery );
 
         // Create: the sheet is a dialog; the user names the character and saves.
-        var timer = new Timer { Interval = 20 };
-        timer.Tick += ( sender, e ) =>
-          {
-            var dialog = scene.OpenForm<CharacterForm2>();
-            if( null == dialog || !dialog.Visible ) return;
-            timer.Stop();
-            Fill( dialog, "Aria" );
-          };
-        timer.Start();
-        Character character = controller.CreateCharacter();
+        WhenShown<CharacterForm2>( scene, sheet => Fill( sheet, "Aria" ) );
+        var character = (Character)DomainObjectMediator.RequireFor( CyvoBexObjectTypeEnum.Character ).Create();
         Assert.Equal( "Aria", character.Name );
         Assert.Equal( scene.Me.Id, character.OwningParticipant.Id );
 
-        // As the start program adds a created character: saved, put in the game's context,
-        // loaded into the views.
+        // As the start program takes a created character in: saved, then added to the game.
         scene.Storage.Dao.Save( character );
-        bar.SetGameContext( UIThemeController.Instance, scene.Game.Context, scene.Me );
         controller.AddCharacter( character );
-        controller.LoadCharacter( character );
-        Assert.Same( character, scene.Game.Context.FindDomainObjectById<Character>( character.Id ) );
-        Assert.Equal( 1, bar.CharacterCount );
+        Assert.NotNull( gallery.FindGalleryItemByRef( character.Ref ) );
 
         // Edit: a double click on the portrait asks for the sheet; the user renames and saves.
         var edits = new List<DomainObjectEditedEventArgs>();
@@ -58,7 +45,7 @@ namespace CyvoBex.Tests.Characters
         UserActionChannel.DomainObjectEdited += onEdited;
         try
         {
-          EventChannelBroker.CharacterEventChannel.FireRequestedViewCharacter( bar, character );
+          EventChannelBroker.CharacterEventChannel.FireRequestedViewCharacter( this, character );
           Fill( scene.OpenForm<CharacterForm2>(), "Aria the Bold" );
         }
         finally
@@ -70,7 +57,7 @@ namespace CyvoBex.Tests.Characters
         var edit = Assert.Single( edits );
         Assert.Same( character, edit.DomainObject );
         Assert.Contains( edit.PropertyChanges, change => change.Value == "Aria the Bold" );
-        Nortenia.CyvoBex.Domain.ContextBroker.Current = new ContextBroker();
+        ContextBroker.Current = new ContextBroker();
         Assert.Equal( "Aria the Bold", scene.Storage.Dao.Find<Character>( character.Ref ).Name );
       }
     }
@@ -80,7 +67,8 @@ namespace CyvoBex.Tests.Characters
     {
       using( var scene = new ModuleScene() )
       {
-        NewController( scene );
+        DomainObjectGallery gallery;
+        scene.ConnectCharacters( out gallery );
         var theirs = new Character( Guid.NewGuid().ToString(), "Brom", "them" ) { ControllingParticipant = new Nortenia.CommonInterfaces.Identity<string>( "them", "Them" ) };
 
         EventChannelBroker.CharacterEventChannel.FireRequestedViewCharacter( this, theirs );
@@ -90,13 +78,67 @@ namespace CyvoBex.Tests.Characters
       }
     }
 
-    private static CharacterController NewController( ModuleScene scene )
+    [Fact]
+    public void PortraitMenuHandsControlToAnotherParticipantAndTakesTheCharacterOut()
     {
-      var controller = new CharacterController( scene.Storage.Dao, scene.Storage.Resolver, scene.Game );
-      CharacterController.Current = controller;
-      var galleryItem = GalleryUtility.CreateResourceGallery( "characterGallery", "Characters", -1, 18, 42, 150, null );
-      controller.CharacterGallery = new DomainObjectGallery( scene.Ribbon, galleryItem, CyvoBexObjectTypeEnum.Character );
-      return controller;
+      using( var scene = new ModuleScene() )
+      {
+        DomainObjectGallery gallery;
+        var controller = scene.ConnectCharacters( out gallery );
+        var them = new Participant( new Nortenia.CommonInterfaces.Identity<string>( "them", "Them" ), ParticipantRole.Player, false );
+        ( (SessionContext)ContextBroker.Current.SessionContext ).AddParticipants( scene.Me, them );
+        var bar = new CharacterStatusControlBar();
+        scene.Window.Controls.Add( bar );
+        bar.SetGameContext( UIThemeController.Instance, scene.Game.Context, scene.Me );
+        controller.CharacterStatusBar = bar;
+        var character = Character.NewCharacter( "Aria" );
+        scene.Game.AddDomainObject( character, true );
+        var panel = (CharacterPortraitPanel)bar.Controls.Cast<Control>().Single();
+        Assert.Same( character, panel.Character );
+        Assert.NotNull( gallery.FindGalleryItemByRef( character.Ref ) );
+
+        // Assign: the user picks the other participant; the program carries out the action.
+        EventHandler<ObjectEventArgs<IUserAction>> onAction = ( sender, e ) => e.Object.Exec();
+        UserActionChannel.UserActionRequested += onAction;
+        try
+        {
+          WhenShown<ParticipantSelectorDialog>( scene, dialog =>
+            {
+              dialog.SelectedParticipant = them.Identity;
+              ( (Button)dialog.AcceptButton ).PerformClick();
+            } );
+          MenuItem( panel, UIResources.str_AssignCharacter_Caption ).PerformClick();
+        }
+        finally
+        {
+          UserActionChannel.UserActionRequested -= onAction;
+        }
+        Assert.Equal( "them", character.ControllingParticipant.Id );
+        Assert.Null( gallery.FindGalleryItemByRef( character.Ref ) );
+
+        MenuItem( panel, UIResources.str_Remove ).PerformClick();
+        Assert.False( scene.Game.Context.Contains( character ) );
+        Assert.Equal( 0, bar.CharacterCount );
+      }
+    }
+
+    private static MenuItem MenuItem( Control control, string text )
+    {
+      return control.ContextMenu.MenuItems.Cast<MenuItem>().Single( item => item.Text == text );
+    }
+
+    /// <summary>Acts on the dialog of the given type once it is shown (dialogs block the caller).</summary>
+    private static void WhenShown<T>( ModuleScene scene, Action<T> act ) where T : Form
+    {
+      var timer = new Timer { Interval = 20 };
+      timer.Tick += ( sender, e ) =>
+        {
+          var dialog = scene.OpenForm<T>();
+          if( null == dialog || !dialog.Visible ) return;
+          timer.Dispose();
+          act( dialog );
+        };
+      timer.Start();
     }
 
     /// <summary>Types the name into the sheet, leaves the field and presses Save.</summary>

@@ -8,6 +8,10 @@ using CyvoBex.Tests.Storage;
 using DevExpress.XtraBars.Ribbon;
 using Nortenia.Commons.Config;
 using Nortenia.Commons.UI;
+using Nortenia.Commons.Value;
+using Nortenia.CyvoBex.Characters;
+using Nortenia.CyvoBex.Handouts;
+using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Config;
 using Nortenia.Commons.Util;
 using Nortenia.CyvoBex.DAO;
@@ -59,6 +63,43 @@ namespace CyvoBex.Tests.Characters
       SingletonBroker.SetInstance<IGamePresentation>( Window );
       Window.Controls.Add( Ribbon );
       Window.Show();
+      Game.Context.DomainObjectAdded += ( sender, e ) => DomainObjectMediator.AddObjectToUX( e.GetDomainObject(), false );
+    }
+
+    /// <summary>
+    /// The character module plugged in, and the gallery the controller reports to.
+    /// </summary>
+    public ICharacterController ConnectCharacters( out DomainObjectGallery gallery )
+    {
+      DomainObjectUpdaterBroker.Reset();
+      var module = new CharacterModule();
+      WithoutWpf( () => module.Initialize( Storage.Store, Storage.Resolver, Storage.Dao, Messenger ) );
+      WithoutWpf( () => module.ConnectToUI( null, UIThemeController.Instance, Ribbon, Game ) );
+      var galleryItem = GalleryUtility.CreateResourceGallery( "characterGallery", "Characters", -1, 18, 42, 150, null );
+      CharacterController.Current.CharacterGallery = gallery = new DomainObjectGallery( Ribbon, galleryItem, CyvoBexObjectTypeEnum.Character );
+      return CharacterController.Current;
+    }
+
+    public void ConnectHandouts()
+    {
+      var module = new HandoutModule();
+      module.Initialize( Storage.Store, Storage.Resolver, Storage.Dao, Messenger );
+      module.ConnectToUI( null, UIThemeController.Instance, Ribbon, Game );
+    }
+
+    /// <summary>
+    /// Runs a module step whose last part sets up the map tokens (WPF). Mono has no WPF, so there
+    /// that part fails, after the rest of the step is done.
+    /// </summary>
+    private static void WithoutWpf( Action step )
+    {
+      try
+      {
+        step();
+      }
+      catch( Exception e ) when( null != Type.GetType( "Mono.Runtime" ) && ( e is TypeLoadException || e is BadImageFormatException || e is FileNotFoundException || e is MissingMemberException ) )
+      {
+      }
     }
 
     public T OpenForm<T>() where T : Form

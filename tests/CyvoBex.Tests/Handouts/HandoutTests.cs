@@ -16,7 +16,6 @@ using Nortenia.CyvoBex.Messaging;
 using Nortenia.CyvoBex.Messaging.Messages;
 using Nortenia.CyvoBex.UICommon;
 using Nortenia.CyvoBex.UICommon.Events;
-using Nortenia.MessagingFramework;
 using Nortenia.MessagingInterfaces;
 using Nortenia.WinControls.DevExpressExtensions;
 using Xunit;
@@ -33,7 +32,7 @@ namespace CyvoBex.Tests.Handouts
     {
       using( var scene = new ModuleScene() )
       {
-        Connect( scene );
+        scene.ConnectHandouts();
         scene.ChosenFile = scene.Storage.WriteImage( Path.Combine( scene.Storage.Dir.Path, "pics", "Old Map.png" ), 40, 30 );
 
         var addButton = All( scene.Ribbon ).OfType<Button>().Single( button => button.Text == UIResources.str_AddHandout_Caption );
@@ -52,7 +51,7 @@ namespace CyvoBex.Tests.Handouts
     {
       using( var scene = new ModuleScene() )
       {
-        Connect( scene );
+        scene.ConnectHandouts();
         // The peer's handout, as it lies in the store once its data has come over.
         var file = new PhysicalFileInfo( scene.Storage.WriteImage( Path.Combine( scene.Storage.Dir.Path, "Portal.png" ), 20, 20 ) );
         var spec = scene.Storage.Dao.StoreLocalFileResource( CyvoBexObjectTypeEnum.Image, file );
@@ -81,13 +80,6 @@ namespace CyvoBex.Tests.Handouts
           UserActionChannel.RequestedDeleteDomainObject -= onDelete;
         }
       }
-    }
-
-    private static void Connect( ModuleScene scene )
-    {
-      var module = new HandoutModule();
-      module.Initialize( scene.Storage.Store, scene.Storage.Resolver, scene.Storage.Dao, scene.Messenger );
-      module.ConnectToUI( null, UIThemeController.Instance, scene.Ribbon, scene.Game );
     }
 
     /// <summary>A peer's share action, delivered as the messenger hands received messages on.</summary>
