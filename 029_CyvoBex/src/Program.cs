@@ -179,7 +179,8 @@ namespace CyvoBex
       };
       UserActionChannel.RequestedDeleteDomainObject += ( sender, e ) => game.Context.RemoveDomainObject( e.Object );
       UserActionChannel.DomainObjectEdited += ( sender, e ) => new DomainObjectChanged( true, e.DomainObject, e.PropertyChanges ).Exec();
-      UserActionChannel.ContentChanged += ( sender, e ) => new ContentChangeMessage( true, e.ObjectRef, e.Changes ).Exec();
+      // The editor has already applied and saved the note changes here, so they are only sent on.
+      UserActionChannel.ContentChanged += ( sender, e ) => ApplicationObjects.Current.Messenger.SendMessage( ActionMessageFactory.ToMessage( new ContentChangeMessage( true, e.ObjectRef, e.Changes ) ) );
     }
 
     /// <summary>

@@ -76,6 +76,21 @@ namespace DevExpress.XtraEditors
       get { return m_superTip; }
       set { m_superTip = value; SharedToolTip.Set( this, m_toolTip, m_superTip ); }
     }
+
+    /// <summary>
+    /// The Click handlers run before the DialogResult reaches the form, so a modal form closes
+    /// after them, as with the real button (Mono's modal form raises Closing on the assignment).
+    /// </summary>
+    protected override void OnClick( EventArgs e )
+    {
+      DialogResult result = DialogResult;
+      DialogResult = DialogResult.None;
+      base.OnClick( e );
+      DialogResult = result;
+      Form form = FindForm();
+      if( result != DialogResult.None && null != form )
+        form.DialogResult = result;
+    }
   }
 
   /// <summary>
