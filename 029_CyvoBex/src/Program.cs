@@ -61,8 +61,8 @@ namespace CyvoBex
       // Mono has no WPF: the parts that need it are reported and the program goes on without them.
       errorReporter.ContinueAfterError = null != Type.GetType( "Mono.Runtime" );
       CommonServicesObjectBroker.ErrorReporter = errorReporter;
+      // The attached handler takes unhandled exceptions of the UI thread and of other threads.
       CyvoBexUnhandledExceptionHandler.AttachApp();
-      Application.ThreadException += errorReporter.OnUnhandledException;
 
       UserActionRegistry registry = new UserActionRegistry();
       ParticipantJoined.Register( registry );
