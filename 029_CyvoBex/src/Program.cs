@@ -50,6 +50,22 @@ namespace CyvoBex
       AppInfo.SetAppAssembly( typeof(Program).Assembly );
       ProgramHelper helper = new ProgramHelper( AppInfo.Current, new WinFormsDialogFactory() );
       helper.SetupLogging( false, AppInfo.Current );
+      try
+      {
+        Start( helper, args );
+      }
+      catch( Exception e )
+      {
+        helper.LogAndReportFatalError( e );
+      }
+    }
+
+    /// <summary>
+    /// Everything after logging: an exception that escapes it is a fatal error, written to
+    /// fatal.log and shown to the user.
+    /// </summary>
+    private static void Start( ProgramHelper helper, string[] args )
+    {
       IVirtualFileSystem vfs = helper.SetupVirtualFileSystem();
 
       // The data folder comes first: the settings and the store live under /etdata.

@@ -41,8 +41,6 @@ namespace Nortenia.Commons.Util
       m_appInfo = appInfo;
       m_dialogFactory = dialogFactory;
 
-      string version = Path.Combine( appInfo.CompanyName, Path.Combine( appInfo.ProductName, appInfo.ProductVersion.ToString( 1 ) ) );
-
       if( null == userDataRoot )
       {
         userDataRoot = new PhysicalDirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
@@ -52,7 +50,7 @@ namespace Nortenia.Commons.Util
 
       if (null == commonDataRoot)
       {
-        commonDataRoot = new PhysicalDirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), version));
+        commonDataRoot = new PhysicalDirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
       }
 
       m_commonDataDir = MakeDataDirectory(commonDataRoot, appInfo.CompanyName, appInfo.ProductName, appInfo.ProductVersion);
@@ -151,7 +149,7 @@ namespace Nortenia.Commons.Util
       if (null != m_logsDir)
       {
         string path = Path.Combine(m_logsDir.FullName, "fatal.log");
-        var fileStream = new FileStream(path, FileMode.OpenOrCreate);
+        var fileStream = new FileStream(path, FileMode.Create);
         var writer = new StreamWriter(fileStream);
 
         writer.WriteLine("Uncaught exception: " + ex.GetType().Name + ", " + ex.Message);
