@@ -208,12 +208,13 @@ namespace Nortenia.CyvoBex.Config
     }
 
     /// <summary>
-    /// Clears the cached instance without taking InstanceLock, so the next Instance access rebuilds
-    /// it from the files.
+    /// Clears the cached instance and its messaging config without taking InstanceLock, so the next
+    /// Instance access rebuilds them from the files.
     /// </summary>
     public static void Reset()
     {
       s_instance = null;
+      Nortenia.MessagingFramework.MessagingConfig.Instance = null;
     }
   }
 

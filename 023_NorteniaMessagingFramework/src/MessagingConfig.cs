@@ -9,9 +9,10 @@ namespace Nortenia.MessagingFramework
         public const string SectionName = "Messaging";
 
         /// <summary>
-        /// Set by the constructor; it is static, so only one config can exist per process.
+        /// Set by the constructor; it is static, so only one config can exist per process until
+        /// it is cleared.
         /// </summary>
-        public static IMessagingConfig Instance { get; private set; }
+        public static IMessagingConfig Instance { get; set; }
 
         /// <summary>
         /// These are the defaults used when settings give no value: a 60 s minimum between syncs, a
@@ -32,8 +33,6 @@ namespace Nortenia.MessagingFramework
         public MessagingConfig(ISettingsSource settingsSource)
             : base(settingsSource)
         {
-            // A second construction throws even after the first instance is no longer used,
-            // because Instance is never cleared.
             if(Instance != null) throw new InvalidStateException("Only one instance of MessagingConfig allowed.");
             //Update with our lovely props
             this.Properties = new IConfigProperty[]
