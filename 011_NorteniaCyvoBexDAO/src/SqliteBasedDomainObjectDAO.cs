@@ -53,6 +53,13 @@ namespace Nortenia.CyvoBex.DAO
 			RegisterCommand(CommandKeys.UpdateWithGameId,
 				String.Format("UPDATE {0} SET {2}=@{2}, {3}=@{3}, {4}=@{4} WHERE {1}=@{1}", m_tableName, CommonColumnNames.Id, CommonColumnNames.Name, CommonColumnNames.Definition, CommonColumnNames.GameId), 
 				new[] { CommonColumnNames.Id, CommonColumnNames.Name, CommonColumnNames.Definition,CommonColumnNames.GameId });
+			RegisterCommand(CommandKeys.InsertWithGameSystemId,
+				String.Format("INSERT INTO {0} ({1}, {2}, {3}, {4}) values (@{1}, @{2}, @{3}, @{4})",
+					m_tableName, CommonColumnNames.Id, CommonColumnNames.Name, CommonColumnNames.Definition, CommonColumnNames.GameSystemId),
+				new[] {CommonColumnNames.Id, CommonColumnNames.Name, CommonColumnNames.Definition, CommonColumnNames.GameSystemId});
+			RegisterCommand(CommandKeys.UpdateWithGameSystemId,
+				String.Format("UPDATE {0} SET {2}=@{2}, {3}=@{3}, {4}=@{4} WHERE {1}=@{1}", m_tableName, CommonColumnNames.Id, CommonColumnNames.Name, CommonColumnNames.Definition, CommonColumnNames.GameSystemId),
+				new[] { CommonColumnNames.Id, CommonColumnNames.Name, CommonColumnNames.Definition, CommonColumnNames.GameSystemId });
 			RegisterCommand(CommandKeys.ExistsById,
 				String.Format("SELECT COUNT(*) FROM {0} WHERE {1} = @{1}", m_tableName, CommonColumnNames.Id),
 				new[] {CommonColumnNames.Id});
@@ -238,12 +245,23 @@ namespace Nortenia.CyvoBex.DAO
 
 		public void SaveWithGameSystem(System.Guid gameSystemId, DomainObjT obj)
 		{
-			throw new NotImplementedException();
+			using (IDbConnection conn = OpenConnection())
+			{
+				SaveWithGameSystem(conn, gameSystemId, obj);
+			}
 		}
 
+		/// <summary>
+		/// The same upsert as SaveWithGame, on the game system id column.
+		/// </summary>
 		public void SaveWithGameSystem(IDbConnection conn, Guid gameSystemId, DomainObjT obj)
 		{
-			throw new NotImplementedException();
+			IDbCommand cmd = GetCommand(conn, Exists(conn, obj.Id) ? CommandKeys.UpdateWithGameSystemId : CommandKeys.InsertWithGameSystemId);
+			SetParameterValue(cmd, CommonColumnNames.Id, obj.Id);
+			SetParameterValue(cmd, CommonColumnNames.Name, obj.Name);
+			SetParameterValue(cmd, CommonColumnNames.Definition, ToXml(obj));
+			SetParameterValue(cmd, CommonColumnNames.GameSystemId, gameSystemId.ToString());
+			cmd.ExecuteNonQuery();
 		}
 
 		public void Delete(Guid id)
@@ -274,6 +292,8 @@ namespace Nortenia.CyvoBex.DAO
 			public const string FindByGameSystemId = "FindByGameSystemId";
 			public const string Update = "Update";
 			public const string UpdateWithGameId = "UpdateWithGameId";
+			public const string InsertWithGameSystemId = "InsertWithGameSystemId";
+			public const string UpdateWithGameSystemId = "UpdateWithGameSystemId";
 			public const string Delete = "Delete";
 		}
 	}

@@ -181,6 +181,7 @@ namespace Nortenia.CyvoBex.Domain.GameRooms
         public void Rename(string newName)
         {
             Name = newName;
+            m_eventDefinition.DisplayName = newName;
         }
         public EventDefinition EventDefinition
         {

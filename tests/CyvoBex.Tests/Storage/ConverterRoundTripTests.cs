@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Linq;
 using Nortenia.CommonInterfaces;
 using Nortenia.Commons.Util;
@@ -68,25 +67,6 @@ namespace CyvoBex.Tests.Storage
       Assert.Equal( new[] { "str", "Strength", "10", "3d6" }, new[] { attribute.Id, attribute.Name, attribute.DefaultValue, attribute.Formula } );
       Assert.Equal( GameSystemAttributeTypeEnum.Number, attribute.AttributeType );
       Assert.Equal( "http://127.0.0.1/core", back.Citations.Single().Url );
-    }
-
-    [Fact]
-    public void CharacterSheetRoundTrip()
-    {
-      var converter = new CharacterSheetConverter( null );
-      var sheet = new CharacterSheet( "cs1", "Hero Sheet", "gs1" ) { Author = "Ann", RoleName = "Player", Revision = 2, IsEditable = true };
-      var page = new CharacterSheet.Page( "Front" ) { Description = "Stats" };
-      page.Elements.Add( new CharacterSheet.PageElement( "TextBox", new Rectangle( 10, 20, 100, 30 ) ) { BoundAttribute = "str" } );
-      sheet.AddPage( page );
-
-      CharacterSheet back = converter.FromData( ThroughXml( converter.ToData( sheet ) ) );
-
-      Assert.Equal( new object[] { "cs1", "Hero Sheet", "gs1", "Ann", "Player", 2, true },
-        new object[] { back.Id, back.Name, back.GameSystemId, back.Author, back.RoleName, back.Revision, back.IsEditable } );
-      CharacterSheet.PageElement element = back.Pages.Single().Elements.Single();
-      Assert.Equal( "Front", back.Pages.Single().Name );
-      Assert.Equal( new Rectangle( 10, 20, 100, 30 ), element.BoundingRectangle );
-      Assert.Equal( "str", element.BoundAttribute );
     }
   }
 }

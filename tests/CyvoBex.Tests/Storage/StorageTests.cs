@@ -64,6 +64,20 @@ namespace CyvoBex.Tests.Storage
     }
 
     [Fact]
+    public void RenamedGameReloadsUnderItsNewName()
+    {
+      using( var env = new StorageEnvironment() )
+      {
+        var game = new Game( Guid.NewGuid().ToString(), "Tomb" );
+        game.Rename( "Crypt" );
+        DomainObjectRef gameRef = env.Dao.Save( game );
+
+        ContextBroker.Current = new ContextBroker();
+        Assert.Equal( "Crypt", env.Dao.Find<IGame>( gameRef ).Name );
+      }
+    }
+
+    [Fact]
     public void MissingObjectsResolveToNothingOrAreAskedOfTheirOwner()
     {
       using( var env = new StorageEnvironment() )
@@ -110,19 +124,15 @@ namespace CyvoBex.Tests.Storage
         var game = new Game( Guid.NewGuid().ToString(), "Tomb" );
         DomainObjectRef gameRef = env.Dao.Save( game );
         ContextBroker.Current.Game = game;
-        // A short interval in place of the shipped default, as a setting in the program's config would give.
-        var settings = Nortenia.CyvoBex.DAO.Properties.Settings.Default;
-        object interval = settings["AutoSaveIntervalSeconds"];
-        settings["AutoSaveIntervalSeconds"] = 1;
-        var watcher = new AutoSaveGameWatcher( env.Dao );
-        settings["AutoSaveIntervalSeconds"] = interval;
-        var saved = new System.Threading.ManualResetEvent( false );
-        watcher.SavedDomainObject += ( s, e ) => saved.Set();
+        var watcher = new TickNowWatcher( env.Dao );
+        bool saved = false;
+        watcher.SavedDomainObject += ( s, e ) => saved = true;
         try
         {
           watcher.StartWatching( game );
           game.Description = "A crypt under the hill";
-          Assert.True( saved.WaitOne( TimeSpan.FromSeconds( 20 ) ) );
+          watcher.Tick();
+          Assert.True( saved );
         }
         finally
         {
@@ -131,6 +141,13 @@ namespace CyvoBex.Tests.Storage
         ContextBroker.Current = new ContextBroker();
         Assert.Equal( "A crypt under the hill", ( (Game) env.Dao.Find<IGame>( gameRef ) ).Description );
       }
+    }
+
+    /// <summary>Runs the auto-save's recurring work at once rather than after its interval.</summary>
+    private sealed class TickNowWatcher : AutoSaveGameWatcher
+    {
+      public TickNowWatcher( ICyvoBexDAO dao ) : base( dao ) { }
+      public void Tick() { DoWork(); }
     }
 
     [Fact]

@@ -39,7 +39,13 @@ namespace CyvoBex.Tests.Storage
 
           Assert.Equal( new[] { "1d20+6", "2d6" }, dao.FindByGameId( game ).Select( r => r.Spec ).OrderBy( s => s ) );
           Assert.Equal( roll.Id, dao.FindById( roll.Id ).Id );
-          Assert.Empty( dao.FindByGameSystemId( Guid.NewGuid() ) );
+          Guid system = Guid.NewGuid();
+          var damage = new Roll { Name = "Damage", Spec = "1d8" };
+          dao.SaveWithGameSystem( system, damage );
+          damage.Spec = "1d8+1";
+          dao.SaveWithGameSystem( system, damage );
+          dao.SaveWithGameSystem( system, roll );
+          Assert.Equal( new[] { "1d20+6", "1d8+1" }, dao.FindByGameSystemId( system ).Select( r => r.Spec ).OrderBy( s => s ) );
           dao.Delete( roll.Id );
           Assert.Null( dao.FindById( roll.Id ) );
         }
