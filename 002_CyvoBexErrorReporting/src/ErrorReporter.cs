@@ -149,7 +149,7 @@ namespace CyvoBex.ErrorReporting
         if (null != uxConfig && !uxConfig.PromptToSendError) return;
 
         int maxExceptionsPerHour = uxConfig == null ? 1 : uxConfig.MaxSendErrorPromptsPerHour;
-        if (m_exceptionPromptCounter.CountThisInterval > maxExceptionsPerHour)
+        if (m_exceptionPromptCounter.Increment() > maxExceptionsPerHour)
         {
           var logCountMsg = string.Format(@"Suppressing prompt for diagnostics.  Already hit our max {0} for this interval ({1}).", maxExceptionsPerHour, m_exceptionPromptCounter.Interval);
           SafeLogError(logCountMsg, ex);

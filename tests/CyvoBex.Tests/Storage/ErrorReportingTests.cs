@@ -18,7 +18,7 @@ namespace CyvoBex.Tests.Storage
     private const string OptInKey = @"HKEY_CURRENT_USER\Software\Nortenia\CyvoBex";
 
     [Fact]
-    public void OptedInUserSendsASilentReportAndTheProgramGoesOn()
+    public void OptedInUserSendsASilentReportWithinTheHourlyLimitAndTheProgramGoesOn()
     {
       using( var dir = new TempDir() )
       {
@@ -34,15 +34,22 @@ namespace CyvoBex.Tests.Storage
         {
           Assert.True( CyvoBexUnhandledExceptionHandler.AttachApp() );
           var error = new InvalidOperationException( "Map failed to load " + userId );
+          var second = new InvalidOperationException( "Map failed again " + userId );
           ErrorReporter.SetIsSilent( error, true );
+          ErrorReporter.SetIsSilent( second, true );
 
-          new ErrorReporter { ContinueAfterError = true }.ReportError( error );
+          var reporter = new ErrorReporter { ContinueAfterError = true };
+          reporter.ReportError( error );
+          // With no UX settings the limit is one report an hour.
+          reporter.ReportError( second );
 
           string report = null;
           for( int i = 0; i < 100 && report == null; i++, Thread.Sleep( 50 ) )
             lock( ExceptionReporting.SentReports )
               report = ExceptionReporting.SentReports.FirstOrDefault( r => r.Contains( error.Message ) );
           Assert.NotNull( report );
+          lock( ExceptionReporting.SentReports )
+            Assert.DoesNotContain( ExceptionReporting.SentReports, r => r.Contains( second.Message ) );
           Assert.Contains( "UserId: " + userId, report );
           Assert.Contains( "IsSilentReport: True", report );
           Assert.Equal( exitCode, Environment.ExitCode );
