@@ -318,7 +318,7 @@ namespace Nortenia.Commons.ContentPackaging
 				                 	};
 				Stream entryStream;
 				if (encryptionProvider != null &&
-				    file.Name != ".manifest")
+				    !IsSpecialEntry(entry))
 				{
 					byte[] bytes = File.ReadAllBytes(file.FullName);
 					byte[] encryptedBytes = encryptionProvider.Encrypt(bytes);

@@ -18,6 +18,7 @@ namespace CyvoBex.Tests.Commons
     {
       string src = dir.Sub( Path.Combine( "src", "pkg" ) );
       File.WriteAllText( Path.Combine( src, "keep.txt" ), Text );
+      File.WriteAllText( Path.Combine( src, "credits.txt" ), Text );
       if( manifest != null )
         File.WriteAllText( Path.Combine( src, ".manifest" ), manifest );
       string zip = Path.Combine( dir.Path, "pkg.zip" );
@@ -58,6 +59,7 @@ namespace CyvoBex.Tests.Commons
         Assert.NotEqual( Text, StoredEntry( zip ) );
         var package = new ContentPackage( new PhysicalFileInfo( zip ) );
         Assert.Equal( Text, Encoding.UTF8.GetString( package.ReadAllBytes( "pkg/keep.txt" ) ) );
+        Assert.Equal( Text, Encoding.UTF8.GetString( package.ReadAllBytes( "pkg/credits.txt" ) ) );
       }
     }
   }
