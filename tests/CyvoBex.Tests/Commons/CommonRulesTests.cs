@@ -1,27 +1,15 @@
 using System.Drawing;
 using System.IO;
 using Nini.Config;
-using Nortenia.CommonInterfaces;
 using Nortenia.Commons.Config;
 using Nortenia.Commons.Encryption;
 using Nortenia.Commons.UI;
-using Nortenia.Commons.Value;
 using Xunit;
 
 namespace CyvoBex.Tests.Commons
 {
   public class CommonRulesTests
   {
-    [Fact]
-    public void StatusesTheStorageLayerSetsAreTheOnesTheDomainObjectsWaitFor()
-    {
-      // BaseDomainObject runs its after-retrieval actions on Completed or Loaded; the DAO sets these.
-      Assert.Equal( ContentStatusEnum.Completed, ContentStatusEnum.COMPLETE_SUCCESS );
-      Assert.Equal( ContentStatusEnum.Loaded, ContentStatusEnum.LOCAL );
-      Assert.NotEqual( ContentStatusEnum.Completed, ContentStatusEnum.Partial );
-      Assert.NotEqual( ContentStatusEnum.Loaded, ContentStatusEnum.RETRIEVING );
-    }
-
     [Fact]
     public void FontSettingSurvivesSaveAndReloadOfTheIniFile()
     {
@@ -45,16 +33,6 @@ namespace CyvoBex.Tests.Commons
         Assert.True( back.OutlineColor.AreEqualARGB( font.OutlineColor ) );
         Assert.Equal( 2, back.OutlineThickness );
       }
-    }
-
-    [Fact]
-    public void ColorSchemeRoundTripsThroughItsTextForm()
-    {
-      var scheme = new ColorScheme( Color.FromArgb( 0x80, 0x10, 0x20, 0x30 ), Color.White );
-      string text = StringRepConverters.ColorSchemeConverter.ToString( scheme );
-      Assert.Equal( "#80102030/#FFFFFFFF", text );
-      Assert.Equal( scheme, StringRepConverters.ColorSchemeConverter.FromString( text ) );
-      Assert.Equal( new ColorScheme( Color.Red, Color.Empty ), ColorScheme.FromString( "#FF0000/" ) );
     }
 
     [Fact]

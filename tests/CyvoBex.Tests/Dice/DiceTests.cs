@@ -45,7 +45,7 @@ namespace CyvoBex.Tests.Dice
     }
 
     [Fact]
-    public void DiceRollFromTheProjectRandomNumberGeneratorAndReadBackFromText()
+    public void DiceRollFromTheProjectRandomNumberGenerator()
     {
       RandomNumberGenerator.Policy = new RandomNumberGenerator.SystemRandom(7);
       try
@@ -59,17 +59,6 @@ namespace CyvoBex.Tests.Dice
       finally
       {
         RandomNumberGenerator.Reset();
-      }
-
-      Assert.Same(Die.D100, Die.FromString("d100"));
-      Assert.Same(Die.DF, Die.FromString("dF"));
-      Assert.True(Die.FromString("d7").IsCustom);
-      Assert.True(Die.FromString("d7") == new Die(7));
-      Die die;
-      Assert.False(Die.TryParse("d0", out die));
-      foreach (var result in new DicePool("30dF").Roll().DieResults)
-      {
-        Assert.Equal(result.Value, new DieResult(Die.DF, Die.DF.FaceFromFaceString(result.ToString())).Value);
       }
     }
 

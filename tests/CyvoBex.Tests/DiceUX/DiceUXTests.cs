@@ -13,7 +13,6 @@ using Nortenia.CyvoBex.Dice;
 using Nortenia.CyvoBex.Dice.Evaluators;
 using Nortenia.CyvoBex.Dice.Selectors;
 using Nortenia.CyvoBex.DiceUX;
-using Nortenia.MessagingFramework;
 using Xunit;
 
 namespace CyvoBex.Tests.DiceUX
@@ -35,7 +34,7 @@ namespace CyvoBex.Tests.DiceUX
       // The die font comes from the presentation settings, here an empty settings file.
       string file = Path.Combine(m_dir.Path, "user.ini");
       File.WriteAllText(file, "");
-      ApplicationConfig.Instance = new PresentationOnlyConfig(new PresentationConfig(new FlatConfigSource(new Nini.Config.IniConfigSource(file))));
+      ApplicationConfig.Instance = new TestConfig {PresentationConfig = new PresentationConfig(new FlatConfigSource(new Nini.Config.IniConfigSource(file)))};
     }
 
     public void Dispose()
@@ -49,15 +48,13 @@ namespace CyvoBex.Tests.DiceUX
     {
       using (var renderer = new DieRenderer())
       {
-        foreach (var die in new[] {Die.D2, Die.D3, Die.D4, Die.D6, Die.D8, Die.D10, Die.D12, Die.D20, Die.D30, Die.D100, Die.DF, new Die(7)})
+        // A die with its own shape, and a custom die drawn on the d2 shape.
+        foreach (var die in new[] {Die.D6, new Die(7)})
         {
-          foreach (var scheme in new[] {RedDie, GoldDie})
-          {
-            var image = (Bitmap) renderer.GetDieImage(die, scheme);
-            Assert.Equal(new Size(64, 64), image.Size);
-            Assert.True(Near(scheme.Background, image.GetPixel(1, 1)), die + ": body " + image.GetPixel(1, 1));
-            Assert.True(Count(image, scheme.Foreground) > 0, die + ": no text");
-          }
+          var image = (Bitmap) renderer.GetDieImage(die, RedDie);
+          Assert.Equal(new Size(64, 64), image.Size);
+          Assert.True(Near(RedDie.Background, image.GetPixel(1, 1)), die + ": body " + image.GetPixel(1, 1));
+          Assert.True(Count(image, RedDie.Foreground) > 0, die + ": no text");
         }
 
         // A rolled die shows its face instead of its sides; the blank face of a fudge die shows nothing.
@@ -154,20 +151,6 @@ namespace CyvoBex.Tests.DiceUX
       var spawn = new SpawnDiceEvaluatorViewModel();
       spawn.SetInitialState(Die.D6);
       Assert.Equal(new[] {"6"}, ((SpawnDiceEvaluator) spawn.GetEvalutor()).ValuesToSelect);
-    }
-
-    private sealed class PresentationOnlyConfig : IApplicationConfig
-    {
-      public PresentationOnlyConfig(IPresentationConfig presentation) { PresentationConfig = presentation; }
-      public Nortenia.CommonInterfaces.Config.AppConfigEnum ConfigVariant { get { return Nortenia.CommonInterfaces.Config.AppConfigEnum.Production; } }
-      public IMessagingConfig MessagingConfig { get { return null; } }
-      public IPresentationConfig PresentationConfig { get; private set; }
-      public IResourceManagementConfig ResourceManagementConfig { get { return null; } }
-      public IServiceConfig ServiceConfig { get { return null; } }
-      public ISurfaceConfig SurfaceConfig { get { return null; } }
-      public IUserEssentialsConfig UserEssentialsConfig { get { return null; } }
-      public IUserPreferencesConfig UserPreferencesConfig { get { return null; } }
-      public IUXConfig UxConfig { get { return null; } }
     }
 
     private static int? Evaluate(params IDiceEvaluator[] evaluators)

@@ -19,16 +19,10 @@ using Xunit;
 
 namespace CyvoBex.Tests.Messaging
 {
-  [CollectionDefinition( "Messaging", DisableParallelization = true )]
-  public class MessagingCollection
-  {
-  }
-
   /// <summary>
   /// A host and a player, each with its own Messenger, joined to one topic through the WebSync
-  /// stand-in. Not run in parallel: the program's statics are switched between the two.
+  /// stand-in. The program's statics are switched between the two.
   /// </summary>
-  [Collection( "Messaging" )]
   public class SessionMessagingTests : IDisposable
   {
     private const int BlockSize = 64;
@@ -45,7 +39,7 @@ namespace CyvoBex.Tests.Messaging
     public SessionMessagingTests()
     {
       // MessagingConfig allows one instance per process, so these tests bring their own settings.
-      var config = new Config { ServerUrl = "http://127.0.0.1/" + Guid.NewGuid(), PingIntervalSeconds = 1, MinutesBeforeIdle = 10, ParticipantStatusEvaluationIntervalSeconds = 10 };
+      var config = new TestConfig { ServerUrl = "http://127.0.0.1/" + Guid.NewGuid(), PingIntervalSeconds = 1, MinutesBeforeIdle = 10, ParticipantStatusEvaluationIntervalSeconds = 10 };
       m_store = new ContentStore( new PhysicalDirectoryInfo( m_dir.Path ), null, null );
       m_host = new SessionPeer( "host", true, "topic", config, m_store, TimeSpan.FromHours( 1 ), BlockSize );
       m_player = new SessionPeer( "player", false, "topic", config, m_store, TimeSpan.FromSeconds( 1 ), BlockSize );
@@ -136,28 +130,6 @@ namespace CyvoBex.Tests.Messaging
       Assert.Equal( "pending", content.Value );
       Assert.Equal( ContentStatusEnum.NotPresent, content.Status );
       Assert.Null( m_store.Find( spec.Uri ) );
-    }
-
-    private sealed class Config : IApplicationConfig, IMessagingConfig
-    {
-      public AppConfigEnum ConfigVariant { get { return AppConfigEnum.LocalTest; } }
-      public IMessagingConfig MessagingConfig { get { return this; } }
-      public IPresentationConfig PresentationConfig { get { return null; } }
-      public IResourceManagementConfig ResourceManagementConfig { get { return null; } }
-      public IServiceConfig ServiceConfig { get { return null; } }
-      public ISurfaceConfig SurfaceConfig { get { return null; } }
-      public IUserEssentialsConfig UserEssentialsConfig { get { return null; } }
-      public IUserPreferencesConfig UserPreferencesConfig { get { return null; } }
-      public IUXConfig UxConfig { get { return null; } }
-      public int MinimumSecondsBetweenSessionSyncs { get; set; }
-      public int PingIntervalSeconds { get; set; }
-      public int MaxConnectionAttempts { get; set; }
-      public bool LogPings { get; set; }
-      public int LogPingInterval { get; set; }
-      public bool LogPublishAndReceiveSuccesses { get; set; }
-      public int MinutesBeforeIdle { get; set; }
-      public int ParticipantStatusEvaluationIntervalSeconds { get; set; }
-      public string ServerUrl { get; set; }
     }
 
     private string ReadStored( string uri )

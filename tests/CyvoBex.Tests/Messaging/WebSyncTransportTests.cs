@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using CyvoBex.Tests.Commons;
 using Nortenia.CommonInterfaces;
 using Nortenia.Messaging.WebSync;
 using Nortenia.MessagingFramework;
@@ -13,7 +14,7 @@ namespace CyvoBex.Tests.Messaging
     [Fact]
     public void MessageSentUnderItsCategoryReachesTheAddressedParticipant()
     {
-      var factory = new WebSyncMessagingTransportFactory( new Config { ServerUrl = "http://127.0.0.1/" + Guid.NewGuid() } );
+      var factory = new WebSyncMessagingTransportFactory( new TestConfig { ServerUrl = "http://127.0.0.1/" + Guid.NewGuid() } );
       var host = Join( factory, "host", true );
       var player = Join( factory, "player", false );
       Message<string> received = null;
@@ -37,19 +38,6 @@ namespace CyvoBex.Tests.Messaging
       Assert.True( ready.Wait( 5000 ) );
       Assert.True( transport.IsReady );
       return transport;
-    }
-
-    private class Config : IMessagingConfig
-    {
-      public int MinimumSecondsBetweenSessionSyncs { get; set; }
-      public int PingIntervalSeconds { get; set; }
-      public int MaxConnectionAttempts { get; set; }
-      public bool LogPings { get; set; }
-      public int LogPingInterval { get; set; }
-      public bool LogPublishAndReceiveSuccesses { get; set; }
-      public int MinutesBeforeIdle { get; set; }
-      public int ParticipantStatusEvaluationIntervalSeconds { get; set; }
-      public string ServerUrl { get; set; }
     }
   }
 }

@@ -7,7 +7,6 @@ using CyvoBex.Tests.Commons;
 using Microsoft.Win32;
 using Nortenia.Commons.Config;
 using Nortenia.CyvoBex.Config;
-using Nortenia.MessagingFramework;
 using SmartAssembly.ReportException;
 using Xunit;
 
@@ -27,7 +26,7 @@ namespace CyvoBex.Tests.Storage
         var essentials = new UserEssentialsConfig( new FlatConfigSource( new Nini.Config.IniConfigSource( configFile ) ) );
         string userId = Guid.NewGuid().ToString();
         essentials.UserId = userId;
-        ApplicationConfig.Instance = new UserOnlyConfig( essentials );
+        ApplicationConfig.Instance = new TestConfig { UserEssentialsConfig = essentials };
         Registry.SetValue( OptInKey, "SmartAssemblyReportUsage", "True" );
         int exitCode = Environment.ExitCode;
         try
@@ -54,21 +53,6 @@ namespace CyvoBex.Tests.Storage
           ApplicationConfig.Instance = null;
         }
       }
-    }
-
-    /// <summary>The user's identity settings alone, which is all error reporting reads.</summary>
-    private sealed class UserOnlyConfig : IApplicationConfig
-    {
-      public UserOnlyConfig( IUserEssentialsConfig essentials ) { UserEssentialsConfig = essentials; }
-      public Nortenia.CommonInterfaces.Config.AppConfigEnum ConfigVariant { get { return Nortenia.CommonInterfaces.Config.AppConfigEnum.Production; } }
-      public IMessagingConfig MessagingConfig { get { return null; } }
-      public IPresentationConfig PresentationConfig { get { return null; } }
-      public IResourceManagementConfig ResourceManagementConfig { get { return null; } }
-      public IServiceConfig ServiceConfig { get { return null; } }
-      public ISurfaceConfig SurfaceConfig { get { return null; } }
-      public IUserEssentialsConfig UserEssentialsConfig { get; private set; }
-      public IUserPreferencesConfig UserPreferencesConfig { get { return null; } }
-      public IUXConfig UxConfig { get { return null; } }
     }
   }
 }

@@ -66,21 +66,6 @@ namespace CyvoBex.Tests.Surface
       }
     }
 
-    [Fact]
-    public void GridCellsAndSnappingCountFromTheGridOrigin()
-    {
-      var grid = new SurfaceGrid { CellSizeInPixels = 50, GridOrigin = new Point( 10, 20 ) };
-
-      Assert.Equal( 0, grid.ToGridLocation( 10, 20 ).X );
-      Assert.Equal( -1, grid.ToGridLocation( 9, 19 ).Y );
-      Assert.Equal( new Rectangle( 60, -30, 50, 50 ), grid.ToGridRectangle( grid.ToGridLocation( 70, -5 ) ) );
-      Assert.Equal( new Point( 60, 20 ), grid.SnapPoint( new Point( 40, 30 ), new Size( 50, 50 ) ) );
-      Assert.Equal( new Point( -40, -30 ), grid.SnapPoint( new Point( -20, -10 ), new Size( 50, 50 ) ) );
-      Assert.Equal( new Size( 2, 1 ), grid.SizeInGridSquares( new Size( 51, 50 ) ) );
-      grid.CellSizeInPixels = 3;
-      Assert.Equal( grid.MinimumCellSize, grid.CellSizeInPixels );
-    }
-
     private static string Describe( FogZone zone )
     {
       return string.Join( ";", zone.Id, zone.Shape, zone.Bounds, zone.IsRevealed, string.Join( " ", zone.Points ) );

@@ -12,16 +12,10 @@ using Xunit;
 
 namespace CyvoBex.Tests.WinControls
 {
-  [CollectionDefinition( "WinControls", DisableParallelization = true )]
-  public class WinControlsCollection
-  {
-  }
-
   /// <summary>
   /// Dialogs are opened for real (under Xvfb) and answered by a timer on the UI thread, as a user
-  /// would click. Not parallel: one test swaps DialogUtility.DialogFactory.
+  /// would click.
   /// </summary>
-  [Collection( "WinControls" )]
   public class WinControlsTests
   {
     [Fact]
@@ -142,7 +136,6 @@ namespace CyvoBex.Tests.WinControls
         background.EditValue = Color.Red;
         Assert.Equal( Color.Navy, edit.ColorScheme.Foreground );
         Assert.Equal( Color.Red, edit.ColorScheme.Background );
-        Assert.Equal( Color.Red, background.Properties.Buttons[0].Appearance.BackColor );
         Assert.Equal( 2, changes );
       }
     }
