@@ -63,8 +63,8 @@ namespace Nortenia.CyvoBex.Characters
 
       DomainObjectUpdaterBroker.Default.RegisterUpdater( Character.TypeName, new CharacterUpdater( contentResolver ) );
 
-      // Last and in a method of its own: the token is a WPF surface object, and where WPF cannot
-      // load (Mono) only this registration fails, after the character storage above is in place.
+      // Last and in a method of its own: the token is a WPF surface object, so where its types
+      // cannot load only this registration fails, after the character storage above is in place.
       RegisterTokenConverter( contentResolver, dao );
     }
 

@@ -84,7 +84,9 @@ namespace Nortenia.CyvoBex.Dice
       if (!string.IsNullOrEmpty(Name)) text.Append(Name).Append(": ");
       text.Append(string.Join("; ", m_poolResults.Select(poolResult => poolResult.ToString())));
       if (0 != ModifierTotal) text.Append((ModifierTotal > 0 ? "+" : string.Empty) + ModifierTotal);
-      if (Total.HasValue) text.Append(" = " + Total.Value);
+      // A single pool that shows its own total already shows the roll's, when the two are equal.
+      bool shownByPool = 1 == m_poolResults.Count && Total == m_poolResults[0].Total;
+      if (Total.HasValue && !shownByPool) text.Append(" = " + Total.Value);
       if (HasNamedTotals) text.AppendFormat(" ({0})", NamedTotalString);
       return text.ToString();
     }

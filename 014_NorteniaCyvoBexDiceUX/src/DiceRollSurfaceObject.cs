@@ -103,8 +103,9 @@ namespace Nortenia.CyvoBex.DiceUX {
                 // logged, not rethrown.
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 var form = new DiceRollEditForm( DiceRoll );
-                // The editor's roll (of the roll as edited) is the one sent to the chat.
-                form.DiceRolled += ( roller, args ) => EventChannelBroker.ChatEventChannel.FireDiceRollResultMessageRequested( this, args.Object );
+                // The form's result argument is ignored, and a new roll of this object's DiceRoll
+                // is sent instead.
+                form.DiceRolled += ( roller, args ) => SendNewDiceRollMessage();
                 form.Saved += ( e, i ) => {
                                   // Saving replaces the represented roll with the form's roll.
                                   DiceRoll = form.DiceRoll;

@@ -26,8 +26,9 @@ namespace Nortenia.CyvoBex.Dice.Selectors
         /// </summary>
         ALL = SpecificValues,
         /// <summary>
-        /// Applies to all dice, so there is nothing to choose (as with None). Mono writes this zero
-        /// alias into ToString, so names are compared with nameof, not ToString.
+        /// Applies to all dice, so there is nothing to choose (as with None). A second name for zero
+        /// can be written into the ToString of other values ("All, Highest"), so names are compared
+        /// with nameof, not ToString.
         /// </summary>
         All = None
     }
