@@ -27,7 +27,7 @@ namespace DevExpress.Utils.Animation
 
 namespace DevExpress.Utils
 {
-  public enum DefaultBoolean { Default, True, False }
+  public enum DefaultBoolean { Default, True }
   public enum FormatType { None, Numeric }
   public enum HorzAlignment { Default, Near }
   public enum VertAlignment { Default, Top }

@@ -90,8 +90,6 @@ namespace DevExpress.XtraEditors.Controls
       set { m_enabled = value; ApplyToControl(); }
     }
 
-    internal bool Visible { get { return m_visible; } }
-
     internal void ApplyToControl()
     {
       if( null == Control )
@@ -110,7 +108,6 @@ namespace DevExpress.XtraEditors.Controls
     internal event EventHandler Changed;
 
     public EditorButton this[ int index ] { get { return m_buttons[index]; } }
-    public int Count { get { return m_buttons.Count; } }
 
     public void AddRange( EditorButton[] buttons )
     {

@@ -17,8 +17,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
   /// <summary>Implemented by view models that report errors of their properties.</summary>
   public interface IDXDataErrorInfo
   {
-    void GetPropertyError( string propertyName, ErrorInfo info );
-    void GetError( ErrorInfo info );
   }
 
   public class DXErrorProvider : ErrorProvider

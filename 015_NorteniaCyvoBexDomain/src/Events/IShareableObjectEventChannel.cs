@@ -12,7 +12,6 @@ namespace Nortenia.CyvoBex.Domain.Events
   {
     void Subscribe( string logicalType, ISharedObjectHandler handler );
     void Subscribe( CyvoBexObjectTypeEnum logicalType, ISharedObjectHandler handler );
-    void Unsubscribe( string logicalType, ISharedObjectHandler handler );
 
     void Share( DomainObjectRef objectRef, bool observedOnly );
     void StopSharing( DomainObjectRef objectRef, bool observedOnly );
