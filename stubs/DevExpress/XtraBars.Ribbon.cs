@@ -483,8 +483,9 @@ namespace DevExpress.XtraBars.Ribbon
       var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
       foreach( var group in page.Groups )
       {
+        // Not docked: an auto-sized group box grows to the links placed in it, so all show.
         var box = new GroupBox { Text = group.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
-        var links = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, WrapContents = false };
+        var links = new FlowLayoutPanel { Location = box.DisplayRectangle.Location, AutoSize = true, WrapContents = false };
         foreach( var item in group.ItemLinks )
           links.Controls.Add( item.CreateRibbonLink( this ).Control );
         box.Controls.Add( links );
