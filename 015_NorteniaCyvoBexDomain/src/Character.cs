@@ -278,8 +278,8 @@ namespace Nortenia.CyvoBex.Domain
 			get
 			{
 				// Falls back to the first letter of Name, e.g. "Goblin" gives "G"; an empty Name
-				// makes Substring throw.
-				return m_nameAbbreviation ?? Name.Substring( 0, 1 );
+				// gives an empty abbreviation.
+				return m_nameAbbreviation ?? ( string.IsNullOrEmpty( Name ) ? string.Empty : Name.Substring( 0, 1 ) );
 			}
 			set
 			{

@@ -7,7 +7,8 @@ namespace Nortenia.CyvoBex.UICommon
 {
   /// <summary>
   /// Lets the user pick one of the session's participants. Set Participants, optionally
-  /// SelectedParticipant, then ShowDialog; on OK SelectedParticipant holds the choice.
+  /// SelectedParticipant, then ShowDialog; on OK (enabled once one is chosen) SelectedParticipant
+  /// holds the choice.
   /// </summary>
   public class ParticipantSelectorDialog : Form
   {
@@ -16,12 +17,13 @@ namespace Nortenia.CyvoBex.UICommon
     public ParticipantSelectorDialog()
     {
       m_participantList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, DisplayMember = "Name" };
-      var okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right, Width = 75 };
+      var okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right, Width = 75, Enabled = false };
       var cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right, Width = 75 };
       var buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
       buttonPanel.Controls.Add( cancelButton );
       buttonPanel.Controls.Add( okButton );
 
+      m_participantList.SelectedIndexChanged += ( sender, e ) => okButton.Enabled = null != m_participantList.SelectedItem;
       m_participantList.DoubleClick += ( sender, e ) =>
         {
           if( null != m_participantList.SelectedItem )

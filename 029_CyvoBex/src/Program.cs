@@ -177,7 +177,13 @@ namespace CyvoBex
         game.AddDomainObject( e.GetDomainObject(), true );
         ShareableObjectEventChannel.Default.Share( e.ObjectRef, true );
       };
-      UserActionChannel.RequestedDeleteDomainObject += ( sender, e ) => game.Context.RemoveDomainObject( e.Object );
+      // A deleted object leaves the table and the game, as the game adds it to both, so the next
+      // save no longer holds it.
+      UserActionChannel.RequestedDeleteDomainObject += ( sender, e ) =>
+      {
+        game.Context.RemoveDomainObject( e.Object );
+        game.RemoveDomainObject( e.Object );
+      };
       UserActionChannel.DomainObjectEdited += ( sender, e ) => new DomainObjectChanged( true, e.DomainObject, e.PropertyChanges ).Exec();
       // The editor has already applied and saved the note changes here, so they are only sent on.
       UserActionChannel.ContentChanged += ( sender, e ) => ApplicationObjects.Current.Messenger.SendMessage( ActionMessageFactory.ToMessage( new ContentChangeMessage( true, e.ObjectRef, e.Changes ) ) );

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using CyvoBex.Tests.Storage;
 using DevExpress.XtraEditors;
 using Nortenia.CyvoBex.Characters;
 using Nortenia.CyvoBex.Domain;
@@ -59,6 +60,18 @@ namespace CyvoBex.Tests.Characters
         Assert.Contains( edit.PropertyChanges, change => change.Value == "Aria the Bold" );
         ContextBroker.Current = new ContextBroker();
         Assert.Equal( "Aria the Bold", scene.Storage.Dao.Find<Character>( character.Ref ).Name );
+      }
+    }
+
+    [Fact]
+    public void CharacterWithAnEmptyNameIsSavedAndFoundAgain()
+    {
+      using( var storage = new StorageEnvironment() )
+      {
+        var character = Character.NewCharacter( "" );
+        storage.Dao.Save( character );
+        ContextBroker.Current = new ContextBroker();
+        Assert.Equal( "", storage.Dao.Find<Character>( character.Ref ).Name );
       }
     }
 

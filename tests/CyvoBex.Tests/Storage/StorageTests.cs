@@ -39,7 +39,7 @@ namespace CyvoBex.Tests.Storage
     }
 
     [Fact]
-    public void GameWithACharacterIsSavedListedFoundAndDeleted()
+    public void GameWithACharacterIsSavedListedFoundAndDeletedAndARemovedCharacterStaysOut()
     {
       using( var env = new StorageEnvironment() )
       {
@@ -56,6 +56,13 @@ namespace CyvoBex.Tests.Storage
         Assert.Equal( "Aria", found.FindDomainObjectById( character.Id ).Name );
         Assert.NotNull( found.Context.FindDomainObjectById( character.Id ) );
         Assert.Empty( env.RequestedUris );
+
+        // Removed from the table and the game, as the start program removes a deleted object.
+        found.Context.RemoveDomainObject( character.Ref );
+        found.RemoveDomainObject( character.Ref );
+        env.Dao.Save( found );
+        ContextBroker.Current = new ContextBroker();
+        Assert.Empty( env.Dao.Find<IGame>( gameRef ).DomainObjects );
 
         Assert.True( env.Dao.Delete( gameRef ) );
         Assert.False( env.Dao.Delete( gameRef ) );
