@@ -29,6 +29,10 @@ namespace Nortenia.CyvoBex.Handouts
     private readonly IHandoutGalleryManager m_handoutGalleryManager;
     private readonly IForm m_owner;
     private ImagePane m_topmostImagePane = null;
+    private readonly BarButtonItem m_barItemShare;
+    private readonly BarButtonItem m_barItemStopSharing;
+    private readonly BarButtonItem m_barItemRemove;
+    private IShareableObject m_commandTarget;
 
     readonly LogHelper m_logger = new LogHelper("Nortenia.CyvoBex.Handouts.HandoutController");
 
@@ -40,6 +44,62 @@ namespace Nortenia.CyvoBex.Handouts
       m_handoutGalleryManager = handoutGalleryManager;
       m_handoutGalleryManager.RequestedOpenHandout += OnHandoutOpenRequested;
       ShareableObjectEventChannel.Default.Subscribe(CyvoBexObjectTypeEnum.Handout, new SharedHandoutHandler(this, dao));
+
+      m_barItemShare = new BarButtonItem {Name = "m_barItemShare", Caption = "Share", Enabled = false};
+      m_barItemShare.ItemClick += (sender, e) => ShareCommandTarget(true);
+      m_barItemStopSharing = new BarButtonItem {Name = "m_barItemStopSharing", Caption = "Stop Sharing", Enabled = false};
+      m_barItemStopSharing.ItemClick += (sender, e) => ShareCommandTarget(false);
+      m_barItemRemove = new BarButtonItem
+                          {
+                            Name = "m_barItemRemove",
+                            Caption = UIResources.str_Remove,
+                            Glyph = UIResources.img_Delete_16x16,
+                            LargeGlyph = UIResources.img_Delete_32x32,
+                            Enabled = false
+                          };
+      m_barItemRemove.ItemClick += m_barItemRemove_ItemClick;
+    }
+
+    /// <summary>
+    /// The Handouts page's commands, acting on the handout of the pane focused last.
+    /// </summary>
+    internal BarItem[] Commands
+    {
+      get { return new BarItem[] {m_barItemShare, m_barItemStopSharing, m_barItemRemove}; }
+    }
+
+    /// <summary>
+    /// Locally started share and unshare are not handled by SharedHandoutHandler, so the table
+    /// (game context) and the pane change here, as the handler changes them for the others; the
+    /// channel then sends the action on.
+    /// </summary>
+    private void ShareCommandTarget(bool isShared)
+    {
+      var target = m_commandTarget;
+      var objectRef = target.DomainObjectRef;
+      target.IsShared = isShared;
+      DoWithHandoutForm(objectRef, form => ((ImagePane) form).SubCaption = isShared ? "Shared" : "Unshared");
+      if (isShared)
+      {
+        ContextBroker.Current.GameContext.AddDomainObject(target.ResolvedObject);
+        ShareableObjectEventChannel.Default.Share(objectRef, true);
+      }
+      else
+      {
+        ContextBroker.Current.GameContext.RemoveDomainObject(objectRef);
+        ShareableObjectEventChannel.Default.StopSharing(objectRef, true);
+      }
+      FireAffordancesChanged(target);
+    }
+
+    /// <summary>
+    /// Removed as the character gallery's Remove does: SharedHandoutHandler takes the gallery item
+    /// and the pane away and asks for the delete.
+    /// </summary>
+    private void m_barItemRemove_ItemClick(object sender, ItemClickEventArgs e)
+    {
+      ShareableObjectEventChannel.Default.Remove(m_commandTarget.DomainObjectRef, true);
+      FireAffordancesChanged(null);
     }
 
     private void RemoveFromGallery(DomainObjectRef objectRef)
@@ -68,6 +128,8 @@ namespace Nortenia.CyvoBex.Handouts
       if (m_valueUtility.WarnIfNull(handout.Content, "handout.Content"))
         return;
       if (m_valueUtility.WarnIfNull(handout.Content.Value, "handout.Content.Value"))
+        return;
+      if (IsOpenBringToFront(new ShareableDomainObject(handout)))
         return;
       var imagePane = new ImagePane(handout.ContentValue, handout.Name);
       // Each pane subscribes once per open; imagePane_Closed removes the subscription, so a closed
@@ -151,19 +213,31 @@ namespace Nortenia.CyvoBex.Handouts
     private void imagePane_GotFocus(object sender, EventArgs e)
     {
       m_topmostImagePane = m_typeUtility.RequireType<ImagePane>(sender);
-      var shareableImage = m_topmostImagePane.Tag as IShareableObject;
+      var shareableImage = GetTopmostSharableObject();
       FireAffordancesChanged(shareableImage);
     }
 
+    /// <summary>
+    /// The commands act on the reported handout, kept when the pane loses focus to the ribbon; they
+    /// are offered only to the handout's owner, Share and Stop Sharing as it is shared or not.
+    /// </summary>
     private void FireAffordancesChanged(IShareableObject shareableImage)
     {
+      m_commandTarget = null != shareableImage && Equals(shareableImage.OwnerParticipantId, Participant.LocalParticipant.Id) ? shareableImage : null;
+      m_barItemShare.Enabled = null != m_commandTarget && !m_commandTarget.IsShared;
+      m_barItemStopSharing.Enabled = null != m_commandTarget && m_commandTarget.IsShared;
+      m_barItemRemove.Enabled = null != m_commandTarget;
     }
 
+    /// <summary>
+    /// The pane's tag is its handout; the shareable object is the handout's gallery item.
+    /// </summary>
     public IShareableObject GetTopmostSharableObject()
     {
       if (null != m_topmostImagePane)
       {
-        return m_topmostImagePane.Tag as IShareableObject;  
+        var handout = m_topmostImagePane.Tag as Handout;
+        return null == handout ? null : m_handoutGalleryManager.FindGalleryItemByRef(handout.Ref);
       }
       return null;
     }

@@ -58,8 +58,9 @@ namespace Nortenia.CyvoBex.Handouts
     {
       m_handoutGalleryManager = new HandoutRibbonFactory(m_dao, game);
       var owner = ribbon.FindForm() as IForm;
-      m_handoutController = new HandoutController(owner, m_handoutGalleryManager, m_dao);
-      m_handoutGalleryManager.AddToRibbon(ribbon);
+      var handoutController = new HandoutController(owner, m_handoutGalleryManager, m_dao);
+      m_handoutController = handoutController;
+      m_handoutGalleryManager.AddToRibbon(ribbon, handoutController.Commands);
       DomainObjectMediator.Register(CyvoBexObjectTypeEnum.Handout, new DomainObjectMediator(CreateHandout, AddHandoutToUX));
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Nortenia.CommonInterfaces;
@@ -57,7 +58,7 @@ namespace Nortenia.CyvoBex.Handouts
     /// Items go into both the group and ribbon.Items; the gallery wrapper is made only after the
     /// page exists, so gallery methods need AddToRibbon to run first.
     /// </summary>
-    public void AddToRibbon(RibbonControl ribbon)
+    public void AddToRibbon(RibbonControl ribbon, params BarItem[] commands)
     {
       var btnAddImageHandout = new BarButtonItem
                                  {
@@ -75,8 +76,9 @@ namespace Nortenia.CyvoBex.Handouts
                                  Text = UIResources.str_HandoutsImagesGroup_Caption,
                                  ShowCaptionButton = false
                                };
-      grpHandoutsImages.ItemLinks.AddRange(new BarItem[] {btnAddImageHandout, barItemImageHandoutGallery});
-      ribbon.Items.AddRange(new BarItem[] {btnAddImageHandout, barItemImageHandoutGallery});
+      var items = new BarItem[] {btnAddImageHandout}.Concat(commands).Concat(new BarItem[] {barItemImageHandoutGallery}).ToArray();
+      grpHandoutsImages.ItemLinks.AddRange(items);
+      ribbon.Items.AddRange(items);
 
       var page = new RibbonPage(UIResources.str_Handouts_Caption) {MergeOrder = 300};
       page.Groups.AddRange(new []{grpHandoutsImages});

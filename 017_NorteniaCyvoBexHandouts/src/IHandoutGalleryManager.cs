@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using Nortenia.CommonInterfaces.EventHandling;
 using Nortenia.Commons.Value;
+using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 
 namespace Nortenia.CyvoBex.Handouts
@@ -26,7 +27,10 @@ namespace Nortenia.CyvoBex.Handouts
     /// Gets the size of the images in the hover bubble.
     /// </summary>
     Size HoverImageSize { get; }
-    void AddToRibbon(RibbonControl ribbon);
+    /// <summary>
+    /// Builds the Handouts page; the commands given stand between the add button and the gallery.
+    /// </summary>
+    void AddToRibbon(RibbonControl ribbon, params BarItem[] commands);
 
     IShareableObject FindGalleryItemByRef(DomainObjectRef domainObjectRef);
     void RemoveGalleryItem(DomainObjectRef domainObjectRef);

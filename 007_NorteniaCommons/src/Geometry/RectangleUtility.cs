@@ -245,7 +245,7 @@ namespace Nortenia.Commons.Geometry
         return initialSize;
       }
 
-      // The dimension that overshoots by the most pixels sets the scale; 400x100 fitted into
+      // The dimension that overshoots by the larger ratio sets the scale; 400x100 fitted into
       // 200x200 scales by 0.5, giving 200x50.
       float scaleFactor = CalcScaleFactorToFitSize( initialSize, maxSize );
 
@@ -274,9 +274,8 @@ namespace Nortenia.Commons.Geometry
       if( initialSize.Width > maxSize.Width &&
                 initialSize.Height > maxSize.Height )
       {
-        // Compares overshoot in pixels rather than as a ratio, so the other dimension can still be
-        // left oversized.
-        if( initialSize.Width - maxSize.Width > initialSize.Height - maxSize.Height )
+        // The dimension that overshoots by the larger ratio sets the scale, so both then fit.
+        if( initialSize.Width / ( maxSize.Width * 1.0f ) > initialSize.Height / ( maxSize.Height * 1.0f ) )
         {
           widthLarger = true;
         }

@@ -4,6 +4,7 @@ using Nini.Config;
 using Nortenia.CommonInterfaces;
 using Nortenia.Commons.Config;
 using Nortenia.Commons.Encryption;
+using Nortenia.Commons.Geometry;
 using Nortenia.Commons.UI;
 using Nortenia.Commons.Value;
 using Xunit;
@@ -45,6 +46,14 @@ namespace CyvoBex.Tests.Commons
         Assert.True( back.OutlineColor.AreEqualARGB( font.OutlineColor ) );
         Assert.Equal( 2, back.OutlineThickness );
       }
+    }
+
+    [Fact]
+    public void LargeImageIsBoundByTheSideThatOvershootsByTheLargerRatio()
+    {
+      // 4000x3000 in 1120x720 overshoots less in pixels but more in ratio by its height.
+      Assert.Equal( new Size( 960, 720 ), RectangleUtility.BoundSize( new Size( 4000, 3000 ), new Size( 1120, 720 ) ) );
+      Assert.Equal( new Size( 1120, 280 ), RectangleUtility.BoundSize( new Size( 4000, 1000 ), new Size( 1120, 720 ) ) );
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -10,6 +11,7 @@ using Nortenia.Commons.IO;
 using Nortenia.Commons.Value;
 using Nortenia.CyvoBex.Data.Message.V1;
 using Nortenia.CyvoBex.Domain;
+using Nortenia.CyvoBex.Domain.Events;
 using Nortenia.CyvoBex.Handouts;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Messaging;
@@ -64,7 +66,8 @@ namespace CyvoBex.Tests.Handouts
         {
           FromPeer( scene, SharedObjectActionEnum.Share, handout.Ref );
           Assert.True( scene.Game.Context.Contains( handout ) );
-          var pane = Assert.Single( scene.Window.ChildForms.OfType<ImagePane>() );
+          // The pane shown has the focus: the commands act on its handout.
+        var pane = Assert.Single( scene.Window.ChildForms.OfType<ImagePane>() );
           Assert.StartsWith( "Portal", pane.Text );
 
           FromPeer( scene, SharedObjectActionEnum.Unshare, handout.Ref );
@@ -80,6 +83,50 @@ namespace CyvoBex.Tests.Handouts
           UserActionChannel.RequestedDeleteDomainObject -= onDelete;
         }
       }
+    }
+
+    [Fact]
+    public void OpenHandoutOpensOnceAndIsSharedStoppedAndRemovedFromTheHandoutsPage()
+    {
+      using( var scene = new ModuleScene() )
+      {
+        scene.ConnectHandouts();
+        scene.ChosenFile = scene.Storage.WriteImage( Path.Combine( scene.Storage.Dir.Path, "Ruins.png" ), 30, 20 );
+        Func<string, Button> command = text => All( scene.Ribbon ).OfType<Button>().Single( button => button.Text == text );
+        command( UIResources.str_AddHandout_Caption ).PerformClick();
+        var handout = Assert.Single( scene.Game.FindObjects<Handout>() );
+        Assert.False( command( "Share" ).Enabled );
+
+        // Opened again, the open pane comes to the front instead of a second one.
+        ShareableObjectEventChannel.Default.Open( handout.Ref, false );
+        ShareableObjectEventChannel.Default.Open( handout.Ref, false );
+        // The pane shown has the focus: the commands act on its handout.
+        var pane = Assert.Single( scene.Window.ChildForms.OfType<ImagePane>() );
+        var channel = new ChannelRecord();
+        ShareableObjectEventChannel.Default.Subscribe( CyvoBexObjectTypeEnum.Handout, channel );
+        command( "Share" ).PerformClick();
+        Assert.EndsWith( "(Shared)", pane.Text );
+        Assert.True( scene.Game.Context.Contains( handout ) );
+        command( "Stop Sharing" ).PerformClick();
+        Assert.False( scene.Game.Context.Contains( handout ) );
+        command( UIResources.str_Remove ).PerformClick();
+        Application.DoEvents();
+
+        Assert.Equal( new[] { "Shared True", "Unshared True", "Removed True" }, channel.Actions );
+        Assert.Empty( scene.Window.ChildForms );
+        Assert.Empty( All( scene.Ribbon ).OfType<PictureBox>() );
+      }
+    }
+
+    /// <summary>The handout actions the channel hands its handlers, with whether they were started here.</summary>
+    private sealed class ChannelRecord : ISharedObjectHandler
+    {
+      public readonly List<string> Actions = new List<string>();
+      public void Shared( DomainObjectRef objectRef, bool isLocallyInitiated ) { Actions.Add( "Shared " + isLocallyInitiated ); }
+      public void Unshared( DomainObjectRef objectRef, bool isLocallyInitiated ) { Actions.Add( "Unshared " + isLocallyInitiated ); }
+      public void Removed( DomainObjectRef objectRef, bool isLocallyInitiated ) { Actions.Add( "Removed " + isLocallyInitiated ); }
+      public void Opened( DomainObjectRef objectRef, bool isLocallyInitiated ) { Actions.Add( "Opened " + isLocallyInitiated ); }
+      public void Closed( DomainObjectRef objectRef, bool isLocallyInitiated ) { Actions.Add( "Closed " + isLocallyInitiated ); }
     }
 
     /// <summary>A peer's share action, delivered as the messenger hands received messages on.</summary>
