@@ -1,13 +1,20 @@
+using System;
+using System.Collections.Generic;
+using Nortenia.CommonInterfaces.EventHandling;
 using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.Value;
 using Nortenia.CommonInterfaces;
 using Nortenia.CyvoBex.DAO;
 using Nortenia.CyvoBex.Domain.GameRooms;
 using Nortenia.CyvoBex.Interfaces;
+using Nortenia.CyvoBex.Interfaces.Surfaces;
 using Nortenia.CyvoBex.Maps.DAO;
+using Nortenia.CyvoBex.Messaging.Messages;
 using Nortenia.CyvoBex.UICommon;
+using Nortenia.CyvoBex.UICommon.Events;
 using Nortenia.MessagingInterfaces;
 using Nortenia.Surface;
+using Nortenia.Surface.Model;
 using Nortenia.Surface.View;
 using DevExpress.XtraBars.Ribbon;
 using Map = Nortenia.Surface.Model.Map;
@@ -51,6 +58,7 @@ namespace Nortenia.CyvoBex.Maps
                 return;
             }
 
+            ConnectChanges( viewModel );
             if ( isInitialLoad )
             {
                 return;
@@ -59,6 +67,31 @@ namespace Nortenia.CyvoBex.Maps
             // The cast cannot fail, since the null check above already rejected anything that is
             // not a Map.
             SurfaceViewManager.Instance.NewView( (Map)viewModel );
+        }
+
+        /// <summary>
+        /// Ink drawn on the map and edits of its fog-of-war zones are handed on as user actions,
+        /// which save the map (by its owner) and send the change to the other participants. A map
+        /// connected again stays connected once.
+        /// </summary>
+        private static void ConnectChanges( SurfaceModel map )
+        {
+            map.DrawingUpdated -= OnDrawingUpdated;
+            map.DrawingUpdated += OnDrawingUpdated;
+            var fogOfWarLayer = (FogOfWarLayer) map.FogOfWarLayer;
+            fogOfWarLayer.ZonesChanged -= OnZonesChanged;
+            fogOfWarLayer.ZonesChanged += OnZonesChanged;
+        }
+
+        private static void OnDrawingUpdated( object sender, ObjectEventArgs<IEnumerable<IDrawingAction>> e )
+        {
+            UserActionChannel.FireUserActionEvent( sender, new SurfaceLayerChanged( true, (ISurface) sender, e.Object ) );
+        }
+
+        private static void OnZonesChanged( object sender, EventArgs e )
+        {
+            var fogOfWarLayer = (FogOfWarLayer) sender;
+            UserActionChannel.FireUserActionEvent( sender, new SurfaceLayerChanged( true, fogOfWarLayer.Surface, fogOfWarLayer ) );
         }
 
         private IDomainObject CreateMap()

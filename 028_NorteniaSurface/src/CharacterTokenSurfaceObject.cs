@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using Nortenia.Commons.Value;
+using Nortenia.CyvoBex.DAO;
 using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Interfaces.Surfaces;
 using Nortenia.CyvoBex.UICommon;
@@ -21,6 +23,27 @@ namespace Nortenia.Surface
     private const int DefaultCellSizeInPixels = 50;
 
     public event EventHandler TokenChanged;
+
+    static CharacterTokenSurfaceObject()
+    {
+      SurfaceObjectRegistry.RegisterSurfaceObjectType( ObjectTypeId, FromCharacter, null );
+    }
+
+    /// <summary>
+    /// Registry factory: a token of a character, or of the character a reference names (a
+    /// character dragged from the gallery carries only its reference), found in the game context,
+    /// else through the DAO; null for anything else.
+    /// </summary>
+    private static ISurfaceObject FromCharacter( object arg )
+    {
+      var objectRef = arg as DomainObjectRef;
+      var character = arg as Character;
+      if( null != objectRef && Character.TypeName == objectRef.TypeName )
+      {
+        character = ContextBroker.Current.GameContext.FindDomainObjectById<Character>( objectRef.URI ) ?? DAOBroker.CyvoBexDAO.Find<Character>( objectRef );
+      }
+      return null == character ? null : New( character );
+    }
 
     public CharacterTokenSurfaceObject( Guid id, Character character )
       : base( ObjectTypeId, id, character, null, CalcSize( character ) )

@@ -20,6 +20,7 @@ using Nortenia.CyvoBex.Domain.GameRooms;
 using Nortenia.CyvoBex.Handouts;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Maps;
+using Nortenia.CyvoBex.Maps.UI;
 using Nortenia.CyvoBex.Messaging;
 using Nortenia.CyvoBex.Messaging.Actions;
 using Nortenia.CyvoBex.Messaging.Messages;
@@ -74,6 +75,7 @@ namespace CyvoBex
       ChangeUITheme.Register( registry );
       ChangeParticipantRole.Register( registry );
       ChangeRulesOfEngagement.Register( registry );
+      SurfaceLayerChanged.Register( registry );
       Messenger messenger = new Messenger( registry,
                                            new WebSyncMessagingTransportFactory( appConfig.MessagingConfig ),
                                            new MessagingSessionFactory<string>(),
@@ -115,10 +117,11 @@ namespace CyvoBex
         foreach( IAppModule module in modules )
           Report( errorReporter, module, () => module.ConnectToUI( mainForm, themeController, mainForm.Ribbon, game ) );
         ConnectCharacterViews( errorReporter, mainForm, themeController, game, dao );
+        ConnectMaps( errorReporter, mainForm, game, dao );
         PlaceDiceTools( errorReporter, mainForm );
         ConnectUserActions( game );
-        game.Context.DomainObjectAdded += ( sender, e ) =>
-          DomainObjectMediator.AddObjectToUX( game.Context.FindDomainObjectById( e.ObjectURI ), false );
+        game.Context.DomainObjectAdded += ( sender, e ) => Report( errorReporter, e.Name, () =>
+          DomainObjectMediator.AddObjectToUX( game.Context.FindDomainObjectById( e.ObjectURI ), false ) );
         // The game's objects, in its context or only kept with it (handouts), reach their galleries.
         foreach( IDomainObject domainObject in game.Context.DomainObjects.Concat( game.DomainObjects ).Distinct().ToList() )
           Report( errorReporter, domainObject, () => DomainObjectMediator.AddObjectToUX( domainObject, true ) );
@@ -163,6 +166,21 @@ namespace CyvoBex
         bar.BringToFront();
         CharacterController.Current.CharacterStatusBar = bar;
         CharacterController.Current.CharacterGallery = mainForm.AddGallery( "Characters", CyvoBexObjectTypeEnum.Character, newCharacter );
+      } );
+    }
+
+    /// <summary>
+    /// The Maps page: the map ribbon's New Map commands beside a gallery of the game's maps. A map
+    /// it asks to open gets its view from the map module; on Mono that failure is reported.
+    /// </summary>
+    private static void ConnectMaps( ErrorReporter errorReporter, MainForm mainForm, IGame game, ICyvoBexDAO dao )
+    {
+      Report( errorReporter, "maps", () =>
+      {
+        MapRibbon maps = new MapRibbon( game, dao );
+        maps.ShowMapsIn( mainForm.AddGallery( MapUI.str_MapsTab_Caption, CyvoBexObjectTypeEnum.Map, maps.Commands ) );
+        maps.RequestedOpenMapPrivate += ( sender, e ) =>
+          Report( errorReporter, e.Name, () => DomainObjectMediator.AddObjectToUX( e.GetDomainObject(), false ) );
       } );
     }
 

@@ -19,23 +19,61 @@ namespace Nortenia.Surface.Model
     public const string RectangleShape = "Rectangle";
     public const string PolygonShape = "Polygon";
 
+    private RectangleF m_bounds;
+    private bool m_isRevealed;
+
+    /// <summary>
+    /// Raised when the zone is revealed or concealed, or given new bounds (moved or reshaped).
+    /// </summary>
+    public event EventHandler Changed;
+
     public FogZone( string id, string shape, RectangleF bounds, PointF[] points, bool isRevealed )
     {
       Id = id;
       Shape = shape;
-      Bounds = bounds;
+      m_bounds = bounds;
       Points = points ?? new PointF[0];
-      IsRevealed = isRevealed;
+      m_isRevealed = isRevealed;
     }
 
     public string Id { get; private set; }
     public string Shape { get; private set; }
-    public RectangleF Bounds { get; set; }
+
+    /// <summary>
+    /// A polygon's corners are set before its bounds, so the change reported with the bounds
+    /// holds both.
+    /// </summary>
+    public RectangleF Bounds
+    {
+      get { return m_bounds; }
+      set
+      {
+        m_bounds = value;
+        FireChanged();
+      }
+    }
+
     /// <summary>
     /// The corners of a polygon zone, in surface coordinates; empty for a rectangle.
     /// </summary>
     public PointF[] Points { get; set; }
-    public bool IsRevealed { get; set; }
+
+    public bool IsRevealed
+    {
+      get { return m_isRevealed; }
+      set
+      {
+        if( m_isRevealed == value ) return;
+        m_isRevealed = value;
+        FireChanged();
+      }
+    }
+
+    private void FireChanged()
+    {
+      var handler = Changed;
+      if( null != handler ) handler( this, EventArgs.Empty );
+    }
 
     public bool IsPolygon
     {
@@ -64,6 +102,12 @@ namespace Nortenia.Surface.Model
 
     public event EventHandler Invalidated;
 
+    /// <summary>
+    /// Raised when a zone is added, removed, revealed or concealed, or moved; not when the layer
+    /// takes the whole state of another (UpdateFrom).
+    /// </summary>
+    public event EventHandler ZonesChanged;
+
     public FogOfWarLayer()
       : this( new FogOfWarData() )
     {
@@ -79,7 +123,7 @@ namespace Nortenia.Surface.Model
       m_playerFogColor = data.FogPlayerColor;
       foreach( ShadeData shade in data.Shades )
       {
-        m_zones.Add( FromData( shade ) );
+        m_zones.Add( Watch( FromData( shade ) ) );
       }
     }
 
@@ -111,19 +155,40 @@ namespace Nortenia.Surface.Model
       }
     }
 
-    public FogZone FindZone( string zoneId )
-    {
-      lock( m_zones ) return m_zones.FirstOrDefault( z => z.Id == zoneId );
-    }
-
     public void AddZone( FogZone zone )
     {
-      lock( m_zones ) m_zones.Add( zone );
+      lock( m_zones ) m_zones.Add( Watch( zone ) );
+      FireZonesChanged();
     }
 
     public void RemoveZone( string zoneId )
     {
       lock( m_zones ) m_zones.RemoveAll( z => z.Id == zoneId );
+      FireZonesChanged();
+    }
+
+    private FogZone Watch( FogZone zone )
+    {
+      zone.Changed += OnZoneChanged;
+      return zone;
+    }
+
+    /// <summary>
+    /// Zones that have left the layer are no longer reported.
+    /// </summary>
+    private void OnZoneChanged( object sender, EventArgs e )
+    {
+      lock( m_zones )
+      {
+        if( !m_zones.Contains( (FogZone) sender ) ) return;
+      }
+      FireZonesChanged();
+    }
+
+    private void FireZonesChanged()
+    {
+      var handler = ZonesChanged;
+      if( null != handler ) handler( this, EventArgs.Empty );
     }
 
     /// <summary>
@@ -141,7 +206,7 @@ namespace Nortenia.Surface.Model
       lock( m_zones )
       {
         m_zones.Clear();
-        m_zones.AddRange( fog.Zones.Select( z => z.Copy() ) );
+        m_zones.AddRange( fog.Zones.Select( z => Watch( z.Copy() ) ) );
       }
       var handler = Invalidated;
       if( null != handler ) handler( this, EventArgs.Empty );

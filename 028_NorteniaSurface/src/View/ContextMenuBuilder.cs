@@ -7,13 +7,14 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using Nortenia.Commons.EventHandling;
+using Nortenia.Commons.UI;
 using Nortenia.CyvoBex.Interfaces.Surfaces;
 
 namespace Nortenia.Surface.View
 {
   /// <summary>
   /// Builds the context menu of the selected surface objects: each of their commands adds itself,
-  /// as a plain item or, for colour edits, as a palette.
+  /// as a plain item or, for colour edits, as a palette; or the menu an object declares itself.
   /// </summary>
   public class ContextMenuBuilder
   {
@@ -34,11 +35,6 @@ namespace Nortenia.Surface.View
       m_commandTarget = commandTarget;
     }
 
-    public ContextMenu Menu
-    {
-      get { return m_menu; }
-    }
-
     /// <summary>
     /// Adds one item per distinct command of the targets.
     /// </summary>
@@ -50,6 +46,31 @@ namespace Nortenia.Surface.View
         var surfaceCommand = command as SurfaceObjectCommand;
         if( null != surfaceCommand ) surfaceCommand.AddToContextMenu( this );
         else AddCommand( command );
+      }
+      return m_menu;
+    }
+
+    /// <summary>
+    /// The items an object declares for itself (IHaveContextMenu): buttons, sub-menus holding the
+    /// items that name them as parent, and colour edits as palettes.
+    /// </summary>
+    public ContextMenu Build( IEnumerable<ContextMenuItemRef> itemRefs )
+    {
+      var items = new Dictionary<ContextMenuItemSpec, MenuItem>();
+      foreach( var itemRef in itemRefs )
+      {
+        var spec = itemRef.Spec;
+        var onValueChanged = itemRef.OnValueChanged;
+        var onClick = itemRef.OnClick;
+        var item = ContextMenuItemSpec.ItemKind.ColorEdit == spec.Kind
+                     ? CreateColorEdit( spec.Caption, Colors.Transparent, color => onValueChanged( ColorUtility.ToWinForms( color ) ) )
+                     : new MenuItem { Header = spec.Caption };
+        if( null != onClick ) item.Click += ( s, e ) => onClick();
+        if( null != itemRef.InitItem ) itemRef.InitItem( item );
+        items[spec] = item;
+        MenuItem parent;
+        if( null != spec.Parent && items.TryGetValue( spec.Parent, out parent ) ) parent.Items.Add( item );
+        else m_menu.Items.Add( item );
       }
       return m_menu;
     }
@@ -73,6 +94,14 @@ namespace Nortenia.Surface.View
     public void AddColorEdit( string name, Func<ISurfaceObject, Color> getter, Action<ISurfaceObject, Color> setter )
     {
       var current = m_targets.Count > 0 ? getter( m_targets[0] ) : Colors.Transparent;
+      m_menu.Items.Add( CreateColorEdit( name, current, chosen =>
+                                                          {
+                                                            foreach( var target in m_targets ) setter( target, chosen );
+                                                          } ) );
+    }
+
+    private static MenuItem CreateColorEdit( string name, Color current, Action<Color> onChosen )
+    {
       var item = new MenuItem { Header = name };
       foreach( var color in Palette )
       {
@@ -83,13 +112,10 @@ namespace Nortenia.Surface.View
                          IsCheckable = true,
                          IsChecked = chosen == current
                        };
-        swatch.Click += ( s, e ) =>
-                          {
-                            foreach( var target in m_targets ) setter( target, chosen );
-                          };
+        swatch.Click += ( s, e ) => onChosen( chosen );
         item.Items.Add( swatch );
       }
-      m_menu.Items.Add( item );
+      return item;
     }
   }
 }

@@ -350,7 +350,16 @@ namespace Nortenia.Surface.View
       var obj = ObjectOf( sender );
       if( null == obj ) return;
       if( !obj.IsSelected ) m_surface.Selection.Set( obj, true );
-      var menu = new ContextMenuBuilder( SelectedObjects, m_objects ).Build();
+      // An object that declares its own menu items gets those; others get their commands'.
+      var builder = new ContextMenuBuilder( SelectedObjects, m_objects );
+      var menu = obj.ContextMenuRefs.Length > 0 ? builder.Build( obj.ContextMenuRefs ) : builder.Build();
+      if( obj.HasEditor )
+      {
+        var position = e.GetPosition( m_objects );
+        var edit = new System.Windows.Controls.MenuItem { Header = "Edit..." };
+        edit.Click += ( s, a ) => obj.Edit( this, new Point( (int) position.X, (int) position.Y ) );
+        menu.Items.Add( edit );
+      }
       if( menu.Items.Count == 0 ) return;
       menu.PlacementTarget = (UIElement) sender;
       menu.IsOpen = true;
@@ -366,13 +375,16 @@ namespace Nortenia.Surface.View
 
     /// <summary>
     /// A drop carrying a surface object adds it; otherwise the registered object types are asked
-    /// to make one of the dropped data.
+    /// to make one of the dropped data: of the data object itself (a die from the tray), else of
+    /// one of its values (a dice roll, a character's reference).
     /// </summary>
     private void OnDrop( object sender, DragEventArgs e )
     {
       var position = e.GetPosition( m_layers );
-      var obj = e.Data.GetFormats().Select( f => e.Data.GetData( f ) ).OfType<ISurfaceObject>().FirstOrDefault()
-                ?? SurfaceObjectRegistry.CreateSurfaceObject( e.Data );
+      var values = e.Data.GetFormats().Select( f => e.Data.GetData( f ) ).ToList();
+      var obj = values.OfType<ISurfaceObject>().FirstOrDefault()
+                ?? SurfaceObjectRegistry.CreateSurfaceObject( e.Data )
+                ?? values.Select( SurfaceObjectRegistry.CreateSurfaceObject ).FirstOrDefault( o => null != o );
       if( null == obj ) return;
       if( null != obj.Surface ) obj = obj.Copy();
       var drop = obj.CalcDropPoint( new Point( (int) position.X, (int) position.Y ) );

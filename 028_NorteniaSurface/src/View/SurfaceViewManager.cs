@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Nortenia.Commons.Delegates;
@@ -10,22 +9,15 @@ namespace Nortenia.Surface.View
 {
   /// <summary>
   /// Opens views of surfaces, each in its own window owned by the main game window (as a
-  /// document of it when it is an MDI container), and keeps track of the open ones.
+  /// document of it when it is an MDI container).
   /// </summary>
   public class SurfaceViewManager
   {
     private static readonly SurfaceViewManager s_instance = new SurfaceViewManager();
 
-    private readonly List<SurfaceView> m_views = new List<SurfaceView>();
-
     public static SurfaceViewManager Instance
     {
       get { return s_instance; }
-    }
-
-    public IEnumerable<SurfaceView> Views
-    {
-      get { return m_views.ToArray(); }
     }
 
     public void NewView( Map map )
@@ -45,8 +37,6 @@ namespace Nortenia.Surface.View
       form.Text = view.ViewModel.DisplayName;
       form.Controls.Add( view );
       surface.NameChanged += ( s, e ) => form.InvokeIfRequired( c => c.Text = view.ViewModel.DisplayName );
-      m_views.Add( view );
-      form.FormClosed += ( s, e ) => m_views.Remove( view );
       if( null != ownerForm && ownerForm.IsMdiContainer )
       {
         form.MdiParent = ownerForm;

@@ -10,6 +10,7 @@ using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.Geometry;
 using Nortenia.Commons.IO;
 using Nortenia.Commons.UI;
+using Nortenia.Commons.Util;
 using Nortenia.CyvoBex.DAO;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Interfaces.Surfaces;
@@ -54,15 +55,17 @@ namespace Nortenia.Surface.View
       m_standardPens.Add( new PenDefinition { Name = "Black Pen", PenType = PenDefinition.PenTypeEnum.Pen, Color = Color.Black } );
       m_standardPens.Add( new PenDefinition { Name = "Red Pen", PenType = PenDefinition.PenTypeEnum.Pen, Color = Color.DarkRed } );
       m_standardPens.Add( new PenDefinition { Name = "Blue Brush", PenType = PenDefinition.PenTypeEnum.Brush, Color = Color.RoyalBlue, StrokeWidth = 12, StrokeHeight = 12 } );
+      // The user's own pens come from the pen library, which the local database registers (it may
+      // have failed to).
+      var penLibrary = SingletonBroker.GetInstance<IDrawingToolsDAO>();
+      if( null != penLibrary )
+      {
+        foreach( var pen in penLibrary.LoadPens() ) m_userPens.Add( pen );
+      }
       m_viewport.Changed += OnViewportChanged;
       m_surface.GridChanged += ( s, e ) => FirePropertyChanged( "ShowGrid", "SnapToGrid", "GridCellSizeInPixels", "GridThickness", "GridColor", "GridShape", "GridOrigin" );
       m_surface.NameChanged += ( s, e ) => FirePropertyChanged( "SurfaceName", "DisplayName" );
       m_surface.IsSharedChanged += ( s, e ) => FirePropertyChanged( "IsShared" );
-    }
-
-    public SurfaceModel Surface
-    {
-      get { return m_surface; }
     }
 
     private void OnViewportChanged( object sender, EventArgs e )

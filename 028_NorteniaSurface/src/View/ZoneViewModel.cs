@@ -66,16 +66,16 @@ namespace Nortenia.Surface.View
     }
 
     /// <summary>
-    /// Writes the shape's current place (and a polygon's corners) to the stored zone.
+    /// Writes a polygon's corners, then the shape's current place, to the stored zone.
     /// </summary>
     internal void StoreBounds()
     {
-      m_zone.Bounds = FogOfWarViewModel.ToRectangleF( m_shape.Bounds );
       var polygon = m_shape as EditablePolygon;
       if( null != polygon )
       {
         m_zone.Points = polygon.TransformPoints().Select( p => new System.Drawing.PointF( (float) p.X, (float) p.Y ) ).ToArray();
       }
+      m_zone.Bounds = FogOfWarViewModel.ToRectangleF( m_shape.Bounds );
     }
 
     public bool IsRevealed

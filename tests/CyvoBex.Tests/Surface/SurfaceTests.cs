@@ -1,11 +1,27 @@
+using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CyvoBex;
+using CyvoBex.Tests.Characters;
 using CyvoBex.Tests.Storage;
 using Nortenia.CommonInterfaces;
+using Nortenia.CommonInterfaces.EventHandling;
 using Nortenia.Commons.IO;
+using Nortenia.CyvoBex.Domain;
+using Nortenia.CyvoBex.Domain.GameRooms;
+using Nortenia.CyvoBex.Ink.DrawingActions;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Interfaces.Surfaces;
 using Nortenia.CyvoBex.Maps;
+using Nortenia.CyvoBex.Maps.UI;
+using Nortenia.CyvoBex.Messaging.Actions;
+using Nortenia.CyvoBex.Messaging.Messages;
+using Nortenia.CyvoBex.UICommon;
+using Nortenia.CyvoBex.UICommon.Events;
+using Nortenia.MessagingFramework;
 using Nortenia.Surface.Model;
 using Xunit;
 
@@ -79,6 +95,105 @@ namespace CyvoBex.Tests.Surface
       Assert.Equal( new Size( 2, 1 ), grid.SizeInGridSquares( new Size( 51, 50 ) ) );
       grid.CellSizeInPixels = 3;
       Assert.Equal( grid.MinimumCellSize, grid.CellSizeInPixels );
+    }
+
+    [Fact]
+    public void NewMapIsSavedAddedToTheGameAndOpensFromTheMapsPage()
+    {
+      using( var scene = new ModuleScene() )
+      {
+        ConnectMapModule( scene );
+        var window = new MainForm( "Tomb" );
+        window.Show();
+        var maps = new MapRibbon( scene.Game, scene.Storage.Dao );
+        maps.ShowMapsIn( window.AddGallery( MapUI.str_MapsTab_Caption, CyvoBexObjectTypeEnum.Map, maps.Commands ) );
+        var opened = new List<Map>();
+        maps.RequestedOpenMapPrivate += ( sender, e ) => opened.Add( e.GetDomainObjectTypeSpecific() );
+
+        Descendants( window.Ribbon ).OfType<Button>().Single( button => button.Text == MapUI.str_NewMap_Private ).PerformClick();
+
+        var map = Assert.Single( scene.Game.FindObjects<Map>() );
+        Assert.Equal( MapUI.str_MapNew, map.Name );
+        Assert.False( scene.Game.Context.Contains( map ) );
+        Assert.Equal( new[] { map }, opened );
+        var item = Descendants( window.Ribbon ).OfType<PictureBox>().Single();
+        typeof( Control ).GetMethod( "OnClick", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( item, new object[] { EventArgs.Empty } );
+        Assert.Equal( new[] { map, map }, opened );
+        ContextBroker.Current = new ContextBroker();
+        Assert.Equal( MapUI.str_MapNew, scene.Storage.Dao.Find<Map>( map.Ref ).Name );
+      }
+    }
+
+    [Fact]
+    public void RevealedZoneIsSavedByItsOwnerAndReachesAPeerInAMessage()
+    {
+      using( var scene = new ModuleScene() )
+      {
+        ConnectMapModule( scene );
+        var map = Map.New();
+        var zone = new FogZone( "z1", FogZone.RectangleShape, new RectangleF( 10, 20, 30, 40 ), null, false );
+        ( (FogOfWarLayer) map.FogOfWarLayer ).AddZone( zone );
+        var theirs = new Map( map.Id );
+        ( (FogOfWarLayer) theirs.FogOfWarLayer ).AddZone( zone.Copy() );
+        scene.Game.AddDomainObject( map, false );
+        // As the start program hands on a loaded game's objects.
+        DomainObjectMediator.AddObjectToUX( map, true );
+        IUserAction requested = null;
+        EventHandler<ObjectEventArgs<IUserAction>> onAction = ( sender, e ) => requested = e.Object;
+        UserActionChannel.UserActionRequested += onAction;
+        try
+        {
+          zone.IsRevealed = true;
+        }
+        finally
+        {
+          UserActionChannel.UserActionRequested -= onAction;
+        }
+        requested.Exec();
+
+        ContextBroker.Current = new ContextBroker { Game = new Game( Guid.NewGuid().ToString(), "Theirs" ) };
+        var saved = scene.Storage.Dao.Find<Map>( map.Ref );
+        Assert.NotSame( map, saved );
+        Assert.True( ( (FogOfWarLayer) saved.FogOfWarLayer ).Zones.Single().IsRevealed );
+        ContextBroker.Current.GameContext.AddDomainObject( theirs );
+        Participant.LocalParticipant = new Participant( new Identity<string>( "them", "Them" ), ParticipantRole.Player, false );
+        SurfaceLayerChanged.Register( scene.Messenger.ActionRegistry );
+        scene.Messenger.ActionRegistry.GetAction( ActionMessageFactory.ToMessage( (SurfaceLayerChanged) requested ) ).Exec();
+        Assert.True( ( (FogOfWarLayer) theirs.FogOfWarLayer ).Zones.Single().IsRevealed );
+      }
+    }
+
+    [Fact]
+    public void InkActionsReachThePeersSurfaceInOneMessage()
+    {
+      var map = Map.New();
+      ContextBroker.Current = new ContextBroker { Game = new Game( Guid.NewGuid().ToString(), "Tomb" ) };
+      ContextBroker.Current.GameContext.AddDomainObject( map );
+      var registry = new UserActionRegistry();
+      SurfaceLayerChanged.Register( registry );
+      var sent = new SurfaceLayerChanged( true, map, new IDrawingAction[] { new RemoveStroke( Guid.NewGuid() ), new ClearAllStrokes() } );
+
+      var message = ActionMessageFactory.ToMessage( sent );
+      var received = (SurfaceLayerChanged) registry.GetAction( message );
+
+      Assert.False( received.IsLocallyInitiated );
+      Assert.Equal( map.Id, received.SurfaceId );
+      Assert.Equal( message.Payload, received.Serialize() );
+    }
+
+    /// <summary>
+    /// The map module plugged in, as the start program does.
+    /// </summary>
+    private static void ConnectMapModule( ModuleScene scene )
+    {
+      var module = new MapModule();
+      module.Initialize( scene.Storage.Store, scene.Storage.Resolver, scene.Storage.Dao, scene.Messenger );
+      module.ConnectToUI( null, UIThemeController.Instance, scene.Ribbon, scene.Game );
+    }
+
+    private static IEnumerable<Control> Descendants( Control parent )
+    {
+      return parent.Controls.Cast<Control>().SelectMany( child => new[] { child }.Concat( Descendants( child ) ) );
     }
 
     private static string Describe( FogZone zone )
