@@ -5,6 +5,7 @@ using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.Value;
 using Nortenia.CommonInterfaces;
 using Nortenia.CyvoBex.DAO;
+using Nortenia.CyvoBex.Domain.Events;
 using Nortenia.CyvoBex.Domain.GameRooms;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Interfaces.Surfaces;
@@ -44,6 +45,8 @@ namespace Nortenia.CyvoBex.Maps
                     "http://xml.cyvobex.com/Map/v1",
                     id => new Map( id.Identity.Id, id.Identity.Name, id.Owner ) );
             dao.RegisterHandler( CyvoBexObjectTypeEnum.Map, m_ioHandler );
+            // Maps that other participants share come into the game context.
+            ShareableObjectEventChannel.Default.Subscribe( CyvoBexObjectTypeEnum.Map, new SharedObjectHandler<Map>( dao ) );
         }
 
         /// <summary>
@@ -71,8 +74,8 @@ namespace Nortenia.CyvoBex.Maps
 
         /// <summary>
         /// Ink drawn on the map and edits of its fog-of-war zones are handed on as user actions,
-        /// which save the map (by its owner) and send the change to the other participants. A map
-        /// connected again stays connected once.
+        /// which save the map (by its owner) and send the change to the other participants.
+        /// Connecting a map again adds no second handler.
         /// </summary>
         private static void ConnectChanges( SurfaceModel map )
         {
