@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using Nortenia.CommonInterfaces.EventHandling;
 using Nortenia.Commons.Lang;
 using Nortenia.Commons.Util;
@@ -24,6 +23,7 @@ namespace Nortenia.CyvoBex.Messaging
 
     private SessionParticipationParams m_sessionParams;
     private IMessagingSession<string> m_session;
+    private IMessageTransport<string> m_transport;
     private IThreadDispatcher m_threadDispatcher;
 
     private readonly IUserActionRegistry m_userActionRegistry;
@@ -79,9 +79,9 @@ namespace Nortenia.CyvoBex.Messaging
       m_sessionParams = sessionParams;
       m_threadDispatcher = threadDispatcher;
 
-      var transport = m_transportFactory.Create();
+      m_transport = m_transportFactory.Create();
       var messagingSink = new IncomingMessageHandler<string>( m_userActionRegistry, m_threadDispatcher );
-      m_session = m_messagingSessionFactory.Create( transport, messagingSink );
+      m_session = m_messagingSessionFactory.Create( m_transport, messagingSink );
 
       // Handlers are added before Join so that no early state change or message is missed.
       m_session.ConnectionStateChanged += m_session_ConnectionStateChanged;
@@ -99,13 +99,14 @@ namespace Nortenia.CyvoBex.Messaging
     {
       m_logger.LogDebugFormat( "Connection state changed to {0}.", e.Object );
 
-      // Once the connection is up, the joined message is sent, then pinging starts. The host
-      // reports its own session as loaded, since no one else sends it that report.
+      // Once the connection is up, the join is applied here, on the UI thread, and sent on, as
+      // every action is (a participant's own messages are not applied again when they come
+      // back), then pinging starts. The host reports its own session as loaded, since no one else
+      // sends it that report.
       if( e.Object == ConnectionState.ConnectedAndSubscribed )
       {
         var joinedMessage = new ParticipantJoined( true, Participant.LocalParticipant );
-        var message = ActionMessageFactory.ToMessage( joinedMessage );
-        SendMessage( message );
+        m_threadDispatcher.RunOnUIThread( joinedMessage.Exec );
         
         StartPing();
 
@@ -138,21 +139,25 @@ namespace Nortenia.CyvoBex.Messaging
       {
         return;
       }
-      var leftMessage = SendLeaveMessage();
+      SendLeaveMessage();
       StopPing();
-      // SendMessage only queues the message for the session's outgoing worker, which Leave stops,
-      // so the leave message is given a moment to be dispatched first.
-      SpinWait.SpinUntil( () => TransitLog.DeliveryActionEnum.Dispatch == leftMessage.TransitLog.Last.Action, TimeSpan.FromSeconds( 2 ) );
       m_session.Leave();
       m_session = null;
     }
 
-    private Message<string> SendLeaveMessage()
+    /// <summary>
+    /// The session's outgoing worker stops with Leave before it would take a queued message, so
+    /// the leave message goes straight to the transport.
+    /// </summary>
+    private void SendLeaveMessage()
     {
       var leftMessage = new ParticipantLeft( true, m_sessionParams.ParticipantIdentity.Id );
       var message = ActionMessageFactory.ToMessage(leftMessage);
-      SendMessage(message);
-      return message;
+      if( m_transport.IsReady )
+      {
+        m_transport.Push( message );
+        NotifyParticipantStatusManager( message );
+      }
     }
 
     public bool IsReady

@@ -372,6 +372,13 @@ namespace Nortenia.CyvoBex.DAO
     private void OnContentRequestComplete<T>( T placeholder, AsyncContentRequestStatus<ContentRequestData> status, Action<T> onComplete )
       where T : class, IDomainObject
     {
+      if( null == status.Content )
+      {
+        // The owner had nothing to give, so the placeholder is all there is.
+        m_logger.LogWarningFormat( "No content for '{0}' from {1}.", placeholder, placeholder.OwningParticipant );
+        placeholder.RetrievalStatus = ContentStatusEnum.Unavailable;
+        return;
+      }
       m_logger.LogDebugFormat( "Retrieved '{0}' from {1}.", placeholder, placeholder.OwningParticipant );
 
       CyvoBexObjectTypeEnum logicalType = ParseUtility.ParseEnum<CyvoBexObjectTypeEnum>( placeholder.LogicalTypeName );

@@ -244,6 +244,14 @@ namespace Nortenia.CyvoBex.Domain
         /// </summary>
         private bool AddParticipantIfNecessary(Participant participant, bool logRejoin)
         {
+            // The local participant's entry is the local participant itself, so what is set on the
+            // entry (a role change) reaches it too.
+            if (participant != Participant.LocalParticipant && Equals(participant.Id, Participant.LocalParticipant.Id))
+            {
+                Participant.LocalParticipant.Merge(participant);
+                participant = Participant.LocalParticipant;
+            }
+
             if (participant.IsHost)
             {
                 HostParticipant = participant;

@@ -40,7 +40,7 @@ namespace Nortenia.CyvoBex.ServiceGateway
 		{
 			string url = string.Format( ResourceUrl.LookupInvitation.FullyQualifiedFormat,
 										BaseServicesUrl,
-										InvitationCodeFormat.ForStorageOrTransport( invitationCode ),
+										Escape( InvitationCodeFormat.ForStorageOrTransport( invitationCode ) ),
 										null == password ? null : Uri.EscapeDataString( password ) );
 			string loggedUrl = string.Format( ResourceUrl.LookupInvitation.FullyQualifiedFormat,
 											  BaseServicesUrl,
@@ -86,6 +86,14 @@ namespace Nortenia.CyvoBex.ServiceGateway
 			m_logger.LogDebugFormat( "{0}; url='{1}'.", message, url );
 		}
 
+		/// <summary>
+		/// Escapes a value for a query or a form body; null stays null.
+		/// </summary>
+		private static string Escape( string value )
+		{
+			return null == value ? null : Uri.EscapeDataString( value );
+		}
+
 		private static string UriToId( string uri )
 		{
 			if ( string.IsNullOrEmpty( uri ) )
@@ -119,8 +127,8 @@ namespace Nortenia.CyvoBex.ServiceGateway
 			string url = string.Format( ResourceUrl.GenerateInvitation.FullyQualifiedFormat,
 										BaseServicesUrl );
 			string body = string.Format( ResourceUrl.GenerateInvitation.BodyFormat,
-										 eventId,
-										 password );
+										 Escape( eventId ),
+										 Escape( password ) );
 			string loggedBody = string.Format( ResourceUrl.GenerateInvitation.BodyFormat,
 											   eventId,
 											   MaskedPassword );
@@ -140,8 +148,8 @@ namespace Nortenia.CyvoBex.ServiceGateway
 			eventId = UriToId( eventId );
 			string url = string.Format( ResourceUrl.CheckInvitation.FullyQualifiedFormat,
 										BaseServicesUrl,
-										eventId,
-										InvitationCodeFormat.ForStorageOrTransport( invitationCode ) );
+										Escape( eventId ),
+										Escape( InvitationCodeFormat.ForStorageOrTransport( invitationCode ) ) );
 			m_logger.LogDebug( "Checking for invitation via " + url );
 			return m_restClient.Exists( url );
 		}
@@ -152,9 +160,9 @@ namespace Nortenia.CyvoBex.ServiceGateway
 			string url = string.Format( ResourceUrl.CreateInvitation.FullyQualifiedFormat,
 										BaseServicesUrl );
 			string body = string.Format( ResourceUrl.CreateInvitation.BodyFormat,
-										 eventId,
-										 invitation.InvitationCode,
-										 invitation.InvitationPassword );
+										 Escape( eventId ),
+										 Escape( invitation.InvitationCode ),
+										 Escape( invitation.InvitationPassword ) );
 
 			LogRequest( url, "Creating invitation for event, '{0}'", invitation.InvitationCode, eventId );
 

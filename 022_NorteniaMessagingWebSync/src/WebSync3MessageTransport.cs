@@ -388,6 +388,13 @@ namespace Nortenia.Messaging.WebSync
           message.MessageName, channel, message.Sender, publishingClient.Id );
       }
       
+      // The server hands a client's own publish back to it too; what this participant sent, it has
+      // already applied.
+      if ( Equals( publishingClient.Id, ClientId ) )
+      {
+        return;
+      }
+
       m_messageLogger.LogIncoming( message );
       
       // Messages on the All channel or this participant's channel can still be addressed to

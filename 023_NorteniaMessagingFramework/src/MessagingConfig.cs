@@ -26,8 +26,8 @@ namespace Nortenia.MessagingFramework
         private readonly BoolConfigProperty m_logPublishAndReceiveSuccesses = new BoolConfigProperty(SectionName, "LogPublishAndReceiveSuccesses", ConfigScope.Machinewide, false);
         private readonly IntConfigProperty m_minutesBeforeIdle = new IntConfigProperty(SectionName, "MinutesBeforeIdle", ConfigScope.Machinewide, 10);
         private readonly IntConfigProperty m_participantStatusEvaluationIntervalSeconds = new IntConfigProperty(SectionName, "ParticipantStatusEvaluationIntervalSeconds", ConfigScope.Machinewide, 10);
-        // The messaging server's request address; the default points at this machine.
-        private readonly StringConfigProperty m_serverUrl = new StringConfigProperty(SectionName, "ServerUrl", ConfigScope.Machinewide, "http://127.0.0.1/request.ashx");
+        // The messaging server's request address; the default points at a port of this machine.
+        private readonly StringConfigProperty m_serverUrl = new StringConfigProperty(SectionName, "ServerUrl", ConfigScope.Machinewide, "http://127.0.0.1:8765/request.ashx");
 
         public MessagingConfig(ISettingsSource settingsSource)
             : base(settingsSource)

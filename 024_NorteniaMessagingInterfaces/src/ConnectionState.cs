@@ -9,11 +9,6 @@ namespace Nortenia.MessagingInterfaces
     Connecting,
     WaitingForRetry,
     ConnectedSubscriptionsPending,
-    ConnectedAndSubscribed,
-
-    // other names callers use for the stages above (same values)
-    Subscribing = ConnectedSubscriptionsPending,
-    Connected = ConnectedAndSubscribed,
-    Up = ConnectedAndSubscribed
+    ConnectedAndSubscribed
   }
 }

@@ -64,16 +64,9 @@ namespace CyvoBex
       // The attached handler takes unhandled exceptions of the UI thread and of other threads.
       CyvoBexUnhandledExceptionHandler.AttachApp();
 
+      SignIn( appConfig.UserEssentialsConfig );
       UserActionRegistry registry = new UserActionRegistry();
-      ParticipantJoined.Register( registry );
-      ParticipantLeft.Register( registry );
-      PingMessage.Register( registry );
-      SyncSessionData.Register( registry );
-      ContentChangeMessage.Register( registry );
-      DomainObjectChanged.Register( registry );
-      ChangeUITheme.Register( registry );
-      ChangeParticipantRole.Register( registry );
-      ChangeRulesOfEngagement.Register( registry );
+      RegisterActions( registry );
       Messenger messenger = new Messenger( registry,
                                            new WebSyncMessagingTransportFactory( appConfig.MessagingConfig ),
                                            new MessagingSessionFactory<string>(),
@@ -96,6 +89,12 @@ namespace CyvoBex
 
       Participant local = Participant.LocalParticipant;
       IGame game = LoadOrCreateGame( dao );
+      // The organizer of the game hosts its session as game master; everyone else joins as a player.
+      if( game.AmIHost )
+      {
+        local.IsHost = true;
+        local.Role = ParticipantRole.GM;
+      }
       ContextBroker.Current.Game = game;
       ContextBroker.Current.SessionContext = new SessionContext( game );
       ParticipantStatusManager.Current = new ParticipantStatusManager( ContextBroker.Current.SessionContext, local, appConfig );
@@ -197,8 +196,41 @@ namespace CyvoBex
         mainForm.DiceStrip.Controls.Add( quickRoll );
         tray.LoadDiceSet( new[] { Die.D4, Die.D6, Die.D8, Die.D10, Die.D12, Die.D20 }
                             .Select( die => new DieInstance( die, DiceDefaults.DefaultDiceColorScheme ) ) );
-        EventChannelBroker.ChatEventChannel.DiceRollResultMessageRequested += ( sender, e ) => mainForm.ShowStatus( e.Object.ToString() );
+        EventChannelBroker.ChatEventChannel.DiceRollResultMessageRequested += ( sender, e ) => new DiceRollChatMessage( e.Object ).Exec();
+        EventChannelBroker.ChatEventChannel.DiceRollChatReceived += ( sender, e ) => mainForm.ShowStatus( e.Object.Persona.DisplayName + ": " + e.Object.Description );
       } );
+    }
+
+    /// <summary>
+    /// The actions that messages of the session carry, each under its message name.
+    /// </summary>
+    public static void RegisterActions( IActionRegistrar registry )
+    {
+      ParticipantJoined.Register( registry );
+      ParticipantLeft.Register( registry );
+      PingMessage.Register( registry );
+      SyncSessionData.Register( registry );
+      ContentChangeMessage.Register( registry );
+      DomainObjectChanged.Register( registry );
+      ChangeUITheme.Register( registry );
+      ChangeParticipantRole.Register( registry );
+      ChangeRulesOfEngagement.Register( registry );
+      DiceRollChatMessage.Register( registry );
+    }
+
+    /// <summary>
+    /// In place of a sign-in service: the local user is the one the settings name. A first start
+    /// gives it a new id, and the system's user name where the settings name none, and saves them.
+    /// </summary>
+    private static void SignIn( IUserEssentialsConfig user )
+    {
+      if( string.IsNullOrEmpty( user.UserId ) )
+      {
+        user.UserId = Guid.NewGuid().ToString();
+        user.UserName = user.UserName ?? Environment.UserName;
+        user.Save();
+      }
+      LocalUserProfile.Current = new LocalUserProfile( user.UserName, user.UserId );
     }
 
     /// <summary>
@@ -218,7 +250,8 @@ namespace CyvoBex
     }
 
     /// <summary>
-    /// The game the last start saved, else a new one, saved at once so the next start finds it.
+    /// The game the last start saved, else a new one that the local user organizes, saved at once
+    /// so the next start finds it.
     /// </summary>
     private static IGame LoadOrCreateGame( CyvoBexDAO dao )
     {
@@ -227,7 +260,7 @@ namespace CyvoBex
                       .FirstOrDefault();
       if( null == game )
       {
-        game = new Game();
+        game = new Game { Organizer = Participant.LocalParticipant.Identity };
         dao.Save( game );
       }
       return game;

@@ -25,6 +25,7 @@ namespace Nortenia.CyvoBex.Domain.GameRooms
     ParticipantCollection Participants { get; }
     IEnumerable<Invitation> Invitations { get; }
     bool IsLoading { get; }
+    bool AmIHost { get; }
 
     void AddDomainObject( IDomainObject obj, bool addToContext );
     void AddParticipants( IEnumerable<Participant> participants );

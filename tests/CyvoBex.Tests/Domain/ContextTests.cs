@@ -49,5 +49,26 @@ namespace CyvoBex.Tests.Domain
         ContextBroker.Current = previous;
       }
     }
+
+    [Fact]
+    public void RosterEntryOfTheLocalParticipantIsTheLocalParticipantItself()
+    {
+      Participant previous = Participant.LocalParticipant;
+      var me = new Participant( new Identity<string>( "p1", "Aria" ), ParticipantRole.Player, false ) { Version = new Version( 2, 1 ) };
+      Participant.LocalParticipant = me;
+      try
+      {
+        // As the session the host sends holds it: a copy, with the role the host gave.
+        var session = new SessionContext( new Game( "g1", "Tomb" ) );
+        session.AddParticipant( new Participant( new Identity<string>( "p1", "Aria" ), ParticipantRole.Observer, false ) { Version = new Version( 2, 1 ) } );
+
+        Assert.Same( me, Assert.Single( session.Participants ) );
+        Assert.Equal( ParticipantRole.Observer, me.Role );
+      }
+      finally
+      {
+        Participant.LocalParticipant = previous;
+      }
+    }
   }
 }

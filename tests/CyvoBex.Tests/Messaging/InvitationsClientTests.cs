@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -48,6 +47,16 @@ namespace CyvoBex.Tests.Messaging
     }
 
     [Fact]
+    public void PasswordsAndCodesArriveWhole()
+    {
+      string generated = m_client.GenerateInvitationForEvent( "E1", "a&b=c" );
+      m_client.CreateInvitationForEvent( "E1", new InvitationData { InvitationCode = "X&Y", InvitationPassword = "a&b=c" } );
+
+      Assert.NotNull( m_client.RetrieveInvitation( generated, "a&b=c" ) );
+      Assert.True( m_client.InvitationExistsForEvent( "E1", "X&Y" ) );
+    }
+
+    [Fact]
     public void NotFoundMeansNoInvitationOrEvent()
     {
       Assert.Null( m_client.RetrieveInvitation( "NO SUCH", "secret" ) );
@@ -66,10 +75,7 @@ namespace CyvoBex.Tests.Messaging
 
       public InvitationService()
       {
-        var probe = new TcpListener( IPAddress.Loopback, 0 );
-        probe.Start();
-        BaseUrl = "http://127.0.0.1:" + ( (IPEndPoint)probe.LocalEndpoint ).Port;
-        probe.Stop();
+        BaseUrl = "http://127.0.0.1:" + SessionPeer.FreePort();
         m_listener.Prefixes.Add( BaseUrl + "/" );
         m_listener.Start();
         new Thread( Serve ) { IsBackground = true }.Start();

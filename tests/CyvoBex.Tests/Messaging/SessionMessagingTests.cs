@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.Config;
+using Nortenia.CommonInterfaces.EventHandling;
 using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.IO;
 using Nortenia.Commons.Util;
@@ -11,8 +14,11 @@ using Nortenia.CyvoBex.DAO;
 using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Domain.Events;
 using Nortenia.CyvoBex.Messaging;
+using Nortenia.CyvoBex.Data.Message.V1;
 using Nortenia.CyvoBex.Messaging.Actions;
+using Nortenia.CyvoBex.Messaging.Messages;
 using Nortenia.CyvoBex.UICommon;
+using Nortenia.CyvoBex.UICommon.Events;
 using Nortenia.MessagingFramework;
 using CyvoBex.Tests.Commons;
 using Xunit;
@@ -45,7 +51,7 @@ namespace CyvoBex.Tests.Messaging
     public SessionMessagingTests()
     {
       // MessagingConfig allows one instance per process, so these tests bring their own settings.
-      var config = new Config { ServerUrl = "http://127.0.0.1/" + Guid.NewGuid(), PingIntervalSeconds = 1, MinutesBeforeIdle = 10, ParticipantStatusEvaluationIntervalSeconds = 10 };
+      var config = new Config { ServerUrl = SessionPeer.ServerUrl + Guid.NewGuid(), PingIntervalSeconds = 1, MinutesBeforeIdle = 10, ParticipantStatusEvaluationIntervalSeconds = 10 };
       m_store = new ContentStore( new PhysicalDirectoryInfo( m_dir.Path ), null, null );
       m_host = new SessionPeer( "host", true, "topic", config, m_store, TimeSpan.FromHours( 1 ), BlockSize );
       m_player = new SessionPeer( "player", false, "topic", config, m_store, TimeSpan.FromSeconds( 1 ), BlockSize );
@@ -58,6 +64,7 @@ namespace CyvoBex.Tests.Messaging
       m_player.Pump( () => null != m_player.Find( "player" ) );
       // The player meets the joining host and introduces itself to it.
       m_host.Join();
+      m_host.Pump( () => null != m_host.Find( "host" ) );
       m_player.Pump( () => null != m_player.Find( "host" ) );
       m_host.Pump( () => null != m_host.Find( "player" ) );
     }
@@ -82,6 +89,8 @@ namespace CyvoBex.Tests.Messaging
     public void ParticipantsSeeEachOtherJoinStayPresentThroughPingsAndLeave()
     {
       Assert.NotNull( m_host.Find( "player" ) );
+      Assert.Equal( 2, m_host.Broker.SessionContext.Participants.Count() );
+      Assert.True( m_player.Find( "host" ).IsHost );
       ParticipantStatus player = m_statuses.FindParticipantStatus( "player" );
       Assert.True( player.HasParticipant );
 
@@ -103,6 +112,45 @@ namespace CyvoBex.Tests.Messaging
       new ChangeParticipantRole( "player", ParticipantRole.Observer, false, true ).Exec();
 
       m_player.Pump( () => Equals( ParticipantRole.Observer, m_player.Find( "player" ).Role ) );
+      Assert.Equal( ParticipantRole.Observer, m_player.Me.Role );
+    }
+
+    [Fact]
+    public void NoteAddedByOneReachesTheOtherOnceAndIsNotAppliedAgainByItsSender()
+    {
+      string id = Guid.NewGuid().ToString();
+      Character atHost = AddCharacter( m_host, id );
+      Character atPlayer = AddCharacter( m_player, id );
+
+      AddNote( m_host, atHost, "Notes 2" );
+      m_player.Pump( () => atPlayer.Notes.Any( note => "Notes 2" == note.Title ) );
+      // Sent after the player had the host's note, so it reaches the host after any copy of that
+      // note could have come back to it.
+      AddNote( m_player, atPlayer, "Notes 3" );
+      m_host.Pump( () => atHost.Notes.Any( note => "Notes 3" == note.Title ) );
+
+      Assert.Equal( new[] { "Notes 2", "Notes 3" }, atHost.Notes.Select( note => note.Title ) );
+    }
+
+    [Fact]
+    public void DiceRollResultIsShownByTheRollerAndTheOthers()
+    {
+      var shownBy = new List<string>();
+      EventHandler<ObjectEventArgs<DiceRollChatData>> show = ( sender, e ) => shownBy.Add( Participant.LocalParticipant.Id + ": " + e.Object.Description );
+      EventChannelBroker.ChatEventChannel.DiceRollChatReceived += show;
+      try
+      {
+        m_player.Enter();
+        var chat = new DiceRollChat { Persona = new PersonaData { DisplayName = "player" }, Description = "2d6 = 7" };
+        new DiceRollChatMessage( true, chat ).Exec();
+
+        m_host.Pump( () => shownBy.Count == 2 );
+        Assert.Equal( new[] { "player: 2d6 = 7", "host: 2d6 = 7" }, shownBy );
+      }
+      finally
+      {
+        EventChannelBroker.ChatEventChannel.DiceRollChatReceived -= show;
+      }
     }
 
     [Fact]
@@ -136,6 +184,36 @@ namespace CyvoBex.Tests.Messaging
       Assert.Equal( "pending", content.Value );
       Assert.Equal( ContentStatusEnum.NotPresent, content.Status );
       Assert.Null( m_store.Find( spec.Uri ) );
+    }
+
+    [Fact]
+    public void SharedObjectItsOwnerLacksIsLeftUnavailable()
+    {
+      m_host.Enter();
+      var missing = new Character( Guid.NewGuid().ToString(), "Ghost", m_player.Me );
+      Character placeholder = m_host.Dao.Find<Character>( missing.Ref, c => { } );
+
+      m_host.Pump( () => ContentStatusEnum.Unavailable == placeholder.RetrievalStatus );
+    }
+
+    private static Character AddCharacter( SessionPeer peer, string id )
+    {
+      var character = new Character( id, "Aria", peer.Me );
+      peer.Broker.GameContext.AddDomainObject( character );
+      return character;
+    }
+
+    /// <summary>
+    /// As the program does when the note editor closes: the editor has applied the change, and it
+    /// is sent on.
+    /// </summary>
+    private static void AddNote( SessionPeer peer, Character character, string title )
+    {
+      peer.Enter();
+      var changes = new[] { new ContentChange( ContentChange.ChangeTypeEnum.NewContent, Guid.NewGuid().ToString(), title,
+                                               new ContentValue( ContentType.TextRtf, Base64EncodedBytes.FromOriginal( title ) ) ) };
+      character.ApplyNoteUpdates( changes );
+      peer.Messenger.SendMessage( ActionMessageFactory.ToMessage( new ContentChangeMessage( true, character.Ref, changes ) ) );
     }
 
     private sealed class Config : IApplicationConfig, IMessagingConfig

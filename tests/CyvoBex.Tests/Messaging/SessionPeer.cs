@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.IO;
@@ -12,7 +14,6 @@ using Nortenia.CyvoBex.Domain.Events;
 using Nortenia.CyvoBex.Domain.GameRooms;
 using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Messaging;
-using Nortenia.CyvoBex.Messaging.Actions;
 using Nortenia.CyvoBex.Messaging.Messages;
 using Nortenia.CyvoBex.UICommon;
 using Nortenia.Messaging.WebSync;
@@ -31,6 +32,10 @@ namespace CyvoBex.Tests.Messaging
   /// </summary>
   internal sealed class SessionPeer : IThreadDispatcher
   {
+    /// <summary>
+    /// The messaging address the test participants meet at: a loopback port of this process's own.
+    /// </summary>
+    public static readonly string ServerUrl = "http://127.0.0.1:" + FreePort() + "/";
     private readonly ConcurrentQueue<GenericDelegate.NoArgs> m_uiQueue = new ConcurrentQueue<GenericDelegate.NoArgs>();
     private readonly ApplicationObjects m_applicationObjects;
     private readonly string m_topic;
@@ -48,15 +53,7 @@ namespace CyvoBex.Tests.Messaging
       Me = new Participant( new Identity<string>( id, id ), isHost ? ParticipantRole.GM : ParticipantRole.Player, isHost ) { Version = new Version( 1, 0 ) };
 
       var registry = new UserActionRegistry();
-      ParticipantJoined.Register( registry );
-      ParticipantLeft.Register( registry );
-      PingMessage.Register( registry );
-      SyncSessionData.Register( registry );
-      ContentChangeMessage.Register( registry );
-      DomainObjectChanged.Register( registry );
-      ChangeUITheme.Register( registry );
-      ChangeParticipantRole.Register( registry );
-      ChangeRulesOfEngagement.Register( registry );
+      Program.RegisterActions( registry );
       Messenger = new Messenger( registry, new WebSyncMessagingTransportFactory( config.MessagingConfig ), new MessagingSessionFactory<string>(), pingInterval );
       Retriever = new ContentRetriever( Messenger, store, blockSize );
       Resolver = new CyvoBexContentResolver( store, Retriever );
@@ -91,7 +88,7 @@ namespace CyvoBex.Tests.Messaging
     }
 
     /// <summary>
-    /// Returns once this participant's own joined message has come back, so the connection
+    /// Returns once this participant's own join is queued for its UI thread, so the connection
     /// handler that read the local participant has finished.
     /// </summary>
     public void Join()
@@ -123,6 +120,18 @@ namespace CyvoBex.Tests.Messaging
     public void RunOnUIThread( GenericDelegate.NoArgs action )
     {
       m_uiQueue.Enqueue( action );
+    }
+
+    /// <summary>
+    /// A port of this machine that nothing listens on.
+    /// </summary>
+    public static int FreePort()
+    {
+      var probe = new TcpListener( IPAddress.Loopback, 0 );
+      probe.Start();
+      int port = ( (IPEndPoint)probe.LocalEndpoint ).Port;
+      probe.Stop();
+      return port;
     }
 
     public static void WaitUntil( Func<bool> done )

@@ -13,7 +13,7 @@ namespace CyvoBex.Tests.Messaging
     [Fact]
     public void MessageSentUnderItsCategoryReachesTheAddressedParticipant()
     {
-      var factory = new WebSyncMessagingTransportFactory( new Config { ServerUrl = "http://127.0.0.1/" + Guid.NewGuid() } );
+      var factory = new WebSyncMessagingTransportFactory( new Config { ServerUrl = SessionPeer.ServerUrl + Guid.NewGuid() } );
       var host = Join( factory, "host", true );
       var player = Join( factory, "player", false );
       Message<string> received = null;
