@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Web;
 using Nortenia.Commons.Net.REST;
 using Nortenia.Commons.Util;
-using Nortenia.CyvoBex.Config;
 using Nortenia.CyvoBex.Data;
 using Nortenia.CyvoBex.Data.Session.V1;
 using Nortenia.CyvoBexServicesInterface;
@@ -19,11 +18,6 @@ namespace Nortenia.CyvoBex.ServiceGateway
 		private readonly IRestClient m_restClient;
 
 		public string BaseServicesUrl { get; private set; }
-
-		public InvitationsClient( IServiceConfig serviceConfig )
-			: this( serviceConfig.DataServicesBaseUrl )
-		{
-		}
 
 		public InvitationsClient( string baseServicesUrl )
 			: this( new RestClient( "http://xml.sessions.example/Session/v1" ), baseServicesUrl )

@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Web;
 using System.Xml.Serialization;
-using Nortenia.CyvoBex.Config;
 using Nortenia.CyvoBex.Data.Session.V1;
 using Nortenia.CyvoBex.ServiceGateway;
 using Xunit;
@@ -21,7 +20,7 @@ namespace CyvoBex.Tests.Messaging
 
     public InvitationsClientTests()
     {
-      m_client = new InvitationsClient( new ServiceConfig( null ) { DataServicesBaseUrl = m_service.BaseUrl } );
+      m_client = new InvitationsClient( m_service.BaseUrl );
     }
 
     public void Dispose()
