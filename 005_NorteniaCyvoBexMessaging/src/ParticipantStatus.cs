@@ -327,9 +327,10 @@ namespace Nortenia.CyvoBex.Messaging
           IsConnected = true; // Pings can only be sent if connected with Participant's WCF client.
           Presence = PresenceEnum.Idle;
         }
-        else if( LifecycleStageEnum.JustJoined == LifecycleStage && JoinedTime.IsWithin( maxTimeBetweenPings ) )
+        else if( JoinedTime.IsWithin( maxTimeBetweenPings ) || InitializedTime.IsWithin( maxTimeBetweenPings ) )
         {
-          // Participant is in the process of becoming active, so the state is left unchanged.
+          // Participant has just joined or loaded the session and its first ping is not yet due,
+          // so the state is left unchanged.
         }
         else
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Nortenia.CommonInterfaces;
 using Nortenia.CommonInterfaces.Config;
 using Nortenia.CommonInterfaces.EventHandling;
@@ -32,6 +33,7 @@ namespace CyvoBex.Tests.Messaging
   public class SessionMessagingTests : IDisposable
   {
     private const int BlockSize = 64;
+    private const int PingIntervalSeconds = 2;
     private readonly TempDir m_dir = new TempDir();
     private readonly IContentStore m_store;
     private readonly SessionPeer m_host;
@@ -41,26 +43,28 @@ namespace CyvoBex.Tests.Messaging
     private readonly IContextBroker m_previousBroker = ContextBroker.Current;
     private readonly IShareableObjectEventChannel m_previousChannel = ShareableObjectEventChannel.Default;
     private readonly IThreadDispatcher m_previousDispatcher = ThreadDispatcher.Current;
+    private readonly IMessagingConfig m_previousMessagingConfig = MessagingConfig.Instance;
 
     public SessionMessagingTests()
     {
       // MessagingConfig allows one instance per process, so these tests bring their own settings.
-      var config = new TestConfig { ServerUrl = SessionPeer.ServerUrl + Guid.NewGuid(), PingIntervalSeconds = 1, MinutesBeforeIdle = 10, ParticipantStatusEvaluationIntervalSeconds = 10 };
+      var config = new TestConfig { ServerUrl = SessionPeer.ServerUrl + Guid.NewGuid(), PingIntervalSeconds = PingIntervalSeconds, MinutesBeforeIdle = 0, ParticipantStatusEvaluationIntervalSeconds = 10 };
+      MessagingConfig.Instance = config;
       m_store = new ContentStore( new PhysicalDirectoryInfo( m_dir.Path ), null, null );
       m_host = new SessionPeer( "host", true, "topic", config, m_store, TimeSpan.FromHours( 1 ), BlockSize );
-      m_player = new SessionPeer( "player", false, "topic", config, m_store, TimeSpan.FromSeconds( 1 ), BlockSize );
+      m_player = new SessionPeer( "player", false, "topic", config, m_store, TimeSpan.FromSeconds( PingIntervalSeconds ), BlockSize );
       // The host is the one that fetches, so the DAO's UI-thread callbacks go to its queue.
       ThreadDispatcher.Current = m_host;
       m_host.Enter();
       ParticipantStatusManager.Current = m_statuses = new ParticipantStatusManager( m_host.Broker.SessionContext, m_host.Me, config );
 
-      m_player.Join();
-      m_player.Pump( () => null != m_player.Find( "player" ) );
-      // The player meets the joining host and introduces itself to it.
+      // As the README starts them: the host, then the player, which the host sends the session.
       m_host.Join();
       m_host.Pump( () => null != m_host.Find( "host" ) );
-      m_player.Pump( () => null != m_player.Find( "host" ) );
+      m_player.Join();
+      m_player.Pump( () => null != m_player.Find( "player" ) );
       m_host.Pump( () => null != m_host.Find( "player" ) );
+      m_player.Pump( () => null != m_player.Find( "host" ) );
     }
 
     public void Dispose()
@@ -73,6 +77,7 @@ namespace CyvoBex.Tests.Messaging
       ContextBroker.Current = m_previousBroker;
       ShareableObjectEventChannel.Default = m_previousChannel;
       ThreadDispatcher.Current = m_previousDispatcher;
+      MessagingConfig.Instance = m_previousMessagingConfig;
       ApplicationObjects.Current = null;
       DAOBroker.CyvoBexDAO = null;
       ParticipantStatusManager.Current = null;
@@ -80,19 +85,28 @@ namespace CyvoBex.Tests.Messaging
     }
 
     [Fact]
-    public void ParticipantsSeeEachOtherJoinStayPresentThroughPingsAndLeave()
+    public void ParticipantsSeeEachOtherJoinStayPresentThroughPingsVanishWithoutThemAndLeave()
     {
       Assert.NotNull( m_host.Find( "player" ) );
       Assert.Equal( 2, m_host.Broker.SessionContext.Participants.Count() );
       Assert.True( m_player.Find( "host" ).IsHost );
       ParticipantStatus player = m_statuses.FindParticipantStatus( "player" );
+      ParticipantStatus host = m_statuses.FindParticipantStatus( "host" );
       Assert.True( player.HasParticipant );
 
-      m_player.Enter();
-      SessionPeer.WaitUntil( () => player.HasReceivedPing );
+      // The host has loaded the session and its first ping is not yet due. Its pings (one an hour
+      // here) never come, as a killed program's don't, and its actions count for no time.
+      m_statuses.GetTestAccessor().EvaluateParticipantStatus();
+      Assert.NotEqual( ParticipantStatus.LifecycleStageEnum.Vanished, host.LifecycleStage );
+
+      // The player has loaded the session the host sent it, and pings.
+      m_player.Pump( () => player.HasReceivedPing );
+      Thread.Sleep( TimeSpan.FromSeconds( 2 * PingIntervalSeconds ) );
       m_statuses.GetTestAccessor().EvaluateParticipantStatus();
       Assert.True( player.IsConnected );
       Assert.Equal( ParticipantStatus.PresenceEnum.Idle, player.Presence );
+      Assert.Equal( ParticipantStatus.LifecycleStageEnum.Ready, player.LifecycleStage );
+      Assert.Equal( ParticipantStatus.LifecycleStageEnum.Vanished, host.LifecycleStage );
 
       m_player.Messenger.LeaveSession();
       m_host.Pump( () => null == m_host.Find( "player" ) );
