@@ -21,7 +21,15 @@ namespace Nortenia.CyvoBex.DAO
     {
       if (isLocallyInitiated)
         return;
-      m_dao.Find<T>(objectRef, obj => ContextBroker.Current.GameContext.AddDomainObject(obj));
+      // A repeated share updates the instance the context already holds, the one the UI shows.
+      m_dao.Find<T>(objectRef, obj =>
+      {
+        IDomainObject held = ContextBroker.Current.GameContext.FindDomainObjectById(obj.Id);
+        if (null != held)
+          held.UpdateFrom(obj);
+        else
+          ContextBroker.Current.GameContext.AddDomainObject(obj);
+      });
     }
 
     public void Unshared(DomainObjectRef objectRef, bool isLocallyInitiated)

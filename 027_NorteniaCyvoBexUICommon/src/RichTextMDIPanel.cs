@@ -35,7 +35,9 @@ namespace Nortenia.CyvoBex.UICommon
       m_tabControl = new TabControl { Dock = DockStyle.Fill };
       m_newPageButton = new ToolStripButton( "New Page" );
       m_newPageButton.Click += ( sender, e ) => m_tabControl.SelectedTab = AddPage( Guid.NewGuid().ToString(), NewPageTitle(), true );
-      var toolStrip = new ToolStrip( m_newPageButton ) { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+      // Not ToolStrip( items ): under Mono that leaves the button without an owner, so it isn't drawn.
+      var toolStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+      toolStrip.Items.Add( m_newPageButton );
 
       Controls.Add( m_tabControl );
       Controls.Add( toolStrip );

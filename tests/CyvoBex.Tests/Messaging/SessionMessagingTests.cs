@@ -9,10 +9,12 @@ using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.IO;
 using Nortenia.Commons.Util;
 using Nortenia.Commons.Value;
+using Nortenia.CyvoBex.Characters;
 using Nortenia.CyvoBex.Config;
 using Nortenia.CyvoBex.DAO;
 using Nortenia.CyvoBex.Domain;
 using Nortenia.CyvoBex.Domain.Events;
+using Nortenia.CyvoBex.Interfaces;
 using Nortenia.CyvoBex.Messaging;
 using Nortenia.CyvoBex.Data.Message.V1;
 using Nortenia.CyvoBex.Messaging.Actions;
@@ -161,6 +163,40 @@ namespace CyvoBex.Tests.Messaging
       Assert.Equal( "Aria", fetched.Name );
       Assert.Equal( "host", fetched.OwningParticipant.Id );
       Assert.Contains( "<Owner Id=\"host\"", ReadStored( shared.URI ) );
+    }
+
+    [Fact]
+    public void RepeatedShareKeepsTheShownCharacterAndARenameReachesIt()
+    {
+      var retrieved = 0;
+      EventHandler<DomainObjectRetrievalEventArgs> count = ( sender, e ) => retrieved++;
+      DomainObjectEventChannel.Instance.DomainObjectRetrieved += count;
+      try
+      {
+        m_player.Enter();
+        var atPlayer = new Character( Guid.NewGuid().ToString(), "Gimli", m_player.Me );
+        DomainObjectRef shared = m_player.Dao.Save( atPlayer );
+        m_player.Channel.Share( shared, true );
+        m_host.Pump( () => 1 == retrieved );
+        IDomainObject shown = m_host.Broker.GameContext.FindDomainObjectById( shared.URI );
+        m_player.Enter();
+        m_player.Channel.Share( shared, true );
+        m_host.Pump( () => 2 == retrieved );
+        Assert.Same( shown, m_host.Broker.GameContext.FindDomainObjectById( shared.URI ) );
+
+        // As the program sends an edit of the character editor.
+        m_player.Enter();
+        DomainObjectUpdaterBroker.Reset();
+        DomainObjectUpdaterBroker.Default.RegisterUpdater( Character.TypeName, new CharacterUpdater( m_player.Resolver ) );
+        var rename = new DomainObjectChanged( true, atPlayer );
+        rename.AddChange( x => x.Name, "Gloin" );
+        rename.Exec();
+        m_host.Pump( () => "Gloin" == shown.Name );
+      }
+      finally
+      {
+        DomainObjectEventChannel.Instance.DomainObjectRetrieved -= count;
+      }
     }
 
     [Fact]
