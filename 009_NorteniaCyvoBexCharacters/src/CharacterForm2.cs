@@ -237,7 +237,8 @@ namespace Nortenia.CyvoBex.Characters
 			                m_ctrlName,
 			                m_ctrlSize,
 			                m_portraitImageSelector,
-			                m_tokenImageSelector );
+			                m_tokenImageSelector,
+			                richTextMDIPanel1 );
 			labelControlSizeOnMap.ForeColor = Color.OldLace;
 			groupBoxNotes.ForeColor = Color.OldLace;
 		}
