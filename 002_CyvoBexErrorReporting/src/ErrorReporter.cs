@@ -88,7 +88,7 @@ namespace CyvoBex.ErrorReporting
 
     static public void SetContextMessage(Exception ex, string msg)
     {
-      ex.Data.Add(ContextMessageKey, msg);
+      ex.Data[ContextMessageKey] = msg;
     }
 
     static public bool GetIsSilent(Exception ex)
@@ -98,7 +98,7 @@ namespace CyvoBex.ErrorReporting
 
     static public void SetIsSilent(Exception ex, bool isSilent)
     {
-      ex.Data.Add(IsSilentKey, isSilent);
+      ex.Data[IsSilentKey] = isSilent;
     }
 
     /// <summary>
