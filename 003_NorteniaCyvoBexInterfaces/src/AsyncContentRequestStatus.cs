@@ -107,15 +107,15 @@ namespace Nortenia.CyvoBex.Interfaces
       }
 
       m_responses.Add( response );
-      // Counts Base64 characters, not decoded bytes, so against a byte size the percentage can
-      // exceed 100 (for example, 400 characters against 300 bytes).
-      m_bytesReceived += response.ContentBase64.Length;
+      // Counts Base64 characters without padding; these are turned into decoded bytes (3 per 4
+      // characters) before they are compared with a byte size.
+      m_bytesReceived += response.ContentBase64.TrimEnd( '=' ).Length;
 
       // Prefers the declared size; otherwise falls back to the chunk count, known once the last
       // chunk is in (3 of 4 chunks gives 75).
       if( m_sizeInBytes > 0 )
       {
-        PercentComplete = MathUtility.PercentageAsInt( m_bytesReceived, m_sizeInBytes );
+        PercentComplete = MathUtility.PercentageAsInt( m_bytesReceived * 3 / 4, m_sizeInBytes );
       }
       else if( m_maxSeqNum > 0)
       {
