@@ -234,9 +234,10 @@ namespace Nortenia.CyvoBex.Interfaces
 
     public void Update( Note other )
     {
-      // Assigns the fields directly, which skips RTF detection, ContentHash recomputation and the
-      // content setter's own event.
+      // Assigns the fields directly, which skips RTF detection and the content setter's own event;
+      // ContentHash is recomputed here.
       m_content = other.Content;
+      ContentHash = null == m_content ? String.Empty : HashCalculator.ComputeStringContentHash( m_content.Base64String );
       m_contentType = other.ContentType;
       Title = other.Title;
       ContentUrls = other.ContentUrls;
