@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using Newtonsoft.Json;
 using Nortenia.Commons.EventHandling;
@@ -45,7 +46,7 @@ namespace Nortenia.CyvoBex.Interfaces.Surfaces
     [JsonProperty]
     public string EraserSizeString
     {
-      get { return EraserSize.ToString(); }
+      get { return EraserSize.ToString( CultureInfo.InvariantCulture ); }
       // Uses the WPF Size.Parse, so the string must match Size.ToString output.
       set { EraserSize = Size.Parse( value ); }
     }
