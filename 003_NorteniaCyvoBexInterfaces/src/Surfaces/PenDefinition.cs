@@ -56,12 +56,21 @@ namespace Nortenia.CyvoBex.Interfaces.Surfaces
     }
 
     /// <summary>
-    /// Hashing by id breaks the Equals contract: equal pens with different ids hash differently.
+    /// Hashes the same fields that Equals compares, so equal pens hash alike.
     /// </summary>
     public override int GetHashCode()
     {
-      int hash = m_id.GetHashCode();
-      return hash;
+      unchecked
+      {
+        int hash = m_rotation;
+        hash = (hash * 397) ^ m_strokeWidth.GetHashCode();
+        hash = (hash * 397) ^ m_strokeHeight.GetHashCode();
+        hash = (hash * 397) ^ (int) m_stylusTip;
+        hash = (hash * 397) ^ m_color.GetHashCode();
+        hash = (hash * 397) ^ m_isHighlighter.GetHashCode();
+        hash = (hash * 397) ^ (int) m_penType;
+        return hash;
+      }
     }
 
     public PenDefinition()
