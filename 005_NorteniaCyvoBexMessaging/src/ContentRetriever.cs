@@ -237,9 +237,14 @@ namespace Nortenia.CyvoBex.Messaging
 
 			// Responses are matched by URI, not by RequestId; content with no matching request is
 			// dropped with a warning.
-			if (m_outstandingRequests.ContainsKey(uri))
+			ContentRetrieverAsyncResult outstandingRequest;
+			bool found;
+			lock (m_outstandingRequests)
 			{
-				ContentRetrieverAsyncResult outstandingRequest = m_outstandingRequests[uri];
+				found = m_outstandingRequests.TryGetValue(uri, out outstandingRequest);
+			}
+			if (found)
+			{
 				
 				// Add data to outstanding request.  Will raise "ProgressChanged" and "Complete" events as necessary.
 				outstandingRequest.RequestStatus.AddResponse( response );
@@ -248,7 +253,10 @@ namespace Nortenia.CyvoBex.Messaging
 				if( outstandingRequest.IsComplete )
 				{
 					outstandingRequest.EndInvoke();
-					m_outstandingRequests.Remove(uri);
+					lock (m_outstandingRequests)
+					{
+						m_outstandingRequests.Remove(uri);
+					}
 					m_logger.LogDebugFormat("Completed content request for uri '{0}'.", uri);
 				}
 				else
@@ -259,7 +267,10 @@ namespace Nortenia.CyvoBex.Messaging
 			else
 			{
 				// Drop the message.
-				m_logger.LogWarningFormat("Received content for which there's no corresponding request: uri='{0}', requestId='{1}'.{2}Outstanding requests:{2}{3}", uri, response.RequestId, Environment.NewLine, m_outstandingRequests.Keys.ToStringList());
+				lock (m_outstandingRequests)
+				{
+					m_logger.LogWarningFormat("Received content for which there's no corresponding request: uri='{0}', requestId='{1}'.{2}Outstanding requests:{2}{3}", uri, response.RequestId, Environment.NewLine, m_outstandingRequests.Keys.ToStringList());
+				}
 			}
 
 		}
