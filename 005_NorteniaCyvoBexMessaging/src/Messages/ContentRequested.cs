@@ -89,6 +89,8 @@ namespace Nortenia.CyvoBex.Messaging.Messages
               m_lastChunkSent = TimeProvider.Now;
             }
             s_logger.LogDebugFormat("Completed sending content {0} to {1} in {2} chunks.", m_contentUri, m_requestor, countOfChunks);
+            // A finished transfer is idle, so the same content can be asked for again at once.
+            m_lastChunkSent = DateTime.MinValue;
           }
         }
       }
@@ -145,7 +147,9 @@ namespace Nortenia.CyvoBex.Messaging.Messages
             return null;
           }
         }
-        return new ContentRequested(m_contentStore, requestor, contentUri, m_messenger, m_contentBlockSizeP2P);
+        ContentRequested request = new ContentRequested(m_contentStore, requestor, contentUri, m_messenger, m_contentBlockSizeP2P);
+        m_requestsInProgress[key] = request;
+        return request;
       }
 
       private string MakeRequestKey(string requestor, string contentUri)
