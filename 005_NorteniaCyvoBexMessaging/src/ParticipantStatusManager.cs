@@ -211,7 +211,11 @@ namespace Nortenia.CyvoBex.Messaging
       var timeBeforeIdle = TimeSpan.FromMinutes( m_appConfig.MessagingConfig.MinutesBeforeIdle );
       // Copied first so statuses added by other threads during evaluation do not break the
       // enumeration.
-      var statuses = new List<ParticipantStatus>( m_participantStatuses.Values );
+      List<ParticipantStatus> statuses;
+      lock( m_participantStatuses )
+      {
+        statuses = new List<ParticipantStatus>( m_participantStatuses.Values );
+      }
       foreach( var status in statuses )
       {
         status.Evaluate( maxPingInterval, timeBeforeIdle );
@@ -342,9 +346,12 @@ namespace Nortenia.CyvoBex.Messaging
     {
       get
       {
-        var participantStatuses = new List<ParticipantStatus>(m_participantStatuses.Count);
-        participantStatuses.AddRange( m_participantStatuses.Values );
-        return participantStatuses;
+        lock( m_participantStatuses )
+        {
+          var participantStatuses = new List<ParticipantStatus>(m_participantStatuses.Count);
+          participantStatuses.AddRange( m_participantStatuses.Values );
+          return participantStatuses;
+        }
       }
     }
     
