@@ -380,7 +380,14 @@ namespace Nortenia.CommonInterfaces
           // handler to the source, so calling UpdateFrom twice runs TakeValueOf twice per change.
           TakeValueOf(source);
           // If the source has its value changed then we should change our value
-          source.ValueChanged += (e, g) => TakeValueOf(source);
+          source.ValueChanged += (e, g) =>
+          {
+            lock (source)
+            {
+              source.IsValueDisposable = IsValueDisposable;
+            }
+            TakeValueOf(source);
+          };
         }
       }
     }
