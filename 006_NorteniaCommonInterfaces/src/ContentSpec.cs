@@ -135,10 +135,10 @@ namespace Nortenia.CommonInterfaces
       unchecked
       {
         // The uri is hashed twice; Owner is left out even though Equals compares it, which still
-        // keeps equal specs with equal hashes. A null hash throws here.
+        // keeps equal specs with equal hashes. A null hash counts as zero.
         int result = m_uri.GetHashCode();
         result = (result*397) ^ m_uri.GetHashCode();
-        result = (result*397) ^ m_hash.GetHashCode();
+        result = (result*397) ^ (m_hash != null ? m_hash.GetHashCode() : 0);
         result = (result*397) ^ m_sizeInBytes.GetHashCode();
         result = (result*397) ^ (m_description != null ? m_description.GetHashCode() : 0);
         result = (result*397) ^ m_contentType.GetHashCode();
