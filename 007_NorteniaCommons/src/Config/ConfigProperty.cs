@@ -80,9 +80,9 @@ namespace Nortenia.Commons.Config
 
 		public virtual void WriteValue(ISettingsSource config)
 		{
-			// A value equal to default(T), e.g. false or 0, is removed rather than written, even
-			// if set, so it reads back as DefaultValue.
-			if (m_hasValueBeenSet && !Equals(Value, default(T)))
+			// A set value is written, even if it equals default(T); an unset or null value is
+			// removed, so it reads back as DefaultValue.
+			if (m_hasValueBeenSet && Value != null)
 			{
 				config.Set(m_sectionName, Name, Value.ToString());
 			}
