@@ -20,9 +20,9 @@ namespace Nortenia.Commons.Config
 
 		public override void WriteValue(ISettingsSource config)
 		{
-			// The value is only written when the key already exists somewhere in the layers;
-			// otherwise the key is removed from the user layer.
-			if (config.Contains(SectionName, Name))
+			// The value is written when it differs from the default or the key already exists
+			// somewhere in the layers; otherwise the key is removed from the user layer.
+			if (Value != DefaultValue || config.Contains(SectionName, Name))
 			{
 				// The format gives text such as "800,600": width, then height.
 				config.Set(SectionName, Name, string.Format("{0:d},{1:d}", Value.Width, Value.Height));
