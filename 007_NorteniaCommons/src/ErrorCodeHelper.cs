@@ -13,7 +13,7 @@ namespace Nortenia.Commons
             lock (c_componentCodes)
             {
                 if (c_componentCodes.ContainsKey(componentCode) &&
-                    c_componentCodes[componentCode].Equals(name))
+                    !c_componentCodes[componentCode].Equals(name))
                 {
                     throw new InvalidStateException(
                         string.Format("Duplicate component code registration:  " +
