@@ -72,7 +72,7 @@ namespace Nortenia.Commons.EventHandling
       if( m_handlersByArgType.ContainsKey( argsType ) )
       {
         Delegate handler = m_handlersByArgType[argsType];
-        CheckedInvoke<EventArgT>( handler, sender, eventArgs );
+        CheckedInvoke<ObjectEventArgs<EventArgT>>( handler, sender, new ObjectEventArgs<EventArgT>( eventArgs ) );
       }
       else if( null != m_defaultHandler )
       {
