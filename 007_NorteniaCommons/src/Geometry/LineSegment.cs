@@ -66,7 +66,11 @@ namespace Nortenia.Commons.Geometry
 
       set
       {
-        this.p0 = value;
+        lock( m_calcRectangleLock )
+        {
+          this.p0 = value;
+          m_enclosingRectangle = Rectangle.Empty;
+        }
       }
     }
 
@@ -79,7 +83,11 @@ namespace Nortenia.Commons.Geometry
 
       set
       {
-        this.p1 = value;
+        lock( m_calcRectangleLock )
+        {
+          this.p1 = value;
+          m_enclosingRectangle = Rectangle.Empty;
+        }
       }
     }
 
