@@ -51,10 +51,10 @@ namespace Nortenia.Commons.Geometry
     /// </summary>
     public PointF FindIntersection( LineSegment segment )
     {
-      // These lines mix origin and direction coordinates, unlike the two-point form used for the
+      // The vector's line is built from its direction, matching the two-point form used for the
       // segment line.
-      int a1 = m_origin.Y - m_direction.Y;
-      int b1 = m_origin.X - m_direction.X;
+      int a1 = m_direction.Y;
+      int b1 = -m_direction.X;
       int c1 = ( a1 * m_origin.X ) + ( b1 * m_origin.Y );
       int a2 = segment.End.Y - segment.Start.Y;
       int b2 = segment.Start.X - segment.End.X;
@@ -92,19 +92,19 @@ namespace Nortenia.Commons.Geometry
 
     /// <summary>
     /// A vector runs in one direction only, so X is crossed only when its offset from the origin
-    /// has the direction's sign.
+    /// is zero or has the direction's sign.
     /// </summary>
     public bool CrossesX( int x )
     {
       int deltaX = x - m_origin.X;
-      return SameSign( deltaX, m_direction.X );
+      return deltaX == 0 || SameSign( deltaX, m_direction.X );
     }
 
     public bool CrossesY( int y )
     {
       int deltaY = y - m_origin.Y;
 
-      return SameSign( deltaY, m_direction.Y );
+      return deltaY == 0 || SameSign( deltaY, m_direction.Y );
     }
 
     private static bool SameSign( int n1, int n2 )
