@@ -302,11 +302,24 @@ namespace Nortenia.Commons.Graphic
     }
 
     /// <summary>
-    /// The hash is reference-based, unlike Equals.
+    /// The hash is content-based, like Equals.
     /// </summary>
     public override int GetHashCode()
     {
-      return m_mask.GetHashCode();
+      unchecked
+      {
+        int hash = 17;
+        hash = hash * 31 + m_width;
+        hash = hash * 31 + m_height;
+        for( int i = 0; i < m_width; i++ )
+        {
+          for( int j = 0; j < m_height; j++ )
+          {
+            hash = hash * 31 + ( m_mask[ i, j ] ? 1 : 0 );
+          }
+        }
+        return hash;
+      }
     }
 
     public int Width
