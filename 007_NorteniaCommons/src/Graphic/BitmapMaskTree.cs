@@ -24,9 +24,9 @@ namespace Nortenia.Commons.Graphic
     private Node BuildTreeNode( int x0, int y0, int width, int height )
     {
       Node node = new Node( new Rectangle( x0, y0, width, height ) );
-      // Splitting stops once either side is 50 or less. Halves are floored, so odd sizes drop
-      // their last row or column from the children: width 101 gives two children of 50, leaving x
-      // = 100 covered only by the parent.
+      // Splitting stops once either side is 50 or less. Halves are floored, and the right and lower
+      // children take the remainder: width 101 gives a left child of 50 and a right child of 51,
+      // so every pixel of the parent lies in one child.
       if( width > 50 && height > 50 )
       {
         int hWidth = (int) Math.Floor( width / 2.0f );
@@ -36,9 +36,9 @@ namespace Nortenia.Commons.Graphic
         int ymid = y0 + hHeight;
 
         node.UL = BuildTreeNode( x0, y0, hWidth, hHeight );
-        node.UR = BuildTreeNode( xmid, y0, hWidth, hHeight );
-        node.LR = BuildTreeNode( xmid, ymid, hWidth, hHeight );
-        node.LL = BuildTreeNode( x0, ymid, hWidth, hHeight );
+        node.UR = BuildTreeNode( xmid, y0, width - hWidth, hHeight );
+        node.LR = BuildTreeNode( xmid, ymid, width - hWidth, height - hHeight );
+        node.LL = BuildTreeNode( x0, ymid, hWidth, height - hHeight );
       }
       return node;
     }
