@@ -175,13 +175,9 @@ namespace Nortenia.Commons.Graphic
 
     public static Bitmap FromByteArray(byte[] bytes)
     {
-      using (var ms = new MemoryStream(bytes))
-      {
-        using (var stream = new WrappingStream(ms))
-        {
-          return (Bitmap) Image.FromStream(stream);
-        }
-      }
+      // GDI+ may read the stream for the bitmap's whole lifetime, so it is left open; a
+      // MemoryStream holds no handle.
+      return (Bitmap) Image.FromStream(new MemoryStream(bytes));
     }
 
     /// <summary>
@@ -325,6 +321,10 @@ namespace Nortenia.Commons.Graphic
         if (bmp1.Width < 65 && bmp1.Height < 65)
         {
           diff = FindPixelDifference(bmp1, bmp2);
+          if (diff == null)
+          {
+            return true;
+          }
         }
         else
         {
@@ -396,13 +396,8 @@ namespace Nortenia.Commons.Graphic
     public static Bitmap FromBase64(string base64String)
     {
       byte[] array = Convert.FromBase64String(base64String);
-      using (Stream ms = new MemoryStream(array))
-      {
-        using (var stream = new WrappingStream(ms))
-        {
-          return (Bitmap) Image.FromStream(stream);
-        }
-      }
+      // The stream is left open for the bitmap's lifetime, as in FromByteArray.
+      return (Bitmap) Image.FromStream(new MemoryStream(array));
     }
 
     public static Bitmap OpenBitmapCopy(FileInfo file)
