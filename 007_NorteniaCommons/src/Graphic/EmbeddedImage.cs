@@ -45,8 +45,8 @@ namespace Nortenia.Commons.Graphic
 		/// bytes are then encoded again from it.
 		/// </summary>
 		public EmbeddedImage( EmbeddedImage other )
-			: this( other.Image )
 		{
+			Image = other.Image;
 		}
 
 		public override bool Equals( object obj )
@@ -62,7 +62,7 @@ namespace Nortenia.Commons.Graphic
 		public override int GetHashCode()
 		{
 			// As per http://stackoverflow.com/questions/3305860/use-of-iphashcodeprovider-in-gethashcode
-			return null != m_image ? m_image.GetHashCode() : 0;
+			return Size.GetHashCode();
 		}
 
 		/// <summary>
