@@ -93,14 +93,14 @@ public class FloodFiller
 
         //w = 0, e = 0: but that's not really of interest currently as we
         //confine our operation to the tile rectangle.
+        m_stack.Clear();
         m_stack.Push(m_origin);
 
         m_pixelVisitTracker = new PixelVisitTracker(pixelProvider.Width, pixelProvider.Height);
 
         do
         {
-            // Cancel leaves points on the stack. The next fill starts with those leftovers still
-            // pushed.
+            // Cancel leaves points on the stack. The next fill clears them before it starts.
             if (m_cancelRequested)
             {
                 break;
