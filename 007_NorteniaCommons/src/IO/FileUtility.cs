@@ -146,11 +146,11 @@ namespace Nortenia.Commons.IO
         return filename;
       }
 
-      return filename.Substring( 0, filename.Length - ( extension.Length + 1 ) );
+      return filename.Substring( 0, filename.Length - extension.Length );
     }
 
     /// <summary>
-    /// Expects Extension without its leading dot, since one extra character is removed for the dot.
+    /// Extension includes its leading dot here too, so the dot is also cut off.
     /// </summary>
     public static string SimpleNameNoExtension( IFileInfo file )
     {
@@ -161,7 +161,7 @@ namespace Nortenia.Commons.IO
         return filename;
       }
 
-      return filename.Substring( 0, filename.Length - ( extension.Length + 1 ) );
+      return filename.Substring( 0, filename.Length - extension.Length );
     }
 
     private static readonly char[] FILEPATH_SEPARATORS = new[] { '/', '\\' };
