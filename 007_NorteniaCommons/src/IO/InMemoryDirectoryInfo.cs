@@ -162,6 +162,10 @@ namespace Nortenia.Commons.IO
     /// </summary>
     public void Create()
     {
+      if (null != m_parent && !m_parent.m_exists)
+      {
+        m_parent.Create();
+      }
       m_exists = true;
     }
 
