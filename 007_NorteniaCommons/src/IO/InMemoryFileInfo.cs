@@ -38,9 +38,20 @@ namespace Nortenia.Commons.IO
     /// <returns>The stream to the reading and writing process.</returns>
     public Stream OpenReadWrite()
     {
-      // Does not create the file; with no content yet the MemoryStream constructor throws on the
-      // null buffer. The stream is fixed-size, so writes cannot grow the file.
-      return new MemoryStream(m_content, true);
+      // Creates the file if missing. The stream starts with the current content and can grow; the
+      // content and write time change only when the stream is closed.
+      Create();
+      var buf = new OutStream();
+      buf.Write(m_content, 0, m_content.Length);
+      buf.Seek(0, SeekOrigin.Begin);
+
+      buf.Closed += delegate
+      {
+        m_content = buf.Bytes;
+        m_lastWriteTime = DateTime.Now;
+      };
+
+      return buf;
     }
 
     /// <summary>
