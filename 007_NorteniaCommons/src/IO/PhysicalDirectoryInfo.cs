@@ -220,13 +220,14 @@ namespace Nortenia.Commons.IO
     }
 
     /// <summary>
-    /// At a drive root, m_dir.Parent is null, and the wrapper is built around null.
+    /// At a drive root, m_dir.Parent is null, and null is returned.
     /// </summary>
     public IDirectoryInfo Parent
     {
       get
       {
-        return new PhysicalDirectoryInfo( m_dir.Parent );
+        DirectoryInfo parent = m_dir.Parent;
+        return parent == null ? null : new PhysicalDirectoryInfo( parent );
       }
     }
   }
