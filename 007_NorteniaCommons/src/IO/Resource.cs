@@ -26,6 +26,7 @@ namespace Nortenia.Commons.IO
 
     public string Group { get; set; }
 
+    [field: NonSerialized]
     public event EventHandler ThumbnailChanged;
 
     protected Resource( ContentSpec contentSpec )
