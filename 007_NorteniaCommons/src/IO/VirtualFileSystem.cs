@@ -326,15 +326,23 @@ namespace Nortenia.Commons.IO
      */
     public bool Exists( string path )
     {
-      // The directory interpretation is tried first, so a name that exists as a directory is
-      // reported without checking for a file.
-      IDirectoryInfo dir = ResolveDirectory( path );
-      if( null != dir && dir.Exists )
+      try
       {
-        return true;
+        // The directory interpretation is tried first, so a name that exists as a directory is
+        // reported without checking for a file.
+        IDirectoryInfo dir = ResolveDirectory( path );
+        if( null != dir && dir.Exists )
+        {
+          return true;
+        }
+        IFileInfo file = ResolveFile( path );
+        return null != file && file.Exists;
       }
-      IFileInfo file = ResolveFile( path );
-      return null != file && file.Exists;
+      catch( InvalidStateException )
+      {
+        // The root throws for a name it does not map; such a path does not exist.
+        return false;
+      }
     }
 
     /**
