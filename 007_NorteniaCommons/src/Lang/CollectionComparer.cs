@@ -60,10 +60,9 @@ namespace Nortenia.Commons.Lang
 				int index = 0;
 				foreach (T thing in lhs)
 				{
-					T rhsThing = FindIn(thing, rhs, comparer);
-					// Matching relies on null meaning not found, so a null element or a value-type
-					// default such as 0 counts as missing even when both sides contain it.
-					if (rhsThing == null)
+					// Matching uses a found flag rather than a null result, so null elements and
+					// value-type defaults such as 0 are matched like any other element.
+					if (!ContainsMatch(thing, rhs, comparer))
 					{
 						return falseBecause("elements differ at index " + index + ": " + thing + " is in lhs collection, but not in rhs collection");
 					}
@@ -74,8 +73,7 @@ namespace Nortenia.Commons.Lang
 				index = 0;
 				foreach (T thing in rhs)
 				{
-					T lhsThing = FindIn(thing, lhs, comparer);
-					if (lhsThing == null)
+					if (!ContainsMatch(thing, lhs, comparer))
 					{
 						return falseBecause("elements differ at index " + index + ": " + thing + " is in rhs collection, but not in lhs collection");
 					}
@@ -124,6 +122,18 @@ namespace Nortenia.Commons.Lang
 		private bool falseBecause(string reason)
 		{
 			m_reasonForInequality = reason;
+			return false;
+		}
+
+		private bool ContainsMatch(T searchItem, ICollection<T> coll, IEqualsStrategy comparer)
+		{
+			foreach (T thing in coll)
+			{
+				if (comparer.AreEqual(searchItem, thing).IsEqual)
+				{
+					return true;
+				}
+			}
 			return false;
 		}
 	}
