@@ -51,9 +51,11 @@ namespace Nortenia.Commons.Lang
 			else if (Object.ReferenceEquals(lhs, rhs))
 				return true;
 
-			// Fields come from the runtime type of lhs, so if rhs is a different subclass, a field
-			// lookup on rhs can fail.
+			// Fields come from the runtime type of lhs, so rhs must be an instance of that type;
+			// otherwise the objects are unequal.
 			Type type = lhs.GetType();
+			if (false == type.IsInstanceOfType(rhs))
+				return falseBecause("<objref>", "type of rhs is not " + type);
 			if (false == type.IsClass)
 				throw new InvalidOperationException("Structs and enums not supported yet.  Tried to compare " + type);
 
