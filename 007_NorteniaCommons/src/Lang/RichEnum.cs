@@ -168,12 +168,12 @@ namespace Nortenia.Commons.Lang
     /// <returns>An enum of type T whose value is represented by value.</returns>
     public static T Parse<T>( string value, T defaultValue )
     {
-      // Enum.IsDefined is case-sensitive, so "red" returns the default even though Parse would
-      // accept it.
+      // TryParse ignores case and accepts numeric strings, so "red" matches a Red member.
+      T parsed;
       if( string.IsNullOrWhiteSpace( value ) ) return defaultValue;
-      else if( Enum.IsDefined( typeof ( T ), value ) )
+      else if( TryParse( value, out parsed ) )
       {
-        return Parse<T>( value );
+        return parsed;
       }
       else
         return defaultValue;
