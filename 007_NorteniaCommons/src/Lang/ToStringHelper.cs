@@ -35,6 +35,10 @@ namespace Nortenia.Commons.Lang
 			for (int i = 0; i < fields.Length; ++i)
 			{
 				PropertyInfo field = fields[i];
+				if (field.GetIndexParameters().Length > 0)
+				{
+					continue;
+				}
 				string fieldValueString;
 				object fieldValue = field.GetValue(obj, null);
 				if (fieldValue == null)
@@ -44,9 +48,9 @@ namespace Nortenia.Commons.Lang
 				else
 				{
 					Instance alreadyVisited = null;
-					// Only class-typed properties are checked for revisits; value types are always
+					// Only reference-type values are checked for revisits; value types are always
 					// expanded.
-					if (field.PropertyType.IsClass && ((alreadyVisited = findByReference(visited, fieldValue)) != null))
+					if (!fieldValue.GetType().IsValueType && ((alreadyVisited = findByReference(visited, fieldValue)) != null))
 					{
 						fieldValueString = "<already visited>";
 						fieldValueString = fieldValueString + "(instance " + alreadyVisited.InstanceId + ")";
