@@ -18,8 +18,11 @@ namespace Nortenia.Commons.Metrics
     /// </summary>
     public void Clear()
     {
-      // This does not lock m_metrics, unlike the lookup methods.
-      m_metrics.Clear();
+      // This locks m_metrics, like the lookup methods.
+      lock (m_metrics)
+      {
+        m_metrics.Clear();
+      }
     }
 
     /// <summary>
@@ -29,9 +32,12 @@ namespace Nortenia.Commons.Metrics
     /// <param name="metric">The metric.</param>
     public void AddMetric(Metric metric)
     {
-      // A metric with the same name replaces the existing one, with no error; this write is not
+      // A metric with the same name replaces the existing one, with no error; this write is
       // locked.
-      m_metrics[metric.Name] = metric;
+      lock (m_metrics)
+      {
+        m_metrics[metric.Name] = metric;
+      }
     }
 
     /// <summary>
@@ -43,7 +49,7 @@ namespace Nortenia.Commons.Metrics
     /// <returns>The metric with the name supplied and the correct type.</returns>
     public T GetMetric<T>(string name) where T : Metric
     {
-      // The lock covers lookups only; writers do not take it.
+      // The lock covers lookups and writers alike.
       lock (m_metrics)
       {
         if (m_metrics.ContainsKey(name))
