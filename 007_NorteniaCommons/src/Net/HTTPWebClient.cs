@@ -21,6 +21,8 @@ namespace Nortenia.Commons.Net
         {
             using( HttpWebResponse response = IssueRequestGetResponse( uri, "GET" ) )
             {
+            	if ( null == response )
+            		return null;
             	using ( MemoryStream dest = new MemoryStream() )
             	{
             		IOUtility.StreamTransfer( response.GetResponseStream(), dest );
@@ -32,13 +34,16 @@ namespace Nortenia.Commons.Net
         public string GetAsUTF8String(Uri uri)
         {
             // Always decodes as UTF-8, whatever charset the response declares.
-            return Encoding.UTF8.GetString( GetAsBytes( uri ) );
+            byte[] bytes = GetAsBytes( uri );
+            return null == bytes ? null : Encoding.UTF8.GetString( bytes );
         }
 
         public void Download(Uri uri, IFileInfo destination)
         {
             using( HttpWebResponse response = IssueRequestGetResponse( uri, "GET" ) )
             {
+            	if ( null == response )
+            		throw new FileNotFoundException( string.Format( "Resource not found: '{0}'.", uri ) );
             	using ( Stream stream = destination.OpenCreate() )
                 {
                     IOUtility.StreamTransfer( response.GetResponseStream(), stream );
@@ -61,7 +66,10 @@ namespace Nortenia.Commons.Net
         /// </summary>
         public bool Exists(Uri uri)
         {
-            return null != IssueRequestGetResponse( uri, "HEAD" );
+            using( HttpWebResponse response = IssueRequestGetResponse( uri, "HEAD" ) )
+            {
+                return null != response;
+            }
         }
 
         protected HttpWebResponse DoRetrieve(Uri uri)
@@ -108,6 +116,7 @@ namespace Nortenia.Commons.Net
 		            return response;
 		        case HttpStatusCode.NotFound:
 		            s_logger.LogDebugFormat( "Resource not found: '{0}'.", uri );
+		            response.Close();
 		            return null;
 		        case HttpStatusCode.RequestTimeout:
 		            string errorMessage = string.Format( "Timed out sending HTTP {0} for resource '{1}'.", httpMethod, uri );
