@@ -103,6 +103,7 @@ namespace Nortenia.Commons.Net.REST
         default:
           throw new HttpStatusException(request, response);
         case HttpStatusCode.OK:
+          response.Close();
           break;
       }
     }
