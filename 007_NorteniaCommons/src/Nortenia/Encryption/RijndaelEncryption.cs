@@ -250,7 +250,10 @@ namespace Nortenia.Encryption
 
                 MemoryStream ms = new MemoryStream(cipherTextBytes);
                 Stream cryptoStream = GetDecryptionStream(ms);
-                int resultCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                int resultCount = 0;
+                int readCount;
+                while ((readCount = cryptoStream.Read(plainTextBytes, resultCount, plainTextBytes.Length - resultCount)) > 0)
+                    resultCount += readCount;
 
                 cryptoStream.Close();
                 ms.Close();
