@@ -136,7 +136,7 @@ namespace Nortenia.Commons.Threading
                 return;
             }
 
-            ThreadPool.QueueUserWorkItem(StopSync);
+            ThreadPool.QueueUserWorkItem(StopSync, onStop);
         }
 
         public void StopSync()
@@ -177,6 +177,10 @@ namespace Nortenia.Commons.Threading
             m_stopSignal.Set();
             m_thread.Join();
             m_state = StateEnum.Stopped;
+
+            GenericDelegate.NoArgs onStop = onStopObj as GenericDelegate.NoArgs;
+            if (onStop != null)
+                onStop();
         }
 
         /// <summary>
