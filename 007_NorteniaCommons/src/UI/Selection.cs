@@ -103,12 +103,11 @@ namespace Nortenia.Commons.UI
 
 		public void Set(ObjT newSelected, bool isExplicit)
 		{
-			m_isExplicit = isExplicit;
-
 			lock (m_selectedItems)
 			{
 				// Passing false avoids firing twice; the single event is raised after the lock.
 				Clear(false);
+				m_isExplicit = isExplicit;
 				if (null != newSelected)
 				{
 					newSelected.Select();
@@ -132,8 +131,7 @@ namespace Nortenia.Commons.UI
 
 		private bool IsInSelection<T>(T obj) where T : class, ObjT
 		{
-			T other = GetSelected<T>();
-			return (null != other) && other.Equals(obj);
+			return m_selectedItems.Contains(obj);
 		}
 
 		public void Deselect<T>(T obj) where T : class, ObjT
@@ -198,8 +196,7 @@ namespace Nortenia.Commons.UI
 		{
 			m_isExplicit = isExplicit;
 
-			// IsInSelection checks only the first selected item of type T, so a later match of the
-			// same type counts as not selected.
+			// IsInSelection checks every selected item, so any match counts as selected.
 			if (IsInSelection<T>(item))
 			{
 				if (item.IsSelected)
