@@ -77,8 +77,12 @@ namespace Nortenia.Commons.UI
                 if (!Object.Equals(m_font, value))
                 {
                     if (value == null) value = m_defaultFont;
-                    Font oldFont = m_font;
-                    m_font = (Font)value.Clone();
+                    Font oldFont;
+                    lock (m_fontLock)
+                    {
+                        oldFont = m_font;
+                        m_font = (Font)value.Clone();
+                    }
                     foreach (Control controlUsingThisBrush in m_controlsUsingThisBrush)
                     {
                         // A control that rejects the font is logged and skipped, so the remaining
@@ -111,6 +115,10 @@ namespace Nortenia.Commons.UI
             set { if (m_brush.Color != value)
                   {
                       m_brush.Color = value;
+                      foreach (Control controlUsingThisBrush in m_controlsUsingThisBrush)
+                      {
+                          controlUsingThisBrush.ForeColor = value;
+                      }
                       if (BrushColorChanged != null)
                       {
                           BrushColorChanged(this, EventArgs.Empty);
@@ -144,7 +152,10 @@ namespace Nortenia.Commons.UI
 
         public void Dispose()
         {
+            m_fontProperty.ValueChanged -= new EventHandler(fontProperty_ValueChanged);
+            m_colorProperty.ValueChanged -= new EventHandler(colorProperty_ValueChanged);
             m_font.Dispose();
+            m_defaultFont.Dispose();
             m_brush.Dispose();
         }
 
@@ -159,10 +170,10 @@ namespace Nortenia.Commons.UI
             {
                 // If the text is wider than the room left on the line, it is drawn lower down;
                 // e.g. Right 200 and insertion X 150 leave 50, so text 80 wide moves down by
-                // insertion Y plus one line height.
+                // one line height below the insertion point.
                 if (MeasureString(g, s, bounds.Size).Width > bounds.Right - insertionPoint.X)
                 {
-                    bounds.Y += insertionPoint.Y + lineHeight;
+                    bounds.Y = insertionPoint.Y + lineHeight;
                 }
                 else
                 {
