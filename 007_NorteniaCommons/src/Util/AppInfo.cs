@@ -212,9 +212,9 @@ namespace Nortenia.Commons.Util
                     return new Version(contents.Trim());
                 }
             }
-            // With no AssemblyFileVersion attribute, this passes an empty string to Version and
-            // throws.
-            return new Version(ExtractAssemblyAttribute<AssemblyFileVersionAttribute>(assembly, att => att.Version));
+            // With no AssemblyFileVersion attribute, the assembly version is used instead.
+            string fileVersion = ExtractAssemblyAttribute<AssemblyFileVersionAttribute>(assembly, att => att.Version);
+            return String.IsNullOrEmpty(fileVersion) ? assembly.GetName().Version : new Version(fileVersion);
         }
 
         private static string ExtractAssemblyDescription(Assembly assembly)
