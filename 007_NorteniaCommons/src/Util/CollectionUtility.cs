@@ -124,8 +124,7 @@ namespace Nortenia.Commons.Util
       {
         IEnumerator<T> lhsIterator = lhs.GetEnumerator();
         IEnumerator<T> rhsIterator = rhs.GetEnumerator();
-        // Only lhs drives the loop, so when rhs has extra items left at the end this still returns
-        // true; for example [1,2] against [1,2,3] counts as equal.
+        // Only lhs drives the loop, so rhs is checked for extra items left once it ends.
         while( lhsIterator.MoveNext() )
         {
           // lhs sequence is longer so not same
@@ -134,7 +133,7 @@ namespace Nortenia.Commons.Util
           if ( ! equals( lhsIterator.Current, rhsIterator.Current ) ) return false;
         }
         // Same length and elements are equal
-        return true;
+        return ! rhsIterator.MoveNext();
       }
     }
   }
