@@ -84,9 +84,9 @@ namespace Nortenia.Commons.Util
 
     private bool safeEquals( object lhs, object rhs )
     {
-      // A null element never matches anything, not even another null, so two collections that both
-      // hold a null compare as unequal.
-      if( null == lhs && null != rhs ) return false;
+      // A null element matches only another null, so two collections that both hold a null can
+      // compare as equal.
+      if( null == lhs ) return null == rhs;
       else if( null == rhs ) return false;
       else return lhs.Equals( rhs );
     }
