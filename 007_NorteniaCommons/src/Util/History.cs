@@ -32,7 +32,9 @@ namespace Nortenia.Commons.Util
 
     public T Forward()
     {
-      return m_currentIndex <= 0 || m_items.Count <= 0 ? null : m_items[ --m_currentIndex ];
+      if ( m_currentIndex <= 0 || m_items.Count <= 0 ) return null;
+      --m_currentIndex;
+      return m_currentIndex <= 0 ? null : m_items[ m_currentIndex - 1 ];
     }
 
     public void ResetCursor()
