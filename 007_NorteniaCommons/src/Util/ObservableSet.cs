@@ -166,7 +166,7 @@ namespace Nortenia.Commons.Util
 
     public IEnumerable<T> FindAll(Predicate<T> matcher)
     {
-      return from t in m_innerList where matcher.Invoke(t) select t;
+      return from t in Items where matcher.Invoke(t) select t;
     }
 
     /// <summary>
