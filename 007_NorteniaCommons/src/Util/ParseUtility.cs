@@ -49,9 +49,13 @@ namespace Nortenia.Commons.Util
                     ex = new ArgumentException("Invalid format for size.");
                     return false;
                 }
-                // Non-numeric pieces throw FormatException here rather than returning false.
-                var width = Int32.Parse(parts[0]);
-                var height = Int32.Parse(parts[1]);
+                // Non-numeric pieces return false with the reason in ex.
+                int width, height;
+                if (!Int32.TryParse(parts[0], out width) || !Int32.TryParse(parts[1], out height))
+                {
+                    ex = new FormatException("Invalid format for size.");
+                    return false;
+                }
                 size = new Size(width, height);
                 return true;
             }
@@ -196,10 +200,10 @@ namespace Nortenia.Commons.Util
             string[] strParts = str.Split(',');
             if (strParts.Length != 2)
                 return false;
-            // The count of parts is checked, but their contents are not, so "a,b" throws
-            // FormatException instead of returning false.
-            int x = int.Parse(strParts[0].Trim());
-            int y = int.Parse(strParts[1].Trim());
+            // Both the count of parts and their contents are checked, so "a,b" returns false.
+            int x, y;
+            if (!int.TryParse(strParts[0].Trim(), out x) || !int.TryParse(strParts[1].Trim(), out y))
+                return false;
             pt = new Point(x, y);
             return true;
         }
