@@ -97,8 +97,9 @@ namespace Nortenia.Commons.Util
         /// </remarks>
         public static void Clear()
         {
-            // Unlike every other member, this runs without taking the lock.
-            singletonsByType.Clear();
+            lock ( singletonsByType ) {
+                singletonsByType.Clear();
+            }
         }
 
         /// <summary>
