@@ -92,10 +92,10 @@ namespace Nortenia.Commons.Util
         /// </summary>
         private static MethodBase GetCallingMethodBase()
         {
-            // Frame 1 from here is the public method in this class that called this helper, not
-            // that method's external caller. Callers of GetCallingMethod and GetCallingType
+            // Frame 1 from here is the public method in this class that called this helper, and
+            // frame 2 is that method's external caller. Callers of GetCallingMethod and GetCallingType
             // therefore see their own method.
-            var stackFrame = new StackFrame( 1, true );
+            var stackFrame = new StackFrame( 2, true );
             return stackFrame.GetMethod();
         }
 
