@@ -98,13 +98,13 @@ namespace Nortenia.Commons.Util
         public Results Stop()
         {
             m_stopwatch.Stop();
-            // Reports the time of the last observation, not the stopwatch's elapsed time. Work
-            // after the final Observe is left out, and with no observations the total is 0.
-            m_logger.LogDebugFormat( "Stopped stopwatch on operation '{0}'.  Total time = {1:d}ms", m_operationName, m_lastObservationMs );
+            // Reports the stopwatch's elapsed time, including work after the final Observe.
+            var totalElapsedMs = m_stopwatch.ElapsedMilliseconds;
+            m_logger.LogDebugFormat( "Stopped stopwatch on operation '{0}'.  Total time = {1:d}ms", m_operationName, totalElapsedMs );
             Stopped.FireEvent( this, new ObjectEventArgs<StopwatchObserver>(this) );
             // Passes a copy of the observations, so later Observe calls do not change these
             // results.
-            return new Results( m_operationName, Observations, m_lastObservationMs );
+            return new Results( m_operationName, Observations, totalElapsedMs );
         }
 
         /// <summary>
