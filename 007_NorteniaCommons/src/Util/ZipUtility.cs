@@ -25,7 +25,7 @@ namespace Nortenia.Commons.Util
             // Entry names are made relative to the parent of sourceDir, so the source folder's own
             // name becomes the top level inside the archive. For example, C:\data\logs\a.txt
             // becomes logs\a.txt. This throws if sourceDir has no parent.
-            int ignoredPathLength = sourceDir.Parent.FullName.Length + 1;
+            int ignoredPathLength = sourceDir.Parent.FullName.TrimEnd( Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar ).Length + 1;
 
             // Disposing the zip stream finishes the archive and also closes outputStream.
             using ( var zipStream = new ZipOutputStream( outputStream ) ) {
