@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -31,9 +32,24 @@ namespace Nortenia.Commons.XML
             m_attributeOverrides = attributeOverrides;
         }
 
+        private readonly Dictionary<Type, XmlSerializer> m_serializers = new Dictionary<Type, XmlSerializer>();
+
         private XmlSerializer GetSerializer<T>()
         {
-            return new XmlSerializer(typeof(T), m_attributeOverrides);
+            lock (m_serializers)
+            {
+                XmlSerializer serializer;
+                if (!m_serializers.TryGetValue(typeof(T), out serializer))
+                {
+                    // Without overrides the framework-cached constructor is used, so utilities
+                    // created per call share one generated serializer per type.
+                    serializer = null == m_attributeOverrides
+                        ? new XmlSerializer(typeof(T))
+                        : new XmlSerializer(typeof(T), m_attributeOverrides);
+                    m_serializers.Add(typeof(T), serializer);
+                }
+                return serializer;
+            }
         }
 
         public void Serialize<T>(TextWriter output, T t)
