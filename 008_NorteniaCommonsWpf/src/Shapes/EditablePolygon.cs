@@ -251,6 +251,8 @@ namespace Nortenia.Commons.Wpf.Shapes
     {
       //Close path so it is drawn nicer
       AddPoint( m_points[ 0 ] );
+      if( m_initialPoints.Count > 0 )
+        m_initialPoints.Add( m_initialPoints[ 0 ] );
 
       SetInitialPosition();
     }
