@@ -147,6 +147,11 @@ namespace Nortenia.Commons.Wpf.Shapes
         {
           BoundsChanged.FireEvent( this, EventArgs.Empty );
         }
+
+        if( sizeOrPositionChanged )
+        {
+          PositionChanged.FireEvent( this, EventArgs.Empty );
+        }
       }
     }
 
