@@ -11,9 +11,9 @@ namespace Nortenia.Commons.Wpf.Shapes
 
     static SurfaceViewProperties()
     {
-      // Registered under the name "Element" with UIElement as owner, which is not the name the
-      // accessors suggest.
-      GeometryProperty = DependencyProperty.RegisterAttached("Element", typeof(Geometry), typeof(UIElement));
+      // Registered under the name "Geometry" with SurfaceViewProperties as owner, matching the
+      // accessors.
+      GeometryProperty = DependencyProperty.RegisterAttached("Geometry", typeof(Geometry), typeof(SurfaceViewProperties));
     }
 
     public static void SetGeometry(UIElement element, Geometry value)
