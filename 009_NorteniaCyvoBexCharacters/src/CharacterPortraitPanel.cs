@@ -271,13 +271,15 @@ namespace Nortenia.CyvoBex.Characters
     public bool ShowCaption
     {
       get { return m_showCaption; }
-      // Recomposes only m_controlImage; Appearance.Image and the size stay as they were until the
-      // next Portrait set.
+      // Recomposes m_controlImage and shows it; the composed size does not depend on the caption,
+      // so the panel keeps its laid-out size.
       set
       {
         if ( value == m_showCaption ) return;
         m_showCaption = value;
         ComposePanel();
+        Appearance.Image = m_controlImage;
+        Invalidate();
       }
     }
 
