@@ -96,16 +96,15 @@ namespace Nortenia.CyvoBex.Characters
     
     private void Current_CharacterRemoved(object sender, ObjectEventArgs<Character> e)
     {
-      // Only drops the panel from the ordering list; the id map and child controls keep it, so
-      // layout stops placing it while it can still be found by id.
-      m_characterPortraitPanels.RemoveAll(panel => panel.Character.Id == e.Object.Id);
+      // Drops the panel from the ordering list, the id map and the child controls.
+      RemoveCharacterStatus(e.Object.Id);
     }
 
     private void m_gameContext_DomainObjectRemoved(object sender, DomainObjectEventArgs e)
     {      
       if (e.LogicalType == CyvoBexObjectTypeEnum.Character)
       {
-        RemoveCharacterStatus(e.ObjectURI);
+        ThreadDispatcher.RunOnUIThread(() => RemoveCharacterStatus(e.ObjectURI));
       }
     }
 
@@ -211,7 +210,15 @@ namespace Nortenia.CyvoBex.Characters
         m_characterIdToControl.Remove(characterId);
         m_characterPortraitPanels.Remove(found);
         Controls.Remove(found);
-        Invalidate();
+        if (ReferenceEquals(found, m_selected))
+        {
+          m_selected = null;
+          if (null != SelectedChanged)
+          {
+            SelectedChanged(this, EventArgs.Empty);
+          }
+        }
+        LayoutPortraitPanels();
       }
     }
 
@@ -382,6 +389,7 @@ namespace Nortenia.CyvoBex.Characters
       {
         ResizeCharacterPortraitPanel(ctrl);
       }
+      LayoutPortraitPanels();
       ResumeLayout();
     }
 
@@ -425,8 +433,8 @@ namespace Nortenia.CyvoBex.Characters
       int i = 0;
       foreach (CharacterPortraitPanel panel in m_characterPortraitPanels)
       {
-        // Matches by reference, not by id.
-        if (panel.Character == character)
+        // Matches by id.
+        if (panel.Character.Id == character.Id)
         {
           found = panel;
           index = i;
