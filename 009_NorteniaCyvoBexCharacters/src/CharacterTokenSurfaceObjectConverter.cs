@@ -80,8 +80,9 @@ namespace Nortenia.CyvoBex.Characters
           var type = s_typeUtility.RequireType<CharacterTokenSurfaceObject>(obj);
           PutExtraProperty(Keys.CharacterId, type.Character.Id, data);
           PutExtraProperty(Keys.CharacterName, type.Character.Name, data);
-          // Requires an owning participant; a character without one cannot be written.
-          PutExtraProperty(Keys.CharacterOwner, type.Character.OwningParticipant.Id, data);
+          // The owner is written only when the character has an owning participant.
+          if (null != type.Character.OwningParticipant)
+              PutExtraProperty(Keys.CharacterOwner, type.Character.OwningParticipant.Id, data);
       }
 
       protected override void LoadExtraPropertiesFromData(ISurfaceObject obj, SurfaceObjectData data)
