@@ -75,6 +75,7 @@ namespace Nortenia.CyvoBex.Config
             m_objectMinSize,
             m_characterTokenAutoPogThreshold,
             m_resizeRegionThickness,
+            m_minMoveForZOrderChange,
             m_defaultPenWidth,
             m_defaultPenHeight,
             m_defaultBrushWidth,
