@@ -51,7 +51,8 @@ namespace Nortenia.CyvoBex.Config
             m_maxSendErrorPromptsPerHour,
             m_showExperimentalTab,
             m_surfaceHoverSizePixels,
-            m_surfaceHoverTimeMs
+            m_surfaceHoverTimeMs,
+            m_surfaceThumbnailSize
          };
       }
 
