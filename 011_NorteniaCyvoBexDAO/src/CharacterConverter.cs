@@ -102,9 +102,9 @@ namespace Nortenia.CyvoBex.DAO
                 var ch = character;
                 ReadNoteData( ch, data.Notes, data.Notes2 );
 
-                // Short-circuit: if the portrait is taken over, the token is not checked in this
+                // Both the portrait and the token are checked in this
                 // load.
-                if( TakeOwnershipIfLocal( ch.PortraitContent ) || TakeOwnershipIfLocal( ch.TokenContent ) )
+                if( TakeOwnershipIfLocal( ch.PortraitContent ) | TakeOwnershipIfLocal( ch.TokenContent ) )
                 {
                     // Announcing the change lets watchers mark the owning game dirty so the new
                     // owner is saved.
