@@ -27,13 +27,12 @@ namespace Nortenia.CyvoBex.DAO
 		public static Commons.Value.ContentChange FromData( Data.Common.V1.ContentChangeData data )
 		{
 			var changeType = Commons.Util.ParseUtility.ParseEnum<Commons.Value.ContentChange.ChangeTypeEnum>( data.ChangeType );
-			var contentType = ContentType.Parse( data.ContentType );
 			string newName = null;
 			if( !string.IsNullOrEmpty( data.__NewName ) ) newName = data.NewName;
 			string newContentInBase64 = null;
 			if( !string.IsNullOrEmpty( data.__NewContentBase64) ) newContentInBase64 = data.NewContentBase64;
 			Commons.Util.ContentValue newContent = null;
-			if( !string.IsNullOrWhiteSpace(newContentInBase64)) newContent = new ContentValue( contentType, Commons.Util.Base64EncodedBytes.FromEncoded( newContentInBase64 ) );
+			if( !string.IsNullOrWhiteSpace(newContentInBase64)) newContent = new ContentValue( ContentType.Parse( data.ContentType ), Commons.Util.Base64EncodedBytes.FromEncoded( newContentInBase64 ) );
 			return new Commons.Value.ContentChange( changeType, data.ContentUri, newName, newContent );
 		}
 
@@ -61,11 +60,15 @@ namespace Nortenia.CyvoBex.DAO
 
 			var result = new Data.Common.V1.ContentChangeData
 			{
-				ContentType = contentChange.NewContent.ContentType.ToString(),
 				ContentUri = contentChange.ContentUri,
-				ChangeType = contentChange.ChangeType.ToString(),
-				NewContentBase64 = contentChange.NewContent.Content.Base64String
+				ChangeType = contentChange.ChangeType.ToString()
 			};
+
+			if( contentChange.NewContent != null )
+			{
+				result.ContentType = contentChange.NewContent.ContentType.ToString();
+				result.NewContentBase64 = contentChange.NewContent.Content.Base64String;
+			}
 
 			if(!String.IsNullOrWhiteSpace(contentChange.NewName))
 			{
