@@ -100,7 +100,6 @@ namespace Nortenia.CyvoBex.DAO
 					if ( null != m_contentToSave )
 					{
 						data = string.Copy( m_contentToSave );
-						m_contentToSave = null;
 					}
 				}
 				try
@@ -108,6 +107,13 @@ namespace Nortenia.CyvoBex.DAO
 					if ( null != data )
 					{
 						SyncWriteDataFile( data );
+						lock ( m_contentToSaveLock )
+						{
+							if ( m_contentToSave == data )
+							{
+								m_contentToSave = null;
+							}
+						}
 					}
 					else
 					{
@@ -140,8 +146,7 @@ namespace Nortenia.CyvoBex.DAO
 		{
 			lock (m_lockList)
 			{
-				// Reads the file, not queued content, so a change made just before may not yet be
-				// on disk when this reads.
+				// Reads queued content when a write is pending, otherwise the file.
 				var items = ReadDataFile();
 				items.Add( item );
 				WriteDataFile( items );
@@ -237,6 +242,13 @@ namespace Nortenia.CyvoBex.DAO
 
 		private List<T> ReadDataFile()
 		{
+			string pending;
+			lock ( m_contentToSaveLock )
+			{
+				pending = m_contentToSave;
+			}
+			if ( null != pending ) return JsonUtility.DeserializeListFromJson<T>( pending );
+
 			var file = VirtualFileSystem.Default.GetFile( m_dataFilePath );
 
 			// A missing file counts as an empty list.
