@@ -95,7 +95,7 @@ namespace Nortenia.CyvoBex.Dice
 		{
 			if( null == obj ) return false;
 			else if( ReferenceEquals( this, obj ) ) return true;
-			else if( obj.GetType() != typeof( BaseDiceRoller ) ) return false;
+			else if( obj.GetType() != GetType() ) return false;
 			else return Equals( ( BaseDiceRoller ) obj );
 		}
 
