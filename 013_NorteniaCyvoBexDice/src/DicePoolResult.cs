@@ -88,9 +88,12 @@ namespace Nortenia.CyvoBex.Dice
 
     public override int GetHashCode()
     {
-      // This hash comes from the list instance rather than its elements, so two results that
-      // compare equal can still hash differently.
-      var hash = m_rolls.GetHashCode();
+      // This hash combines the die results in order, matching the ordered equality.
+      var hash = 0;
+      foreach (var roll in m_rolls)
+      {
+        hash = (hash * 397) ^ (roll != null ? roll.GetHashCode() : 0);
+      }
       hash = (hash * 397) ^ m_rollSpec.GetHashCode();
       hash = (hash*397) ^ (Total.HasValue ? Total.Value : 0);
       return hash;
@@ -244,6 +247,7 @@ namespace Nortenia.CyvoBex.Dice
       // Both the pool spec and the die results are copied, so renaming or sorting the copy leaves
       // this result unchanged.
       var rollCopy = new DicePoolResult(new DicePool(m_rollSpec), CollectionUtility.CopyList(m_rolls).ToArray());
+      rollCopy.Total = Total;
       return rollCopy;
     }
 
