@@ -97,8 +97,9 @@ namespace Nortenia.CyvoBex.Dice
     public DiceRoll(DiceRoll other) : base(other)
     {
       // Only the list is copied, and the pools themselves are shared with the other roll. The
-      // category is not carried over.
+      // category is carried over as well.
       m_pools = new List<DicePool>(other.m_pools);
+      m_category = other.m_category;
       m_image = other.Image;
       m_iconUri = other.m_iconUri;
       m_icon = other.m_icon;
@@ -155,9 +156,9 @@ namespace Nortenia.CyvoBex.Dice
     public override int GetHashCode()
     {
       int hashCode = base.GetHashCode();
-      // The hash uses the list instance rather than its contents, so equal rolls are not
-      // guaranteed equal hashes.
-      hashCode = (29 * hashCode) + m_pools.GetHashCode();
+      // The hash uses the pool count, which does not depend on pool order, so equal rolls
+      // get equal hashes.
+      hashCode = (29 * hashCode) + m_pools.Count;
       return hashCode;
     }
 
