@@ -107,11 +107,11 @@ namespace Nortenia.CyvoBex.Dice.Evaluators
     public void EvaluateResult(IDiceRollResult result)
     {
       int successes = 0;
-      // Overwrites every contribution, including ones earlier evaluators set to zero, so a dropped
-      // die that matches counts again.
+      // Contributions that earlier evaluators set to zero stay zero, so a dropped
+      // die that matches does not count.
       foreach (DieResult dieResult in result.DieResultsDepthFirst)
       {
-        dieResult.Contribution = m_diceSelector.Matches(dieResult) ? 1 : 0;
+        dieResult.Contribution = dieResult.Contribution != 0 && m_diceSelector.Matches(dieResult) ? 1 : 0;
         successes += dieResult.Contribution;
       }
 
