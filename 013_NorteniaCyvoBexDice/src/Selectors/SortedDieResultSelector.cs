@@ -38,9 +38,9 @@ namespace Nortenia.CyvoBex.Dice.Selectors
 
     public void AddProperties(StringDictionary props)
     {
-      // Uses Add, which throws if the key is already present, where the other selectors overwrite
-      // it with the indexer.
-      props.Add(DiceSelectorPropertyKeys.DieValues.ToString(), m_sortName);
+      // Uses the indexer, which overwrites the key if it is already present, as the other
+      // selectors do.
+      props[DiceSelectorPropertyKeys.DieValues.ToString()] = m_sortName;
       if (CountToSelect != null)
       {
         props[DiceSelectorPropertyKeys.MaxValues.ToString()] = CountToSelect.Value.ToString();
