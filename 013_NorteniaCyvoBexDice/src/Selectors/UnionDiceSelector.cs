@@ -70,8 +70,19 @@ namespace Nortenia.CyvoBex.Dice.Selectors
 
     public override int GetHashCode()
     {
-      // Uses the list reference, so equal unions holding distinct lists can hash differently.
-      return (m_selectors != null ? m_selectors.GetHashCode() : 0);
+      // Combines the element hashes of the selectors, so equal unions hash alike.
+      unchecked
+      {
+        int hash = 0;
+        if (m_selectors != null)
+        {
+          foreach (IDiceSelector selector in m_selectors)
+          {
+            hash = hash * 31 + (selector != null ? selector.GetHashCode() : 0);
+          }
+        }
+        return hash * 31 + (m_howManyDice.HasValue ? m_howManyDice.Value : 0);
+      }
     }
 
     #endregion
