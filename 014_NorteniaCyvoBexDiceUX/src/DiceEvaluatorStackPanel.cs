@@ -53,6 +53,12 @@ namespace Nortenia.CyvoBex.DiceUX
 
             m_viewModel.DiceEvaluatorAdded -= viewModel_DiceEvaluatorAdded;
             m_viewModel.DiceEvaluatorRemoved -= viewModel_DiceEvaluatorRemoved;
+
+            for( int i = m_diceEvaluatorStackPanel.Controls.Count - 1; i >= 0; i-- )
+            {
+                m_diceEvaluatorStackPanel.Controls[i].Dispose();
+            }
+            m_diceEvaluatorStackPanel.Height = 0;
         }
 
         /// <summary>
