@@ -39,6 +39,7 @@ namespace Nortenia.CyvoBex.DiceUX
 		internal void BindTo(DicePoolViewModel viewModel)
 		{
 			m_viewModel = viewModel;
+			dxErrorProvider1.DataSource = m_viewModel;
 
             diceEvaluatorStackPanel1.BindTo(viewModel);
 
