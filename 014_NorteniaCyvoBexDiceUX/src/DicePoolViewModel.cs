@@ -46,6 +46,7 @@ namespace Nortenia.CyvoBex.DiceUX
     {
       m_diceCount = count;
       m_die = die;
+      UpdateAllowableTargetValues();
       if (colorScheme != null)
       {
         // Copied so that changing the caller's scheme does not alter this pool.
