@@ -117,8 +117,8 @@ namespace Nortenia.CyvoBex.DiceUX
 		}
 
 		/// <summary>
-		/// Only the pool add and remove events and the caption binding are detached; the colour
-		/// scheme handler stays attached to an earlier view model.
+		/// The pool editors are removed, and only the pool add and remove events and the caption
+		/// binding are detached; the colour scheme handler stays attached to an earlier view model.
 		/// </summary>
 		private void ClearBindings()
 		{
@@ -126,6 +126,7 @@ namespace Nortenia.CyvoBex.DiceUX
 				return;
 
 			this.m_ctrlDiceRollName.DataBindings.Clear();
+			this.m_dicePoolsPanel.Controls.Clear();
 			m_viewModel.DicePoolAdded -= m_viewModel_DicePoolAdded;
 			m_viewModel.DicePoolRemoved -= m_viewModel_DicePoolRemoved;
 		}
