@@ -37,7 +37,10 @@ namespace Nortenia.CyvoBex.DiceUX {
 
         private void btnSave_Click( object sender, EventArgs e ) {
             // Invalid input keeps the form open and raises no Saved event.
-            if ( !diceRollEdit1.CheckValid() ) return;
+            if ( !diceRollEdit1.CheckValid() ) {
+                DialogResult = DialogResult.None;
+                return;
+            }
             // Saved fires before Close, so handlers can still read DiceRoll from the open form.
             EventUtility.FireEvent( Saved, this, EventArgs.Empty );
             Close();
