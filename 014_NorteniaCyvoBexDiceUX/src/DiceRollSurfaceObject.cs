@@ -103,9 +103,8 @@ namespace Nortenia.CyvoBex.DiceUX {
                 // logged, not rethrown.
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 var form = new DiceRollEditForm( DiceRoll );
-                // The form's result argument is ignored, and a new roll of this object's DiceRoll
-                // is sent instead.
-                form.DiceRolled += ( roller, args ) => SendNewDiceRollMessage();
+                // The result the form rolled from its current DiceRoll is sent.
+                form.DiceRolled += ( roller, args ) => EventChannelBroker.ChatEventChannel.FireDiceRollResultMessageRequested( this, args.Object );
                 form.Saved += ( e, i ) => {
                                   // Saving replaces the represented roll with the form's roll.
                                   DiceRoll = form.DiceRoll;
