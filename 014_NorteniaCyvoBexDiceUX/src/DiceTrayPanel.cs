@@ -154,6 +154,7 @@ namespace Nortenia.CyvoBex.DiceUX
             flowLayoutPanel1.Controls.Clear();
             foreach( DieInstance die in dice )
                 flowLayoutPanel1.Controls.Add( CreateDieControl( die ) );
+            AutoSizeDice();
         }
 
         private Control CreateDieControl( DieInstance dieInstance )
