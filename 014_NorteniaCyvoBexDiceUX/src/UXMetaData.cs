@@ -66,11 +66,9 @@ namespace Nortenia.CyvoBex.DiceUX
         {
             unchecked
             {
-                // The hash uses the bitmap references while Equals compares icon content, so two
-                // equal instances with different Bitmap objects can hash differently.
-                int result = ( null != m_largeIcon ? m_largeIcon.GetHashCode() : 0 );
-                result = ( result * 397 ) ^ ( null != m_name ? m_name.GetHashCode() : 0 );
-                result = ( result * 397 ) ^ ( null != m_smallIcon ? m_smallIcon.GetHashCode() : 0 );
+                // Icons are left out of the hash because Equals compares their content, so equal
+                // instances with different Bitmap objects must still hash alike.
+                int result = ( null != m_name ? m_name.GetHashCode() : 0 );
                 result = ( result * 397 ) ^ ( null != m_toolTip ? m_toolTip.GetHashCode() : 0 );
                 return result;
             }
