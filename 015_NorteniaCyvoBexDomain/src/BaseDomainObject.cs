@@ -146,7 +146,7 @@ namespace Nortenia.CyvoBex.Domain
     /// <param name="logicalType">The logical type of the object.</param>
     protected BaseDomainObject(string id, string name, CyvoBexObjectTypeEnum logicalType, string owner)
       :
-      this(id, name, logicalType, new Identity<string>(owner, string.Empty))
+      this(id, name, logicalType, owner != null ? new Identity<string>(owner, string.Empty) : null)
     {
     }
 
