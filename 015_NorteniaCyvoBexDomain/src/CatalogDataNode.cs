@@ -104,7 +104,7 @@ namespace Nortenia.CyvoBex.Domain
         {
           return m_unfiledContainer;
         }
-        return m_root.UnfiledContainer;
+        return m_root == this ? null : m_root.UnfiledContainer;
       }
     }
 
