@@ -83,9 +83,9 @@ namespace Nortenia.CyvoBex.Domain
         return false;
       if ( ReferenceEquals( this, other ) )
         return true;
-      // Conditions are checked only one way, so a status whose conditions are a subset of the
-      // other's still counts as equal.
-      return Equals( other.m_character, m_character ) && Equals( other.m_initiativeScore, m_initiativeScore ) && m_conditions.TrueForAll( delegate( string x )
+      // Conditions are checked both ways, so two statuses count as equal when they hold the same
+      // set of conditions.
+      return Equals( other.m_character, m_character ) && Equals( other.m_initiativeScore, m_initiativeScore ) && other.m_conditions.TrueForAll( m_conditions.Contains ) && m_conditions.TrueForAll( delegate( string x )
                                                                                                                                           {
                                                                                                                                             return other.m_conditions.Contains( x );
                                                                                                                                           } ) && Equals( other.m_initiativeSpec, m_initiativeSpec );
@@ -109,9 +109,8 @@ namespace Nortenia.CyvoBex.Domain
       {
         int result = ( m_character != null ? m_character.GetHashCode() : 0 );
         result = ( result*397 ) ^ ( m_initiativeScore != null ? m_initiativeScore.GetHashCode() : 0 );
-        // Hashes the list reference rather than its contents, so statuses that are Equal can hash
-        // differently.
-        result = ( result*397 ) ^ ( m_conditions != null ? m_conditions.GetHashCode() : 0 );
+        // Hashes the distinct conditions without regard to order, matching Equals.
+        result = ( result*397 ) ^ ( m_conditions != null ? m_conditions.Distinct().Aggregate( 0, ( h, c ) => h ^ ( c != null ? c.GetHashCode() : 0 ) ) : 0 );
         result = ( result*397 ) ^ ( m_initiativeSpec != null ? m_initiativeSpec.GetHashCode() : 0 );
         return result;
       }
