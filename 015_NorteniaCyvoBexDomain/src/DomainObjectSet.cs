@@ -299,7 +299,7 @@ namespace Nortenia.CyvoBex.Domain
 			DomainObjectSet sourceSet = m_typeUtility.RequireType<DomainObjectSet>( source );
 			// RequireType rejects sources that are not a DomainObjectSet before the update is
 			// applied.
-			UpdateFrom( sourceSet );
+			SyncDomainObjects( sourceSet );
 		}
 
 		#endregion
