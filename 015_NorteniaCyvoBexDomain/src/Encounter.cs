@@ -93,8 +93,12 @@ namespace Nortenia.CyvoBex.Domain
     private void AcceptCombatants()
     {
       m_combatantsInInitiativeOrder = new List<CharacterStatus>();
-      // Player statuses are included but get no score-change handler, so their initiative changes
-      // do not re-sort the list.
+      // Player statuses are included and get a score-change handler, so their initiative changes
+      // re-sort the list.
+      foreach ( CharacterStatus status in m_playerFaction )
+      {
+        status.InitiativeScoreChanged += status_InitiativeScoreChanged;
+      }
       m_combatantsInInitiativeOrder.AddRange( m_playerFaction );
       foreach ( EncounterFaction faction in m_nonPlayerFactions )
       {
