@@ -105,8 +105,8 @@ namespace Nortenia.CyvoBex.Domain
 
     public override int GetHashCode()
     {
-      // Hashes the dictionary reference, so factions that are Equal can hash differently.
-      return 29 * ( ( null == m_groupName ) ? 0 : m_groupName.GetHashCode() ) + ( ( m_characters == null ) ? 0 : m_characters.GetHashCode() );
+      // Hashes the group name only, so factions that are Equal hash alike.
+      return ( null == m_groupName ) ? 0 : m_groupName.GetHashCode();
     }
 
     public override string ToString()
@@ -194,7 +194,7 @@ namespace Nortenia.CyvoBex.Domain
       CharacterStatus oldCharStat = null;
       string oldCharStatKey = null;
       // Finds the entry whose key no longer matches its status's name and re-keys it. Renaming
-      // onto an existing member's name makes Add throw.
+      // onto an existing member's name leaves the entry under its old key.
       lock ( m_characters )
       {
         foreach ( string key in m_characters.Keys )
@@ -207,7 +207,7 @@ namespace Nortenia.CyvoBex.Domain
             break;
           }
         }
-        if ( null != oldCharStat )
+        if ( null != oldCharStat && !m_characters.ContainsKey( oldCharStat.Name ) )
         {
           m_characters.Remove( oldCharStatKey );
           m_characters.Add( oldCharStat.Name, oldCharStat );
@@ -286,8 +286,12 @@ namespace Nortenia.CyvoBex.Domain
     public EncounterFaction Copy()
     {
       EncounterFaction faction = new EncounterFaction( m_groupName, m_isPlayerFaction );
-      // The copy gets no rename handlers wired, so renames in the copy leave its keys stale.
+      // The copy wires its own rename handlers to its members, so renames re-key its dictionary.
       faction.m_characters = CollectionUtility.CopyDictionary( m_characters );
+      foreach ( CharacterStatus charStatus in faction.m_characters.Values )
+      {
+        charStatus.CharacterNameChanged += faction.charStat_CharacterNameChanged;
+      }
       return faction;
     }
     #endregion
