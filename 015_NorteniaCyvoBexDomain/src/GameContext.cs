@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 using Nortenia.CommonInterfaces;
 using Nortenia.Commons.EventHandling;
 using Nortenia.Commons.Lang;
@@ -21,19 +22,19 @@ namespace Nortenia.CyvoBex.Domain
     /// </summary>
     [NonSerialized]
     [Equality( EqualityType.Ignore )]
-    private readonly List<EncounterFaction> m_factions = new List<EncounterFaction>( 2 );
+    private List<EncounterFaction> m_factions = new List<EncounterFaction>( 2 );
 
     private string m_uiThemeId;
     private string m_rulesOfEngagement;
 
 
     /// <summary>
-    /// The player faction is not serialized either, and the readonly initializer does not run on
-    /// deserialization.
+    /// The player faction is not serialized either, so a deserialized context starts with a new,
+    /// empty player faction.
     /// </summary>
     [NonSerialized]
     [Equality( EqualityType.Ignore )]
-    private readonly EncounterFaction m_playerFaction = EncounterFaction.CreatePlayerFaction();
+    private EncounterFaction m_playerFaction = EncounterFaction.CreatePlayerFaction();
 
     public string UIThemeId
     {
@@ -69,6 +70,13 @@ namespace Nortenia.CyvoBex.Domain
     public GameContext()
       : base( string.Empty, string.Empty, CyvoBexObjectTypeEnum.GameContext, LogName )
     {
+    }
+
+    [OnDeserialized]
+    private void InitFactionsOnDeserialized( StreamingContext context )
+    {
+      m_factions = new List<EncounterFaction>( 2 );
+      m_playerFaction = EncounterFaction.CreatePlayerFaction();
     }
 
     /// <summary>
