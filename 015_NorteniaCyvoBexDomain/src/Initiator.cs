@@ -50,10 +50,10 @@ namespace Nortenia.CyvoBex.Domain
         if ( null == s_localParticipantIdentity )
         {
           LocalUserProfile localProfile = LocalUserProfile.Current;
-          if ( localProfile == null )
+          if ( localProfile == null || !localProfile.IsInitialized )
           {
-            // Current never returns null, so this check does not catch a profile that was never
-            // set. That case yields the id "0".
+            // Current never returns null; a profile that was never set is a placeholder that
+            // reports IsInitialized false.
             throw new InvalidStateException( "LocalUserProfile must be initialized before Initiator is used." );
           }
           s_localParticipantIdentity = new Identity<String>( localProfile.UserId, localProfile.ScreenName );
