@@ -115,6 +115,8 @@ namespace Nortenia.CyvoBex.Domain
             // The participant list is copied shallowly, so the copy shares the same Participant
             // objects as this context.
             var copy = new SessionContext(Guid.Parse(Id), m_gameRef, m_campaignContext.Copy()) {Start = Start};
+            copy.m_hostContextId = m_hostContextId;
+            copy.HostParticipant = HostParticipant;
             copy.m_participants.AddRange(m_participants);
 
             return copy;
@@ -164,9 +166,9 @@ namespace Nortenia.CyvoBex.Domain
         public override int GetHashCode()
         {
             int hashCode = base.GetHashCode();
-            // The hash uses the list reference while Equals compares list contents. Two equal
-            // contexts holding different lists can therefore hash differently.
-            hashCode = 29*hashCode + (m_participants != null ? m_participants.GetHashCode() : 0);
+            // The hash uses only the participant count, so equal contexts holding different lists
+            // hash the same.
+            hashCode = 29*hashCode + (m_participants != null ? m_participants.Count : 0);
 
             return hashCode;
         }
@@ -200,12 +202,16 @@ namespace Nortenia.CyvoBex.Domain
 
         /// <summary>
         /// A participant who is already present (same ParticipantId) is merged in and counts as a
-        /// rejoin. Only a newly added one fires ParticipantJoined. This method takes no lock of its
-        /// own.
+        /// rejoin. Only a newly added one fires ParticipantJoined. The list lock is held while the
+        /// participant is added.
         /// </summary>
         public void AddJoiningParticipant(Participant participant)
         {
-            bool joinedGame = AddParticipantIfNecessary(participant, true);
+            bool joinedGame;
+            lock (m_participants)
+            {
+                joinedGame = AddParticipantIfNecessary(participant, true);
+            }
             m_logger.LogInfoFormat("Participant {0}: '{1}', role={2}", joinedGame ? "joined" : "rejoined", participant.Identity, participant.RoleName);
 
             if (joinedGame)
@@ -316,7 +322,10 @@ namespace Nortenia.CyvoBex.Domain
             }
             else
             {
-                m_participants.Remove(participant);
+                lock (m_participants)
+                {
+                    m_participants.Remove(participant);
+                }
                 // Clearing HostParticipant depends on the removed entry's IsHost flag, not on its
                 // being the current host.
                 if (participant.IsHost)
