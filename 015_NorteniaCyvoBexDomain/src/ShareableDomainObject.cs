@@ -222,6 +222,8 @@ namespace Nortenia.CyvoBex.Domain
                     // Setting false clears all named participants, not only the all flag.
                     m_sharedWith.IsNone = true;
                 }
+
+                EventUtility.FireEvent(SharedWithChanged, this, EventArgs.Empty);
             }
         }
         /// <summary>
