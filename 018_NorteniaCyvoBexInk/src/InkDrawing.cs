@@ -113,7 +113,7 @@ namespace Nortenia.CyvoBex.Ink
 
     public int StrokeCount
     {
-      // m_strokes can be null when deserialized from blank text, so the count falls back to 0.
+      // m_strokes can be null when constructed with null, so the count falls back to 0.
       get { return null == m_strokes ? 0 : m_strokes.Count; }
     }
 
@@ -157,8 +157,8 @@ namespace Nortenia.CyvoBex.Ink
       
       if ( string.IsNullOrWhiteSpace( serialized ) )
       {
-          // Blank input gives a null collection, not an empty one.
-          return null;
+          // Blank input gives an empty collection.
+          return new StrokeCollection();
       }
       else
       {
@@ -220,7 +220,7 @@ namespace Nortenia.CyvoBex.Ink
     {
       bool updated;
       StrokeCollection strokeCollection = DeserializeStrokeCollection( serialized, out updated );
-      // Throws if the text holds no strokes, and returns null-dereference failure on blank text.
+      // Throws if the text holds no strokes, including blank text.
       return strokeCollection[ 0 ];
     }
 
@@ -246,9 +246,8 @@ namespace Nortenia.CyvoBex.Ink
       using ( MemoryStream memoryBufStream = new MemoryStream() )
       {
         strokeCollection.Save( memoryBufStream );
-        // GetBuffer returns the whole internal buffer, which can be longer than the written
-        // length, so the base64 may carry trailing zero bytes.
-        byte[] ink = memoryBufStream.GetBuffer();
+        // ToArray returns only the written bytes.
+        byte[] ink = memoryBufStream.ToArray();
         base64String = Convert.ToBase64String( ink );
       }
 
