@@ -14,6 +14,10 @@ namespace Nortenia.Messaging.WebSync
       ErrorCodeHelper.RegisterComponentCode( 210000, "Messaging.WebSync" );
     }
 
+    private static void EnsureRegistered()
+    {
+    }
+
     #region Sub-Components
 
     /// <summary>
@@ -21,6 +25,11 @@ namespace Nortenia.Messaging.WebSync
     /// </summary>
     public static class Config
     {
+      static Config()
+      {
+        EnsureRegistered();
+      }
+
       public static readonly int INVALID_SERVER_URL = 211001;
     }
 
@@ -30,6 +39,11 @@ namespace Nortenia.Messaging.WebSync
     /// </summary>
     public static class ChannelOps
     {
+      static ChannelOps()
+      {
+        EnsureRegistered();
+      }
+
       public static readonly int GENERAL_ERROR = 212001;
       public static readonly int CONNECT_ERROR = 212002;
       public static readonly int DISCONNECT_ERROR = 212003;
