@@ -18,13 +18,18 @@ namespace Nortenia.MessagingFramework
         private readonly Dictionary<string, IMessageActionFactory> m_actionFactoriesByMessageName = new Dictionary<string, IMessageActionFactory>();
 
         ///<summary>
-        /// Returns registered action factories, lazy evaluated.
+        /// Returns a snapshot of the registered action factories.
         ///</summary>
         public IEnumerable<KeyValuePair<string, IMessageActionFactory>> RegisteredActionFactories
         {
-            // This returns the live dictionary without the lock; enumerating it while another
-            // thread registers can throw.
-            get{ return m_actionFactoriesByMessageName;}
+            // A copy is returned so callers can enumerate it after the lock is released.
+            get
+            {
+                lock(m_actionFactoriesByMessageName)
+                {
+                    return new List<KeyValuePair<string, IMessageActionFactory>>(m_actionFactoriesByMessageName);
+                }
+            }
         }
 
         public void RegisterActionFactory(IMessageActionFactory actionFactory)
