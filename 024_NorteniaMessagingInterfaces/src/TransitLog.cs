@@ -99,14 +99,17 @@ namespace Nortenia.MessagingInterfaces
     }
 
     /// <summary>
-    /// Some readers lock this list while RecordAction and RetriesInCurrentState do not.
+    /// Readers and RecordAction lock this list.
     /// </summary>
     private readonly LinkedList<Entry> m_list = new LinkedList<Entry>();
 
     public Entry RecordAction( DeliveryActionEnum action, string stepName )
     {
       var entry = new Entry( stepName, action );
-      m_list.AddLast( entry );
+      lock( m_list )
+      {
+        m_list.AddLast( entry );
+      }
       return entry;
     }
 
@@ -118,33 +121,40 @@ namespace Nortenia.MessagingInterfaces
     {
       get
       {
-        if( m_list.Count < 2 )
+        lock( m_list )
         {
-          return 0;
-        }
-        else
-        {
-          int count = 0;
-          var lastNode = m_list.Last;
-          string currentStepName = lastNode.Value.StepName;
-          while( null != lastNode.Previous )
+          if( m_list.Count < 2 )
           {
-            var previous = lastNode.Previous.Value;
-            if( currentStepName == previous.StepName )
-            {
-              if( previous.Action == DeliveryActionEnum.Requeue )
-              {
-                count++;
-              }
-            }
-            else
-            {
-              // A different step name ends the run; older entries are never counted.
-              break;
-            }
-            lastNode = lastNode.Previous;
+            return 0;
           }
-          return count;
+          else
+          {
+            int count = 0;
+            var lastNode = m_list.Last;
+            string currentStepName = lastNode.Value.StepName;
+            if( lastNode.Value.Action == DeliveryActionEnum.Requeue )
+            {
+              count++;
+            }
+            while( null != lastNode.Previous )
+            {
+              var previous = lastNode.Previous.Value;
+              if( currentStepName == previous.StepName )
+              {
+                if( previous.Action == DeliveryActionEnum.Requeue )
+                {
+                  count++;
+                }
+              }
+              else
+              {
+                // A different step name ends the run; older entries are never counted.
+                break;
+              }
+              lastNode = lastNode.Previous;
+            }
+            return count;
+          }
         }
       }
     }
