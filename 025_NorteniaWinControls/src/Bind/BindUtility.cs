@@ -159,13 +159,13 @@ namespace Nortenia.WinControls.Bind
         }
 
         /// <summary>
-        /// Binds Enabled to a property of the bound object. Parse reports whether the condition
+        /// Binds Enabled to a property of the bound object. Format reports whether the condition
         /// holds on the bound object itself, not on the incoming value.
         /// </summary>
         public static void EnabledIfMeetsCondition<T>( Control toBeEnabled, T bound, string property, System.Predicate<T> condition )
         {
-            Binding binding = new Binding( "Enabled", bound, property, true );
-            binding.Parse += ( obj, inputEvent ) => inputEvent.Value = condition( bound );
+            Binding binding = new Binding( "Enabled", bound, property, true, DataSourceUpdateMode.Never );
+            binding.Format += ( obj, inputEvent ) => inputEvent.Value = condition( bound );
             toBeEnabled.DataBindings.Add( binding );
         }
     }
