@@ -5,6 +5,7 @@ using Nortenia.Commons.Delegates;
 using Nortenia.Commons.EventHandling;
 using Nortenia.Commons.UI;
 using System.ComponentModel;
+using System.Reflection;
 
 namespace Nortenia.WinControls.DevExpressExtensions
 {
@@ -75,10 +76,12 @@ namespace Nortenia.WinControls.DevExpressExtensions
       };
       
       // Raised on the thread that started the worker when it has a synchronisation context, so the
-      // form can be closed here. If the action throws, Cancelled is false and Completed fires.
+      // form can be closed here. If the action throws, its error is raised here after the form closes.
       worker.RunWorkerCompleted += ( object sender, RunWorkerCompletedEventArgs args ) =>
       {
         form.Close();
+        if ( args.Error != null )
+          throw new TargetInvocationException( args.Error );
         if ( args.Cancelled )
           EventUtility.FireEvent( Canceled, this, EventArgs.Empty );
         else
