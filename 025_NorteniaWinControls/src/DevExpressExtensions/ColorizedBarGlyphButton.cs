@@ -36,8 +36,12 @@ namespace Nortenia.WinControls.DevExpressExtensions
       }
       set
       {
-        // There is no equality check. Every assignment repaints the glyph and raises ColorChanged,
-        // even when the colour is the same.
+        // Assigning the current colour does nothing. Any other assignment repaints the glyph and
+        // raises ColorChanged.
+        if (_color == value)
+        {
+          return;
+        }
         _color = value;
         UpdateImageWithSelectedColor();
         if (null != ColorChanged)
@@ -112,6 +116,13 @@ namespace Nortenia.WinControls.DevExpressExtensions
             // Stretches the tinted image to the full size of ExistingImage.
             g.DrawImage(colorized, 0, 0, existingImage.Width, existingImage.Height);
           }
+        }
+        var list = Images as System.Windows.Forms.ImageList;
+        if (null != list)
+        {
+          // An ImageList hands out copies, so the tinted copy is stored back and then released.
+          list.Images[ImageIndex] = existingImage;
+          existingImage.Dispose();
         }
       }
     }
