@@ -129,21 +129,25 @@ namespace Nortenia.WinControls.DevExpressExtensions
         // DoWork runs on a worker thread, so the loader must not touch the UI; the completed
         // handler runs on the calling thread when that thread has a WinForms synchronization
         // context.
+        galleryBarItem.Enabled = false;
+        galleryBarItem.Hint = "Loading " + resourceName + "...";
         var worker = new System.ComponentModel.BackgroundWorker();
         worker.DoWork += ( c, e ) =>
                          {
-                           // These lines set control properties from the worker thread.
-                           galleryBarItem.Enabled = false;
-                           galleryBarItem.Hint = "Loading " + resourceName + "...";
                            imageResources = resourceLoader();
                          };
 
         worker.RunWorkerCompleted += ( c, e ) =>
                                      {
                                        stopwatch.Observe(resourceName + " resources loaded.  Loading into gallery...");
-                                       // Runs even if the loader threw; imageResources is then
-                                       // still null, and the catch below does not cover this
-                                       // handler.
+                                       // Runs even if the loader threw; the catch below does not
+                                       // cover this handler, so a loader error is logged here.
+                                       if( e.Error != null )
+                                       {
+                                         logger.LogError( "Error in LoadGalleryResources(" + resourceName + ").", e.Error );
+                                         galleryBarItem.Hint = startingHint;
+                                         return;
+                                       }
                                        LoadGallery( galleryBarItem.Gallery, imageResources );
                                        galleryBarItem.Hint = startingHint;
                                        galleryBarItem.Enabled = true;
