@@ -128,7 +128,11 @@ namespace Nortenia.WinControls.DevExpressExtensions
       {
         // Form location plus the last press offset. For example, a form at (100, 50) pressed at
         // (20, 30) opens the popup at (120, 80).
-        menu.ShowPopup(new System.Drawing.Point(form.Location.X+form.LastMouseClickArgs.Location.X, form.Location.Y+form.LastMouseClickArgs.Y));
+        // With no press recorded yet, the popup opens at the current cursor position.
+        if( null == form.LastMouseClickArgs )
+          menu.ShowPopup(Control.MousePosition);
+        else
+          menu.ShowPopup(new System.Drawing.Point(form.Location.X+form.LastMouseClickArgs.Location.X, form.Location.Y+form.LastMouseClickArgs.Y));
       }
     }
     #endregion
