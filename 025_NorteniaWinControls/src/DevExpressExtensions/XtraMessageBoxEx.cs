@@ -166,6 +166,7 @@ namespace Nortenia.WinControls.DevExpressExtensions
 
             //Remove all controls from button panel
             m_buttonFlowPanel.Controls.Clear();
+            AcceptButton = null;
 
             int buttonCounter = 0;
 
