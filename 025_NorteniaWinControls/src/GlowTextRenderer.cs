@@ -170,7 +170,10 @@ namespace Nortenia.WinControls
       graphics.DrawImage( glowBitmap, containingRectangle, 0, 0, glowBitmap.Width, glowBitmap.Height, GraphicsUnit.Pixel );
 
       // Filled last so the text sits on top of the stretched glow.
-      graphics.FillPath( Brushes.Black, glowPath );
+      using( Brush textBrush = new SolidBrush( m_textColor ) )
+      {
+        graphics.FillPath( textBrush, glowPath );
+      }
 
       // delete path
       glowPath.Dispose();
