@@ -49,6 +49,8 @@ namespace Nortenia.WinControls
                 ClientRectangle.Height == 0)
                 return;
             // Replaced on every change, sized to the current client area.
+            if (canvas != null)
+                canvas.Dispose();
             canvas = new Bitmap(ClientRectangle.Width, ClientRectangle.Height);
             using (Graphics g = Graphics.FromImage(canvas))
             {
@@ -88,6 +90,11 @@ namespace Nortenia.WinControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (canvas != null))
+            {
+                canvas.Dispose();
+                canvas = null;
             }
             base.Dispose(disposing);
         }
