@@ -54,16 +54,14 @@ namespace Nortenia.WinControls
     #region Overrides
     protected override void OnPaint( PaintEventArgs e )
     {
-      // The gradient is filled after the base paint, so it covers whatever the base drew.
-      base.OnPaint (e);
-      
-      using( Graphics graphics = e.Graphics )
+      // The gradient is filled before the base paint, so whatever the base draws appears on top.
+      Graphics graphics = e.Graphics;
+      using( LinearGradientBrush brush = new LinearGradientBrush( this.ClientRectangle, this.startColor, this.endColor, LinearGradientMode.Horizontal ) )
       {
-        using( LinearGradientBrush brush = new LinearGradientBrush( this.ClientRectangle, this.startColor, this.endColor, LinearGradientMode.Horizontal ) )
-        {
-          graphics.FillRectangle( brush, this.ClientRectangle );
-        }
+        graphics.FillRectangle( brush, this.ClientRectangle );
       }
+      
+      base.OnPaint (e);
     }
 
     
