@@ -33,12 +33,22 @@ namespace Nortenia.WinControls
 
     public void Remove( int index )
     {
+      Control panel = m_panels[index];
       m_panels.RemoveAt( index );
+      Controls.Remove( panel );
+      if ( m_shownPanel == panel )
+        m_shownPanel = null;
     }
 
     public void Remove( string name )
     {
       // Removes every panel with that name; an unknown name changes nothing.
+      foreach ( Control panel in m_panels.Where( (Control p) => p.Name == name ).ToList() )
+      {
+        Controls.Remove( panel );
+        if ( m_shownPanel == panel )
+          m_shownPanel = null;
+      }
       m_panels.RemoveAll( (Control p) => p.Name == name ); 
     }
 
