@@ -48,14 +48,19 @@ namespace Nortenia.WinControls {
            || ClientRectangle.Height == 0 )
         return;
       
+      if ( canvas != null ) {
+        canvas.Dispose();
+        canvas = null;
+      }
       canvas = new Bitmap(ClientRectangle.Width, ClientRectangle.Height );
       using(Graphics g = Graphics.FromImage(canvas)) {
         try {
           // Shifts the parent's drawing so this panel's area lands at the origin; for a panel at
           // (30,20), parent point (30,20) maps to (0,0).
           g.TranslateTransform(-Left, -Top);
-          PaintEventArgs pe = new PaintEventArgs(g, ClientRectangle);
+          PaintEventArgs pe = new PaintEventArgs(g, new Rectangle(Left, Top, ClientRectangle.Width, ClientRectangle.Height));
           // Only the parent's own painting is captured, not sibling controls.
+          InvokePaintBackground(Parent, pe);
           InvokePaint(Parent, pe);
         } finally{
           g.ResetTransform();
@@ -93,6 +98,11 @@ namespace Nortenia.WinControls {
       if( disposing && components != null )
       {
         components.Dispose();
+      }
+      if( disposing && canvas != null )
+      {
+        canvas.Dispose();
+        canvas = null;
       }
       base.Dispose( disposing );
     }
