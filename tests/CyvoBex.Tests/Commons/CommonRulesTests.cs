@@ -55,5 +55,24 @@ namespace CyvoBex.Tests.Commons
       Assert.True( verifier.VerifySignedXml( signed, "/license/signature" ) );
       Assert.False( verifier.VerifySignedXml( signed.Replace( "ann", "bob" ), "/license/signature" ) );
     }
+
+    [Fact]
+    public void SettingTurnedOffAgainstATrueDefaultSurvivesSaveAndReload()
+    {
+      using( var dir = new TempDir() )
+      {
+        string ini = Path.Combine( dir.Path, "user.ini" );
+        File.WriteAllText( ini, "" );
+        var written = new BoolConfigProperty( "UXConfig", "PromptToSendError", ConfigScope.User, true ) { Value = false };
+        var source = new FlatConfigSource( new IniConfigSource( ini ) );
+        written.WriteValue( source );
+        source.Save();
+
+        var read = new BoolConfigProperty( "UXConfig", "PromptToSendError", ConfigScope.User, true );
+        read.ReadValue( new FlatConfigSource( new IniConfigSource( ini ) ) );
+        Assert.False( read.Value );
+      }
+    }
+
   }
 }
