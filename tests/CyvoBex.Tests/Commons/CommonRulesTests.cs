@@ -74,5 +74,22 @@ namespace CyvoBex.Tests.Commons
       }
     }
 
+    [Fact]
+    public void NewSizeSettingSurvivesSaveAndReload()
+    {
+      using( var dir = new TempDir() )
+      {
+        string ini = Path.Combine( dir.Path, "user.ini" );
+        File.WriteAllText( ini, "" );
+        var written = new SizeConfigProperty( "UXConfig", "SurfaceThumbnailSize", ConfigScope.User, new Size( 100, 100 ) ) { Value = new Size( 200, 150 ) };
+        var source = new FlatConfigSource( new IniConfigSource( ini ) );
+        written.WriteValue( source );
+        source.Save();
+
+        var read = new SizeConfigProperty( "UXConfig", "SurfaceThumbnailSize", ConfigScope.User, new Size( 100, 100 ) );
+        read.ReadValue( new FlatConfigSource( new IniConfigSource( ini ) ) );
+        Assert.Equal( new Size( 200, 150 ), read.Value );
+      }
+    }
   }
 }
