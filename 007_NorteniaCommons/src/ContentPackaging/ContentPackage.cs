@@ -131,11 +131,9 @@ namespace Nortenia.Commons.ContentPackaging
 
 		public Image GetImage(String path)
 		{
-			using (Stream stream = OpenRead(path))
-			{
-				// The stream is disposed on return, while the image is built from it.
-				return Image.FromStream(stream);
-			}
+			// The stream stays open, as GDI+ may read it for the image's lifetime; it is a
+			// MemoryStream and holds no handle.
+			return Image.FromStream(OpenRead(path));
 		}
 
 		public Stream OpenRead(long entryIndex)
