@@ -91,5 +91,28 @@ namespace CyvoBex.Tests.Commons
         Assert.Equal( new Size( 200, 150 ), read.Value );
       }
     }
+
+    [Fact]
+    public void ToggleOnTheSecondSelectedItemRemovesItFromTheSelection()
+    {
+      var first = new Selectable();
+      var second = new Selectable();
+      var selection = new Selection();
+      selection.Set( first, true );
+      selection.Add( second );
+
+      selection.ToggleItem( second, true );
+
+      Assert.Equal( 1, selection.SelectedCount );
+      Assert.False( selection.Contains( second ) );
+    }
+
+    private class Selectable : ISelectable
+    {
+      public bool IsSelected { get; private set; }
+      public void Select() { IsSelected = true; }
+      public void Deselect() { IsSelected = false; }
+      public bool Toggle() { return IsSelected = !IsSelected; }
+    }
   }
 }
