@@ -68,5 +68,15 @@ namespace CyvoBex.Tests.Storage
       Assert.Equal( GameSystemAttributeTypeEnum.Number, attribute.AttributeType );
       Assert.Equal( "http://127.0.0.1/core", back.Citations.Single().Url );
     }
+
+    [Fact]
+    public void BoldItalicFontStyleSurvivesTheConverterRoundTrip()
+    {
+      var font = new Nortenia.Commons.UI.FontAttributes( "Georgia", 9, System.Drawing.Color.DarkRed ) { IsBold = true, IsItalic = true };
+
+      var back = BaseDomainObjectConverter.FromData( ThroughXml( BaseDomainObjectConverter.ToData( font ) ) );
+
+      Assert.Equal( System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic, back.FontStyle );
+    }
   }
 }
