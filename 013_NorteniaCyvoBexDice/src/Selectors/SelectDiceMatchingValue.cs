@@ -64,9 +64,16 @@ namespace Nortenia.CyvoBex.Dice.Selectors
     {
       unchecked
       {
-        // Hashes the list by reference, so two equal selectors with distinct lists can give
-        // different hash codes.
-        return ((m_maxCountToSelect ?? 0)*397) ^ (m_valuesToSelect != null ? m_valuesToSelect.GetHashCode() : 0);
+        // Combines the values in order, matching the ordered equality.
+        int hash = (m_maxCountToSelect ?? 0)*397;
+        if (m_valuesToSelect != null)
+        {
+          foreach (int value in m_valuesToSelect)
+          {
+            hash = (hash*397) ^ value;
+          }
+        }
+        return hash;
       }
     }
 
