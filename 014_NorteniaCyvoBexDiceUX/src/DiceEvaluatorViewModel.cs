@@ -121,9 +121,7 @@ namespace Nortenia.CyvoBex.DiceUX
             if( ReferenceEquals( this, obj ) )
                 return true;
 
-            // The base class is abstract, so this exact-type test is never true, and object-based
-            // equality always returns false for any instance.
-            if( obj.GetType() != typeof( DiceEvaluatorViewModel ) )
+            if( obj.GetType() != GetType() )
                 return false;
 
             return Equals( (DiceEvaluatorViewModel) obj );
@@ -138,10 +136,7 @@ namespace Nortenia.CyvoBex.DiceUX
                 result = ( result * 397 ) ^ ( m_requiresDiceSelectionLimit.GetHashCode() );
                 result = ( result * 397 ) ^ ( null != m_die ? m_die.GetHashCode() : 0 );
                 result = ( result * 397 ) ^ ( m_applicableDiceValues.GetHashCode() );
-                // The list and array hash by reference, while Equals compares their elements.
-                // Equal models can therefore hash differently.
-                result = ( result * 397 ) ^ ( null != m_whichDice ? m_whichDice.GetHashCode() : 0 );
-                result = ( result * 397 ) ^ ( null != m_selectedValues ? m_selectedValues.GetHashCode() : 0 );
+                // The list and array are left out because Equals compares their elements.
                 return result;
             }
         }
