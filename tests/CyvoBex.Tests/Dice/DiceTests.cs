@@ -132,5 +132,14 @@ namespace CyvoBex.Tests.Dice
     {
       return result.DieResults.Select(r => r.Value).ToArray();
     }
+
+    [Fact]
+    public void CountSuccessesLeavesDroppedDiceOut()
+    {
+      var result = new DicePoolResult(Die.D6, 6, 2, 6, 1, 4);
+      new DropDiceEvaluator(new SelectDiceMatchingValue(1)).EvaluateResult(result);
+      new CountSuccessesDiceEvaluator(1, 6).EvaluateResult(result);
+      Assert.Equal(2, result.Total);
+    }
   }
 }
