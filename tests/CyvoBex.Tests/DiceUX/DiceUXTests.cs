@@ -194,5 +194,21 @@ namespace CyvoBex.Tests.DiceUX
       var bitmap = (Bitmap) image;
       return Enumerable.Range(0, bitmap.Width * bitmap.Height).Select(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width)).ToArray();
     }
+
+    [Fact]
+    public void DiceLoadedIntoAShownTrayFitIt()
+    {
+      using (var form = new Form())
+      {
+        var tray = new DiceTrayPanel();
+        form.Controls.Add(tray);
+        form.Show();
+        tray.Size = new Size(300, 60);
+        Application.DoEvents();
+        tray.LoadDiceSet(new[] {new DieInstance(Die.D6, RedDie), new DieInstance(Die.D20, GoldDie)});
+        Application.DoEvents();
+        Assert.All(tray.Controls[0].Controls.Cast<Control>(), die => Assert.Equal(new Size(56, 56), die.Size));
+      }
+    }
   }
 }
