@@ -15,12 +15,12 @@ namespace Nortenia.MessagingFramework
 
         public static class Config
         {
-            public static readonly int INVALID_TRANSPORT = 201001;
+            public static readonly int INVALID_TRANSPORT = COMPONENT + 1001;
         }
 
         public static class Dispatch
         {
-            public static readonly int NO_ROUTE_FOR_MESSAGE_CATEGORY = 202001;
+            public static readonly int NO_ROUTE_FOR_MESSAGE_CATEGORY = COMPONENT + 2001;
         }
     }
 }
