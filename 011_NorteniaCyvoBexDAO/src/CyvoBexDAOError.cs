@@ -12,8 +12,8 @@ namespace Nortenia.CyvoBex.DAO
 
     public static class ProviderError
     {
-      public static readonly int CANNOT_LOAD_PROVIDER_ASSEMBLY = 431001;
-      public static readonly int CANNOT_INSTANTIATE_CONNECTION_CLASS = 431002;
+      public static readonly int CANNOT_LOAD_PROVIDER_ASSEMBLY = COMPONENT + 1001;
+      public static readonly int CANNOT_INSTANTIATE_CONNECTION_CLASS = COMPONENT + 1002;
     }
   }
 }
