@@ -36,5 +36,17 @@ namespace CyvoBex.Tests.Domain
       Assert.Equal( 2, encounter.NextRound() );
       Assert.Equal( new[] { 2 }, ended );
     }
+
+    [Fact]
+    public void PlayerInitiativeRolledAfterStartReSortsTheOrder()
+    {
+      var players = new EncounterFaction( "Heroes", true, new Character( "p1", "Aria", "gm" ) );
+      var goblins = new EncounterFaction( "Goblins", false, new Character( "g", "Goblin", "gm" ) );
+      goblins.CalcInitiative( new TableInitiative( new Dictionary<string, int> { { "Goblin", 10 } } ) );
+      var encounter = new Encounter( "Ambush", players, goblins );
+
+      players.CalcInitiative( new TableInitiative( new Dictionary<string, int> { { "Aria", 5 } } ) );
+      Assert.Equal( new[] { "Goblin", "Aria" }, encounter.AllCombatants.Select( c => c.Name ) );
+    }
   }
 }
