@@ -70,5 +70,17 @@ namespace CyvoBex.Tests.Domain
         Participant.LocalParticipant = previous;
       }
     }
+
+    [Fact]
+    public void UpdatingAContextFromAnotherTakesItsObjects()
+    {
+      var mine = new GameContext();
+      var theirs = new GameContext();
+      theirs.AddCharacter( new Character( "c1", "Aria", "p1" ) );
+      theirs.RetrievalStatus = ContentStatusEnum.Loaded;
+
+      mine.UpdateFrom( theirs );
+      Assert.NotNull( mine.FindDomainObjectById( "c1" ) );
+    }
   }
 }
