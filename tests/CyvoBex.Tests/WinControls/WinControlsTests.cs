@@ -164,6 +164,25 @@ namespace CyvoBex.Tests.WinControls
       }
     }
 
+    [Fact]
+    public void ButtonIsEnabledOnlyWhileTheBoundTextIsNotEmpty()
+    {
+      using( var form = new Form() )
+      {
+        var name = new TextBox();
+        var ok = new Button();
+        form.Controls.Add( name );
+        form.Controls.Add( ok );
+        BindUtility.EnabledIfHasTextValue( ok, name );
+        form.Show();
+        Assert.False( ok.Enabled );
+
+        name.Text = "Goblin";
+        Assert.True( ok.Enabled );
+        Assert.Equal( "Goblin", name.Text );
+      }
+    }
+
     public class Pool
     {
       public int DiceCount { get; set; }
