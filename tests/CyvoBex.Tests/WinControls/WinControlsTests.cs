@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Nortenia.Commons.UI;
+using Nortenia.WinControls;
 using Nortenia.WinControls.Bind;
 using Nortenia.WinControls.DevExpressExtensions;
 using Xunit;
@@ -180,6 +181,22 @@ namespace CyvoBex.Tests.WinControls
         name.Text = "Goblin";
         Assert.True( ok.Enabled );
         Assert.Equal( "Goblin", name.Text );
+      }
+    }
+
+    [Fact]
+    public void MultipanelRemoveTakesThePanelOffScreen()
+    {
+      using( var multipanel = new Multipanel() )
+      {
+        var map = new Panel { Name = "map" };
+        multipanel.Add( new Panel { Name = "notes" } );
+        multipanel.Add( map );
+        multipanel.ShowPanel( "map" );
+
+        multipanel.Remove( "map" );
+        Assert.DoesNotContain( map, multipanel.Controls.Cast<Control>() );
+        Assert.Null( multipanel.ShownPanelName );
       }
     }
 
