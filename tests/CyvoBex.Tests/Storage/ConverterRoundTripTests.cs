@@ -78,5 +78,15 @@ namespace CyvoBex.Tests.Storage
 
       Assert.Equal( System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic, back.FontStyle );
     }
+
+    [Fact]
+    public void RenameWithoutNewContentRoundTrip()
+    {
+      var rename = new ContentChange( ContentChange.ChangeTypeEnum.Rename, "note1", "Battle notes", null );
+
+      ContentChange back = ContentChangeConverter.FromData( ThroughXml( ContentChangeConverter.ToData( rename ) ) );
+
+      Assert.Equal( rename, back );
+    }
   }
 }
