@@ -195,5 +195,37 @@ namespace CyvoBex.Tests.Storage
         Assert.Throws<InvalidStateException>( () => invitations.AddInvitationToGame( "no-such-game", new Invitation( "c1", "pw" ) ) );
       }
     }
+
+    [Fact]
+    public void TwoItemsAddedInARowToAJsonListAreBothKept()
+    {
+      using( new StorageEnvironment() )
+      {
+        var dao = new NameListDAO();
+        // The background writer never ends, so it must not count as pending work of the test.
+        var context = System.Threading.SynchronizationContext.Current;
+        System.Threading.SynchronizationContext.SetSynchronizationContext( null );
+        dao.AddItem( new NamedItem { Id = "a" } );
+        dao.AddItem( new NamedItem { Id = "b" } );
+        System.Threading.SynchronizationContext.SetSynchronizationContext( context );
+
+        // The list is written in the background; wait until the file holds the second item.
+        var file = dao.GetTestHooks().GetDataFile();
+        for( int i = 0; i < 50 && !( file.Exists && file.ReadIntoString().Contains( "\"b\"" ) ); i++ )
+          System.Threading.Thread.Sleep( 100 );
+
+        Assert.Equal( new[] { "a", "b" }, dao.LoadItems().Select( item => item.Id ) );
+      }
+    }
+
+    public class NamedItem
+    {
+      public string Id { get; set; }
+    }
+
+    private sealed class NameListDAO : JsonListDAO<NamedItem>
+    {
+      public NameListDAO() : base( "Names", "/etdata/store/items/names.json", item => item.Id, ( found, item ) => { } ) { }
+    }
   }
 }
