@@ -1,5 +1,3 @@
-// DiceRollGrammar: the dice notation parser that DiceRoll.FromString and DicePool call, written
-// from what DiceRoll.AsString and DicePool.AsString write; it was missing from the first commit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

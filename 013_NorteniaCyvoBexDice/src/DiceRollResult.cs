@@ -1,5 +1,3 @@
-// DiceRollResult: the result of DiceRoll.Roll, written from its callers in 011, 013 and 014; it was
-// missing from the first commit.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -1,5 +1,3 @@
-// Die: the kind of a die (its number of sides and face set), written from its callers in 011, 013
-// and 014; it was missing from the first commit.
 using System;
 using System.Globalization;
 using Nortenia.Commons.Util;

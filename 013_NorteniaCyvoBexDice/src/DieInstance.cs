@@ -1,5 +1,3 @@
-// DieInstance: a single die on the table or in the tray, written from its callers in 013 and 014;
-// it was missing from the first commit.
 using System;
 using System.Drawing;
 using Nortenia.Commons.EventHandling;

@@ -1,5 +1,3 @@
-// DieResult: one thrown die, written from its callers in 011, 013 and 014; it was missing from the
-// first commit.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,3 @@
-// MismatchedDieException: thrown by DicePool.Add, written from that caller; it was missing from
-// the first commit.
 using System;
 using Nortenia.Commons.Lang;
 

@@ -1,5 +1,3 @@
-// Modifier: a typed bonus or penalty on a roll, written from its callers in 011 and 013; it was
-// missing from the first commit.
 using System;
 using Nortenia.CommonInterfaces;
 
