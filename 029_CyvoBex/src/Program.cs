@@ -102,7 +102,7 @@ namespace CyvoBex
 
       IAppModule[] modules = { new CharacterModule(), new DiceModule(), new HandoutModule(), new MapModule() };
       foreach( IAppModule module in modules )
-        Report( errorReporter, module, () => module.Initialize( contentStore, resolver, dao, messenger ) );
+        RunStep( errorReporter, module, () => module.Initialize( contentStore, resolver, dao, messenger ) );
 
       Participant local = Participant.LocalParticipant;
       IGame game = LoadOrCreateGame( dao );
@@ -129,16 +129,16 @@ namespace CyvoBex
       mainForm.Shown += delegate
       {
         foreach( IAppModule module in modules )
-          Report( errorReporter, module, () => module.ConnectToUI( mainForm, themeController, mainForm.Ribbon, game ) );
+          RunStep( errorReporter, module, () => module.ConnectToUI( mainForm, themeController, mainForm.Ribbon, game ) );
         ConnectCharacterViews( errorReporter, mainForm, themeController, game, dao );
         ConnectMaps( errorReporter, mainForm, game, dao );
         PlaceDiceTools( errorReporter, mainForm );
         ConnectUserActions( game );
-        game.Context.DomainObjectAdded += ( sender, e ) => Report( errorReporter, e.Name, () =>
+        game.Context.DomainObjectAdded += ( sender, e ) => RunStep( errorReporter, e.Name, () =>
           DomainObjectMediator.AddObjectToUX( game.Context.FindDomainObjectById( e.ObjectURI ), false ) );
         // The game's objects, in its context or only kept with it (handouts), reach their galleries.
         foreach( IDomainObject domainObject in game.Context.DomainObjects.Concat( game.DomainObjects ).Distinct().ToList() )
-          Report( errorReporter, domainObject, () => DomainObjectMediator.AddObjectToUX( domainObject, true ) );
+          RunStep( errorReporter, domainObject, () => DomainObjectMediator.AddObjectToUX( domainObject, true ) );
         LocalDatabase.InitializeDatabase();
         if( args.Length > 0 )
         {
@@ -164,7 +164,7 @@ namespace CyvoBex
     {
       // Nothing else calls the character mediator's Create: the ribbon's button does.
       BarButtonItem newCharacter = new BarButtonItem { Name = "btnNewCharacter", Caption = "Create Character..." };
-      newCharacter.ItemClick += ( sender, e ) => Report( errorReporter, "new character", () =>
+      newCharacter.ItemClick += ( sender, e ) => RunStep( errorReporter, "new character", () =>
       {
         Character created = (Character) DomainObjectMediator.RequireFor( CyvoBexObjectTypeEnum.Character ).Create();
         if( null == created )
@@ -172,7 +172,7 @@ namespace CyvoBex
         dao.Save( created );
         CharacterController.Current.AddCharacter( created );
       } );
-      Report( errorReporter, "character views", () =>
+      RunStep( errorReporter, "character views", () =>
       {
         CharacterStatusControlBar bar = new CharacterStatusControlBar { Dock = DockStyle.Top };
         bar.SetGameContext( themeController, game.Context, Participant.LocalParticipant );
@@ -189,12 +189,12 @@ namespace CyvoBex
     /// </summary>
     private static void ConnectMaps( ErrorReporter errorReporter, MainForm mainForm, IGame game, ICyvoBexDAO dao )
     {
-      Report( errorReporter, "maps", () =>
+      RunStep( errorReporter, "maps", () =>
       {
         MapRibbon maps = new MapRibbon( game, dao );
         maps.ShowMapsIn( mainForm.AddGallery( MapUI.str_MapsTab_Caption, CyvoBexObjectTypeEnum.Map, maps.Commands ) );
         maps.RequestedOpenMapPrivate += ( sender, e ) =>
-          Report( errorReporter, e.Name, () => DomainObjectMediator.AddObjectToUX( e.GetDomainObject(), false ) );
+          RunStep( errorReporter, e.Name, () => DomainObjectMediator.AddObjectToUX( e.GetDomainObject(), false ) );
       } );
     }
 
@@ -227,7 +227,7 @@ namespace CyvoBex
     /// </summary>
     private static void PlaceDiceTools( ErrorReporter errorReporter, MainForm mainForm )
     {
-      Report( errorReporter, "dice tools", () =>
+      RunStep( errorReporter, "dice tools", () =>
       {
         DiceTrayPanel tray = new DiceTrayPanel { Dock = DockStyle.Fill };
         DiceRollTextEdit quickRoll = new DiceRollTextEdit { Dock = DockStyle.Left };
@@ -277,7 +277,7 @@ namespace CyvoBex
     /// Runs one start-up step; a failure (on Mono, a part that needs WPF) is reported through the
     /// error reporter without a prompt, and the start goes on with the rest.
     /// </summary>
-    private static void Report( ErrorReporter errorReporter, object part, Action step )
+    private static void RunStep( ErrorReporter errorReporter, object part, Action step )
     {
       try
       {
