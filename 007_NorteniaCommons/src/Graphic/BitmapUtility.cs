@@ -542,15 +542,15 @@ namespace Nortenia.Commons.Graphic
       {
         int width = bmp.Width;
         int height = bmp.Height;
-        var interlop = new BitmapDataPixelManipulator(data.Data);
+        var pixels = new BitmapDataPixelManipulator(data.Data);
         for (int x = 0; x < width; x++)
         {
           for (int y = 0; y < height; y++)
           {
-            Color color = interlop.Get(x, y);
+            Color color = pixels.Get(x, y);
             if (matches(color))
             {
-              interlop.Set(x, y, newColor);
+              pixels.Set(x, y, newColor);
             }
           }
         }

@@ -215,11 +215,11 @@ namespace Nortenia.Commons.Util
     /// <param name="value">The value to place into all elements in the array.</param>
     public static void FillRectangularArray<T>(T[,] array, T value)
     {
-      int tmp = array.GetLength(0);
-      int tmp2 = array.GetLength(1);
-      for (int i = 0; i < tmp; i++)
+      int rowCount = array.GetLength(0);
+      int columnCount = array.GetLength(1);
+      for (int i = 0; i < rowCount; i++)
       {
-        for (int j = 0; j < tmp2; j++)
+        for (int j = 0; j < columnCount; j++)
         {
           array[i,j] = value;
         }
@@ -319,13 +319,13 @@ namespace Nortenia.Commons.Util
         return true;
       }
 
-      int tmp = a1.GetLength(0);
-      int tmp2 = a1.GetLength(1);
+      int rowCount = a1.GetLength(0);
+      int columnCount = a1.GetLength(1);
       // The scan goes row by row, so the first difference reported is the earliest in row-major
       // order.
-      for (int i = 0; i < tmp; i++)
+      for (int i = 0; i < rowCount; i++)
       {
-        for (int j = 0; j < tmp2; j++)
+        for (int j = 0; j < columnCount; j++)
         {
           if (!eq(a1[i, j], a2[i, j]))
           {
@@ -434,10 +434,10 @@ namespace Nortenia.Commons.Util
 
       var sb = new StringBuilder();
       int count = 0;
-      foreach (object tmp in involved)
+      foreach (object item in involved)
       {
         // Null elements are skipped without a delimiter; for example, [a, null, b] gives "a, b".
-        if (null == tmp)
+        if (null == item)
         {
           continue;
         }
@@ -446,7 +446,7 @@ namespace Nortenia.Commons.Util
         {
           sb.Append(delimiter);
         }
-        sb.Append(tmp.ToString());
+        sb.Append(item.ToString());
         count++;
       }
       return sb.ToString();

@@ -164,10 +164,10 @@ namespace Nortenia.WinControls.DevExpressExtensions
       // someone is subscribed.
       if( null != ItemClicked )
       {
-        var plan = args.Item.Tag as T;
-        if( null != plan )
+        var item = args.Item.Tag as T;
+        if( null != item )
         {
-          ItemClicked( sender, new ObjectEventArgs<T>( plan ) );
+          ItemClicked( sender, new ObjectEventArgs<T>( item ) );
         }
         else
         {
