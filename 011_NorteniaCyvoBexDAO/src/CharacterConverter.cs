@@ -117,7 +117,7 @@ namespace Nortenia.CyvoBex.DAO
             }
         }
 
-        private void ReadNoteData( Character ch, Notes notes, NotesData notes2 )
+        private void ReadNoteData( Character ch, Notes notes, NotesData serializedNotes )
         {
             // Notes are loaded into an empty set; leftovers are cleared to avoid duplicates.
             if( ch.Notes.Count > 0 )
@@ -128,9 +128,9 @@ namespace Nortenia.CyvoBex.DAO
 
             // The newer serialized notes win; the old content-based notes are read only when no
             // new ones exist.
-            if( null != notes2 && notes2.Count > 0 )
+            if( null != serializedNotes && serializedNotes.Count > 0 )
             {
-                foreach( string noteData in notes2 )
+                foreach( string noteData in serializedNotes )
                 {
                     Note note = Note.Deserialize( noteData );
                     ch.Notes.Add( note );
@@ -212,13 +212,13 @@ namespace Nortenia.CyvoBex.DAO
             }
         }
 
-        private void LoadCharacterNotesToNoteData( IEnumerable<Note> noteSet, Notes notes, NotesData notes2 )
+        private void LoadCharacterNotesToNoteData( IEnumerable<Note> noteSet, Notes notes, NotesData serializedNotes )
         {
             foreach( var note in noteSet )
             {
                 // Every note is written in the new format; with SupportOldClients, an old-format
                 // entry holding a warning text and the note's title and id is added too.
-                notes2.Add( note.Serialize() );
+                serializedNotes.Add( note.Serialize() );
                 if( SupportOldClients )
                 {
                     var shareableContentData = new ShareableContentData

@@ -54,9 +54,9 @@ namespace Nortenia.CyvoBex.DAO
 			{
 				obj = s_providerAssembly.CreateInstance(ConnectionClassName);
 			}
-			catch (Exception cnfe)
+			catch (Exception e)
 			{
-				throw new CannotInstantiateDbConnectionException(cnfe,
+				throw new CannotInstantiateDbConnectionException(e,
 					"Could not instantiate connection class, '{0}' from assembly '{1}' (loaded from {2}).",
 					ConnectionClassName, s_providerAssembly.FullName, s_providerAssembly.Location);
 			}

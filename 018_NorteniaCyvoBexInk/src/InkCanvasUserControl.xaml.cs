@@ -70,14 +70,14 @@ namespace Nortenia.CyvoBex.Ink
               // ignored.
               pen.Width = (float)str.DrawingAttributes.Width;
 
-              int nCnt = str.StylusPoints.Count;
-              PointF[] points = new PointF[ nCnt ];
-              byte[] types = new byte[ nCnt ];
+              int pointCount = str.StylusPoints.Count;
+              PointF[] points = new PointF[ pointCount ];
+              byte[] types = new byte[ pointCount ];
 
               StylusPoint ptRawPrev = new StylusPoint();
               // Each point after the first is joined to the one before, so a one-point stroke
               // draws nothing.
-              for ( int i = 0; i < nCnt; i++ )
+              for ( int i = 0; i < pointCount; i++ )
               {
                 if ( i == 0 )
                 {

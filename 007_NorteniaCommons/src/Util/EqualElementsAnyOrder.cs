@@ -55,18 +55,18 @@ namespace Nortenia.Commons.Util
 
       // Indexes of rhs elements already matched, so duplicates must appear equally often; for
       // example, [a, a] does not equal [a, b].
-      var seenIncdies = new List<int>(l1.Count);
+      var seenIndices = new List<int>(l1.Count);
       int counter = 0;
       foreach (object obj in l1)
       {
         int index = 0;
         bool found = false;
-        foreach (object obj2a in l2)
+        foreach (object candidate in l2)
         {
           // This is an O(n²) scan, and the Contains call adds another linear cost for each check.
-          if( ! seenIncdies.Contains(index) && safeEquals( obj, obj2a ) )
+          if( ! seenIndices.Contains(index) && safeEquals( obj, candidate ) )
           {
-            seenIncdies.Add( index );
+            seenIndices.Add( index );
             found = true;
             break;
           }

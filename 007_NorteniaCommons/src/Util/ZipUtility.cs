@@ -61,9 +61,9 @@ namespace Nortenia.Commons.Util
                 // A file named ".manifest" is stored in plain form even when encryption is on.
                 if ( encryptionProvider != null && file.SimpleName != ".manifest" ) {
                     var unencryptedBytes = File.ReadAllBytes( file.FullName );
-                    var encyptedBytes = encryptionProvider.Encrypt( unencryptedBytes );
-                    entry.Size = encyptedBytes.Length;
-                    entryStream = new MemoryStream( encyptedBytes );
+                    var encryptedBytes = encryptionProvider.Encrypt( unencryptedBytes );
+                    entry.Size = encryptedBytes.Length;
+                    entryStream = new MemoryStream( encryptedBytes );
                 }
                 else {
                     entryStream = file.OpenRead();

@@ -13,10 +13,10 @@ namespace Nortenia.CyvoBex.Dice.Selectors
   {
     public static IDiceSelector GetSelector( StringDictionary props )
     {
-      PropertyReader temp = PropertyReader.FromStringDictionary( props );
+      PropertyReader reader = PropertyReader.FromStringDictionary( props );
 
-      int? howManyDice = temp.GetOptionalIntValue( DiceSelectorPropertyKeys.MaxValues );
-      string[] whichDiceValues = temp.GetStringArray( DiceSelectorPropertyKeys.DieValues );
+      int? howManyDice = reader.GetOptionalIntValue( DiceSelectorPropertyKeys.MaxValues );
+      string[] whichDiceValues = reader.GetStringArray( DiceSelectorPropertyKeys.DieValues );
       return DeriveDiceSelector( whichDiceValues, howManyDice );
     }
 
@@ -42,9 +42,9 @@ namespace Nortenia.CyvoBex.Dice.Selectors
           selectors.Add( new SelectAllDice() );
         else
         {
-          int val2;
-          if ( int.TryParse( val.TrimEnd('s'), out val2 ) )
-            specificValues.Add( val2 );
+          int dieValue;
+          if ( int.TryParse( val.TrimEnd('s'), out dieValue ) )
+            specificValues.Add( dieValue );
         }
       }
 
@@ -54,8 +54,7 @@ namespace Nortenia.CyvoBex.Dice.Selectors
         selectors.Add( new SelectDiceMatchingValue( specificValues, howManyDice ) );
 
       // Unify selectors
-      IDiceSelector toReturn = UnifySelectors( selectors, whichDiceValues, howManyDice );
-      return toReturn;
+      return UnifySelectors( selectors, whichDiceValues, howManyDice );
     }
 
     private static IDiceSelector UnifySelectors( List<IDiceSelector> selectors,

@@ -210,9 +210,9 @@ namespace Nortenia.WinControls.DevExpressExtensions
             int width = 0;
             foreach ( ButtonSpec button in buttons )
             {
-                int poss = GuiTextUtility.MeasureStringWidth( button.Text, Font );
-                if ( poss > width )
-                    width = poss;
+                int textWidth = GuiTextUtility.MeasureStringWidth( button.Text, Font );
+                if ( textWidth > width )
+                    width = textWidth;
             }
             // The 8 pixels are extra room around the caption. For example, captions 40 and 55 wide
             // give buttons 63 wide.
