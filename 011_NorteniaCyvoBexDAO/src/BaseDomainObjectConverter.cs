@@ -138,8 +138,7 @@ namespace Nortenia.CyvoBex.DAO
                 ContentSpec spec = FromData( data );
                 // The resolver may hand back content still loading, showing the placeholder until
                 // the real data arrives.
-                Content<T> content = ContentResolver.Resolve( spec, placeholder );
-                return content;
+                return ContentResolver.Resolve( spec, placeholder );
             }
         }
 

@@ -375,8 +375,7 @@ namespace Nortenia.CyvoBex.DAO
       {
         rollValue = data.RollValue;
       }
-      var result = new DicePoolResult(pool, rolls) { Total = rollValue };
-      return result;
+      return new DicePoolResult(pool, rolls) { Total = rollValue };
     }
 
     private static ModifierData ToData(Modifier modifier)

@@ -105,8 +105,7 @@ namespace Nortenia.CyvoBex.Handouts
 
     private static RibbonGalleryBarItem CreateGallery()
     {
-      var gallery = GalleryUtility.CreateResourceGallery("barItemImageHandoutGallery", UIResources.str_Handouts_Caption, -1, 18, galleryImageSize, hoverImageSize, null);
-      return gallery;
+      return GalleryUtility.CreateResourceGallery("barItemImageHandoutGallery", UIResources.str_Handouts_Caption, -1, 18, galleryImageSize, hoverImageSize, null);
     }
 
     /// <summary>

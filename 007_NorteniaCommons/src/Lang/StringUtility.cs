@@ -130,8 +130,7 @@ namespace Nortenia.Commons.Lang
 		public static string ToBase64(this string toEncode)
 		{
 			byte[] toEncodeAsBytes = Encoding.UTF8.GetBytes(toEncode);
-			string returnValue = System.Convert.ToBase64String(toEncodeAsBytes);
-			return returnValue;
+			return System.Convert.ToBase64String(toEncodeAsBytes);
 		}
 
 		public static string FromBase64(this string base64String)

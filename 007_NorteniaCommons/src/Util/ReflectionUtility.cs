@@ -142,8 +142,7 @@ namespace Nortenia.Commons.Util
     {
       try
       {
-        PropertyInfo propertyInfo = type.GetProperty( propertyName );
-        return propertyInfo;
+        return type.GetProperty( propertyName );
       }
       catch ( AmbiguousMatchException e )
       {
