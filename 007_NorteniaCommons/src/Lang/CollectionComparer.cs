@@ -101,24 +101,6 @@ namespace Nortenia.Commons.Lang
 			}
 		}
 
-		/// <summary>
-		/// Search the given collection for an object "equal to" searchItem
-		/// per the comparer rules.
-		/// </summary>
-		/// <returns>Returns the equal item if found, null otherwise.</returns>
-		private T FindIn(T searchItem, ICollection<T> coll, IEqualsStrategy comparer)
-		{
-			foreach (T thing in coll)
-			{
-				if (comparer.AreEqual(searchItem, thing).IsEqual)
-				{
-					return thing;
-				}
-			}
-			// For reference types this is null, which the callers read as not found.
-			return default(T);
-		}
-
 		private bool falseBecause(string reason)
 		{
 			m_reasonForInequality = reason;
