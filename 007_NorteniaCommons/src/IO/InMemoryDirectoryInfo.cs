@@ -193,8 +193,8 @@ namespace Nortenia.Commons.IO
     #region Deletion
 
     /// <summary>
-    /// Removes the entry outright without calling OnRemovedFromParent, so held references still
-    /// report Exists as true.
+    /// Removes the entry and marks it removed, so held references report Exists as false and
+    /// Create adds them back.
     /// </summary>
     public void DeleteFile(string name)
     {
@@ -202,6 +202,7 @@ namespace Nortenia.Commons.IO
       if (null != toDelete)
       {
         m_files.Remove(toDelete);
+        ((InMemoryFileInfo) toDelete).OnRemovedFromParent();
       }
     }
 
