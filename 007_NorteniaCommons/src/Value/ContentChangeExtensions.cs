@@ -12,12 +12,11 @@ namespace Nortenia.Commons.Value
     }
 
     /// <summary>
-    /// True when target has no bits outside flags, so this checks that nothing else is set rather
-    /// than that flags are absent.
+    /// True when none of the bits in flags is present in target.
     /// </summary>
     public static bool IsNotSet( this ContentChange.ChangeTypeEnum target, ContentChange.ChangeTypeEnum flags )
     {
-      return ( target & ~flags ) == 0;
+      return ( target & flags ) == 0;
     }
   }
 }
