@@ -178,8 +178,7 @@ namespace Nortenia.Commons.Lang
 				collectFields(type.BaseType, fields, ignoredFields);
 			}
 
-			// Only non-public instance fields are collected; public fields are never compared.
-			FieldInfo[] objFields = type.GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
+			FieldInfo[] objFields = type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 			List<string> strFields = new List<string>(ignoredFields);
 
 			foreach (FieldInfo field in objFields)

@@ -3,8 +3,12 @@ using System.IO;
 using Nini.Config;
 using Nortenia.Commons.Config;
 using Nortenia.Commons.Encryption;
+using Nortenia.CommonInterfaces.IO;
 using Nortenia.Commons.Geometry;
+using Nortenia.Commons.IO;
+using Nortenia.Commons.Lang;
 using Nortenia.Commons.UI;
+using Nortenia.Commons.Value;
 using Xunit;
 
 namespace CyvoBex.Tests.Commons
@@ -113,6 +117,36 @@ namespace CyvoBex.Tests.Commons
       public void Select() { IsSelected = true; }
       public void Deselect() { IsSelected = false; }
       public bool Toggle() { return IsSelected = !IsSelected; }
+    }
+
+    [Fact]
+    public void FileDeletedThroughItsDirectoryIsGoneForItsHolderAndCreateAddsItBack()
+    {
+      IDirectoryInfo root = InMemoryDirectoryInfo.CreateRoot( "root" );
+      IFileInfo held = root.GetFile( "notes.txt" );
+      held.Create();
+      root.DeleteFile( "notes.txt" );
+      Assert.False( held.Exists );
+      held.Create();
+      Assert.True( root.HasFile( "notes.txt" ) );
+    }
+
+    [Fact]
+    public void ChangeFlagIsNotSetOnlyWhenAbsent()
+    {
+      Assert.False( ContentChange.ChangeTypeEnum.Rename.IsNotSet( ContentChange.ChangeTypeEnum.Rename ) );
+      Assert.True( ContentChange.ChangeTypeEnum.Rename.IsNotSet( ContentChange.ChangeTypeEnum.UpdatedContent ) );
+    }
+
+    [Fact]
+    public void ObjectsDifferingInAPublicFieldAreUnequal()
+    {
+      Assert.False( EqualsHelper.AreEqual( new Tally { Count = 1 }, new Tally { Count = 2 } ) );
+    }
+
+    private class Tally
+    {
+      public int Count;
     }
   }
 }
