@@ -7,8 +7,8 @@ namespace Nortenia.CyvoBex.Dice.Evaluators
 {
   /// <summary>
   /// This is the drop dice evaluator. It will examine all
-  /// the results and any that were selected will have their contribution
-  /// set to 0.
+  /// the results and any that were selected will have their contribution,
+  /// and that of the results they spawned, set to 0.
   ///
   /// Effectively all dice that are not to be applied to the roll are removed.
   /// </summary>
@@ -22,7 +22,7 @@ namespace Nortenia.CyvoBex.Dice.Evaluators
     /// </summary>
     /// <param name="selector">list of dice values to drop.</param>
     public DropDiceEvaluator(IDiceSelector selector): 
-      base ( "drop", selector, dieResult => dieResult.Contribution = 0, null)
+      base ( "drop", selector, dieResult => SetContributionOfResultAndChildren(dieResult, 0), null)
     {
     }
 

@@ -141,5 +141,15 @@ namespace CyvoBex.Tests.Dice
       new CountSuccessesDiceEvaluator(1, 6).EvaluateResult(result);
       Assert.Equal(2, result.Total);
     }
+
+    [Fact]
+    public void DroppedDieTakesTheDiceItSpawnedWithIt()
+    {
+      var result = new DicePoolResult(Die.D6, 6, 3);
+      result.DieResults.First().AddSpawn(new DieResult(Die.D6, 4));
+      new DropDiceEvaluator(6).EvaluateResult(result);
+      new SumDiceEvaluator().EvaluateResult(result);
+      Assert.Equal(3, result.Total);
+    }
   }
 }
