@@ -1,8 +1,7 @@
 namespace Nortenia.CyvoBex.Interfaces.Surfaces
 {
     /// <summary>
-    /// Has the same signature as SurfaceObjectMovedEventHandler but is a separate delegate type, so
-    /// the two cannot be assigned to each other.
+    /// Handles an object-changed event, whose args carry the list of changes.
     /// </summary>
-    public delegate void SurfaceObjectChangedEventHandler(object sender, SurfaceObjectMovedEventArgs args);
+    public delegate void SurfaceObjectChangedEventHandler(object sender, SurfaceObjectChangedEventArgs args);
 }
