@@ -244,10 +244,9 @@ namespace Nortenia.Commons.ContentPackaging
 				ZipFile zip = new ZipFile(stream);
 				foreach (ZipEntry entry in zip)
 				{
+					if (entry.IsDirectory) continue;
 					FileInfo outputFile = GetOutputFile(entry.Name, preserveDirectoryStructure);
-					// OpenOrCreate does not truncate, so a shorter entry over an existing longer
-					// file leaves trailing old bytes.
-					using (Stream uncompressedStream = new FileStream(outputFile.FullName, FileMode.OpenOrCreate, FileAccess.Write))
+					using (Stream uncompressedStream = new FileStream(outputFile.FullName, FileMode.Create, FileAccess.Write))
 					{
 						// Each entry reopens the package by index and goes through decryption, so
 						// files are written in plain form.
@@ -266,7 +265,7 @@ namespace Nortenia.Commons.ContentPackaging
 		public void ExtractToHere(String path, bool preserveDirectoryStructure)
 		{
 			FileInfo outputFile = GetOutputFile(path, preserveDirectoryStructure);
-			using (Stream stream = new FileStream(outputFile.FullName, FileMode.OpenOrCreate, FileAccess.Write))
+			using (Stream stream = new FileStream(outputFile.FullName, FileMode.Create, FileAccess.Write))
 			{
 				using (Stream readEntryStream = OpenRead(path))
 				{

@@ -62,5 +62,39 @@ namespace CyvoBex.Tests.Commons
         Assert.Equal( Text, Encoding.UTF8.GetString( package.ReadAllBytes( "pkg/credits.txt" ) ) );
       }
     }
+
+    [Fact]
+    public void ExtractSkipsFolderEntriesAndReplacesLongerFiles()
+    {
+      using( var dir = new TempDir() )
+      {
+        string zip = Path.Combine( dir.Path, "pkg.zip" );
+        using( var zipStream = new ZipOutputStream( File.Create( zip ) ) )
+        {
+          zipStream.PutNextEntry( new ZipEntry( "pkg/" ) );
+          zipStream.PutNextEntry( new ZipEntry( "pkg/keep.txt" ) );
+          byte[] bytes = Encoding.UTF8.GetBytes( Text );
+          zipStream.Write( bytes, 0, bytes.Length );
+        }
+        string output = Path.Combine( dir.Sub( "pkg" ), "keep.txt" );
+        string longer = Text + " And the old tower beyond it.";
+        string previous = Directory.GetCurrentDirectory();
+        Directory.SetCurrentDirectory( dir.Path );
+        try
+        {
+          var package = new ContentPackage( new PhysicalFileInfo( zip ) );
+          File.WriteAllText( output, longer );
+          package.Extract( true );
+          Assert.Equal( Text, File.ReadAllText( output ) );
+          File.WriteAllText( output, longer );
+          package.ExtractToHere( "pkg/keep.txt", true );
+          Assert.Equal( Text, File.ReadAllText( output ) );
+        }
+        finally
+        {
+          Directory.SetCurrentDirectory( previous );
+        }
+      }
+    }
   }
 }
