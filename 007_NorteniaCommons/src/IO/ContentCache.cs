@@ -84,7 +84,7 @@ namespace Nortenia.Commons.IO
 				int actualHeaderBytesLength = 0;
 				header = Parse(headerBytes, out actualHeaderBytesLength);
 
-				int bytesToSkip = consumeHeaderBytes ? actualHeaderBytesLength : 0;
+				int bytesToSkip = consumeHeaderBytes && null != header ? actualHeaderBytesLength : 0;
 				input.Seek(bytesToSkip, SeekOrigin.Begin);
 
 				return header;

@@ -218,6 +218,17 @@ namespace CyvoBex.Tests.Storage
       }
     }
 
+    [Fact]
+    public void CachedPlainFileStartingWithABracketReadsBackWhole()
+    {
+      const string Text = "[Scene 1] The party meets.";
+      var cacheDir = InMemoryDirectoryInfo.CreateRoot( "cache" );
+      using( var writer = new StreamWriter( cacheDir.GetFile( "note" ).OpenCreate() ) )
+        writer.Write( Text );
+      using( var reader = new StreamReader( new ContentCache( cacheDir ).Find( "note" ) ) )
+        Assert.Equal( Text, reader.ReadToEnd() );
+    }
+
     public class NamedItem
     {
       public string Id { get; set; }
