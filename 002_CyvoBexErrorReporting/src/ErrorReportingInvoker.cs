@@ -6,7 +6,8 @@ namespace CyvoBex.ErrorReporting
   public static class ErrorReportingInvoker
   {
     /// <summary>
-    /// Runs the action and discards any exception it throws, so the caller never sees it.
+    /// Runs the action; an exception it throws is logged and reported silently, and the caller
+    /// goes on.
     /// </summary>
     public static void Invoke(Action action, ILogHelper logger, string format, params object[] args)
     {
@@ -14,8 +15,9 @@ namespace CyvoBex.ErrorReporting
       {
         action();
       }
-      catch (Exception)
+      catch (Exception e)
       {
+        new ErrorReporter().ReportErrorSilently(e, logger, format, args);
       }
     }
   }

@@ -6,6 +6,7 @@ using CyvoBex.ErrorReporting;
 using CyvoBex.Tests.Commons;
 using Microsoft.Win32;
 using Nortenia.Commons.Config;
+using Nortenia.Commons.Util;
 using Nortenia.CyvoBex.Config;
 using SmartAssembly.ReportException;
 using Xunit;
@@ -52,6 +53,15 @@ namespace CyvoBex.Tests.Storage
           Assert.Contains( "UserId: " + userId, report );
           Assert.Contains( "IsSilentReport: True", report );
           Assert.Equal( exitCode, Environment.ExitCode );
+
+          // An action run through the invoker is reported the same way when it throws.
+          var failed = new InvalidOperationException( "Handout failed to open " + userId );
+          ErrorReportingInvoker.Invoke( () => { throw failed; }, new NullLogHelper(), "Opening handout {0}.", "Map notes" );
+          bool reported = false;
+          for( int i = 0; i < 100 && !reported; i++, Thread.Sleep( 50 ) )
+            lock( ExceptionReporting.SentReports )
+              reported = ExceptionReporting.SentReports.Any( r => r.Contains( failed.Message ) );
+          Assert.True( reported );
         }
         finally
         {
