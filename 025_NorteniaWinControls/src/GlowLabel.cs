@@ -29,7 +29,7 @@ namespace Nortenia.WinControls
 
     protected override void OnPaint( PaintEventArgs e )
     {
-      // The renderer cannot draw empty text or into an empty area.
+      // Empty text draws nothing, and the renderer cannot draw into an empty area.
       if( string.IsNullOrEmpty( Text ) || ClientRectangle.Width <= 0 || ClientRectangle.Height <= 0 )
         return;
       new GlowTextRenderer( ForeColor, m_glowColor, Font ).Render( e.Graphics, ClientRectangle, Text );

@@ -115,6 +115,7 @@ namespace Nortenia.WinControls
     /// </summary>
     public void Render( Graphics graphics, Rectangle containingRectangle, string text )
     {
+      if( 0 == text.Length ) return;
       float ratio = m_glowToTextRatio * 1.0f;
       int glowWidth = (int) Math.Round( containingRectangle.Width / ratio );
       int glowHeight = (int) Math.Round( containingRectangle.Height / ratio );
@@ -127,7 +128,7 @@ namespace Nortenia.WinControls
       TextParams textParams = new TextParams( m_font, 6, 72, StringAlignment.Center, StringAlignment.Center, StringTrimming.EllipsisCharacter );
       
       // The point size is chosen between 6 and 72. The rectangle is passed by ref, so the centring
-      // below uses whatever this call leaves in it. Empty text throws at Substring(0,1).
+      // below uses whatever this call leaves in it.
       Nortenia.Commons.UI.BestFitTextRenderer.RenderingParams selectedParams = Nortenia.Commons.UI.BestFitTextRenderer.selectRenderingParams( graphics, 1.0f, text, text.Substring(0,1), ref containingRectangle, textParams );
       
       // This centres the rendered block. With width 200, rendered width 150 and Left 10, xOff is

@@ -206,6 +206,17 @@ namespace CyvoBex.Tests.WinControls
       public Size Size { get; set; }
     }
 
+    [Fact]
+    public void GlowTextOfNothingDrawsNothing()
+    {
+      using( var bitmap = new Bitmap( 200, 50 ) )
+      using( var graphics = Graphics.FromImage( bitmap ) )
+      {
+        new GlowTextRenderer( Color.Black, Color.White, SystemFonts.DefaultFont ).Render( graphics, new Rectangle( 0, 0, 200, 50 ), "" );
+        Assert.Equal( 0, bitmap.GetPixel( 100, 25 ).A );
+      }
+    }
+
     private class PickingDialogFactory : IDialogFactory
     {
       private readonly string m_path;
