@@ -123,11 +123,12 @@ namespace Nortenia.Messaging.WebSync
       m_participationParams = participationParams;
 
       // Rebuilds the channel table before the connection checks, so it follows the latest
-      // parameters even when already connected.
+      // parameters even when already connected, and subscribes the new table then.
       InitializeSubscriptions();
 
       if ( IsConnected )
       {
+        SubscribeToChannels();
         return;
       }
       if ( ConnectionState == ConnectionState.Connecting )
@@ -329,16 +330,13 @@ namespace Nortenia.Messaging.WebSync
                 var status = args.IsResubscribe ? "Resubscribed" : "Subscribed";
                 m_logger.LogInfoFormat("{0} to channel '{1}'.",
                                        status, channel );
+                //Could have reconnected but not yet finished subscribing.
                 if (allSubscribed)
                 {
-                  //Could have reconnected but not yet finished subscribing.
-                  if (!args.IsResubscribe)
-                  {
-                    m_logger.LogDebug("All subscriptions complete!");
-                    EventUtility.FireEventWithObject(ConnectionStateChanged, 
-                                                     this, 
-                                                     ConnectionState.ConnectedAndSubscribed);
-                  }
+                  m_logger.LogDebug("All subscriptions complete!");
+                  EventUtility.FireEventWithObject(ConnectionStateChanged, 
+                                                   this, 
+                                                   ConnectionState.ConnectedAndSubscribed);
                 }
               },
               OnFailure = args => 
